@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class HidePlaneBackside : MonoBehaviour
+{
+	public Vector3 planeNormal = Vector3.up;
+
+	private void Update()
+	{
+		Camera main = Camera.main;
+		if (main == null)
+		{
+			return;
+		}
+		Vector3 direction = base.transform.position - main.transform.position;
+		Vector3 planeNormal = base.transform.rotation * this.planeNormal;
+		float num = Vector3.Dot(planeNormal, direction);
+		base.renderer.enabled = num < 0f;
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Tapjoy manager.
+/// </summary>
+public class TapjoyManager : MonoBehaviour {
+
+}
