@@ -4,7 +4,7 @@ using UnityEngine;
  * @class StringsFRold
  * Defines the French strings that are used in Legendary Heroes.
  */
-public class StringsFRold : Strings {
+public partial class StringsFRold : Strings {
 
     //
     // String Loader
