@@ -73,7 +73,7 @@ public class GUIButtonState : MonoBehaviour
 	
 	private HeroStats heroStats;
 	
-	private Skill iAttributes;
+	private NetSkill iAttributes;
 	
 	private MapsAttributesController mAttributes;
 	

@@ -164,6 +164,7 @@ public class GameServer : uLink.MonoBehaviour
 			else
 			{
 				Debug.Log("**** lobbyClient OK!!!!!!!");
+				lobbyClient.GetCommandLineArgs(); // its Start runs after this Awake
 				port = lobbyClient.serverPort;
 				LogInfo("**** server = " + lobbyClient.serverIp + ":" + lobbyClient.serverPort);
 				LogInfo("**** lobby = " + lobbyClient.lobbyServerHost + ":" + lobbyClient.lobbyServerPort);
@@ -302,7 +303,7 @@ public class GameServer : uLink.MonoBehaviour
 					}
  
 					string statisToAdd ="";
-					if (stats.connection_status == NetAttributesController.Connection_Status.NONE)
+					if (stats.connection_status == NetAttributesController.Connection_Status.CONNECTED)
 					{
 						stats.connection_status = NetAttributesController.Connection_Status.LOST_CONNECTION;
 						statisToAdd = "_LostConnection";

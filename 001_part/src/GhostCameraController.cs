@@ -31,7 +31,7 @@ public class GhostCameraController : MonoBehaviour
 
 	private void Update()
 	{
-		if (!ChatServer.isEnabled)
+		if (!ChatClient.isEnabled)
 		{
 			if (Input.GetAxis("Vertical") != 0f)
 			{

@@ -29,7 +29,7 @@ public class HealthManager:MonoBehaviour
 				MaxHealth = hpMax;
 				CurrentHealth = hpMax;
 				if (healthBar == null && healthBarPrefab != null) {
-						keepRotation kR = GetComponentInChildren<keepRotation> ();
+						ConstantRotation kR = GetComponentInChildren<ConstantRotation> ();
 						if (kR != null) {
 								mapX = kR.transform;
 								if (this.gameObject.tag == "Hero")

@@ -87,7 +87,7 @@ public class HeroIcon : MonoBehaviour
 				if (heroName != "All Heroes")
 						heroCard = GameObject.Find (myHeroStats.sName + "_card").transform;
 				
-				if (heroName != null || heroName != "All Heroes") {
+				if (heroName != null && heroName != "All Heroes") {
 						heroIcon.SetMaterial (this.myHeroStats.heroIconsMaterial);
 						heroIcon.SetPixelDimensions (new Vector2 (Constants.UV_HERO_ICON.width, Constants.UV_HERO_ICON.height));
 						heroIcon.SetLowerLeftPixel (new Vector2 (Constants.UV_HERO_ICON.x, Constants.UV_HERO_ICON.y));					
@@ -98,7 +98,7 @@ public class HeroIcon : MonoBehaviour
 						featured.localPosition = new Vector3 (featured.localPosition.x, featured.localPosition.y, 3000);
 						featuredText.localPosition = new Vector3 (featuredText.localPosition.x, featuredText.localPosition.y, 3000);
 				}
-				if (heroCard.GetComponent<HeroStats> ().playable)
+				if (heroCard.GetComponent<HeroSelectionTemplate> ().GetStats ().playable)
 						locked.localPosition = new Vector3 (locked.localPosition.x, locked.localPosition.y, 3000);
 				
 				// Soultaker is selected on start, so its card is what shows first.

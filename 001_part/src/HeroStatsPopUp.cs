@@ -60,6 +60,7 @@ public class HeroStatsPopUp : MonoBehaviour {
 		skinBuyText.Text = Strings.MENU_BUY;
 		buyBtnText.Text = Strings.MENU_BUY;		
 		watchVideoBtnText.Text = Strings.MULTIPLAYER_WATCH_VIDEO;
+		multiplayerSetupMatch = GameObject.Find("MultiplayerSetupMatch").GetComponent<MultiplayerSetupMatch>();
 		
 		myTransform = transform;
 	}

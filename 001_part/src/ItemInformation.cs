@@ -43,7 +43,7 @@ public class ItemInformation : MonoBehaviour {
 		list = GetComponent<UIScrollList>();
 		
 		UnityEngine.Object[] items = Resources.LoadAll("Items",typeof(GameObject));
-        Skill itemToAdd;
+        NetSkill itemToAdd;
         
         //The item that will be presented in the shop is randomly selected
         tempIndex1 = UnityEngine.Random.Range(0, Constants.WIN_RANDOM_ITEMS.Length);
@@ -72,7 +72,7 @@ public class ItemInformation : MonoBehaviour {
         
         for (int i = 0; i < items.Length; i++)
 		{
-			itemToAdd = ((GameObject)items[i]).GetComponent<Skill>();
+			itemToAdd = ((GameObject)items[i]).GetComponent<NetSkill>();
             
             //If the item is depreciated, we refund the money invested and remove it's quantities from the player's inventory
             if(itemToAdd.itemDepreciated)
@@ -87,12 +87,12 @@ public class ItemInformation : MonoBehaviour {
                         // example, 4 units at 50 gold give 200 gold.
                         if(itemToAdd.itemGold[0] > 0)
 						{
-	                        Profile.instance.Save(SaveKey.GOLD, indexTemp * itemToAdd.itemGold[0]);
+	                        Profile.instance.Save(SaveKey.GOLD, indexTemp * itemToAdd.itemGold[0], false);
 							setupMatch.receivedGold += indexTemp * itemToAdd.itemGold[0];
 						}
 						else
 						{
-							Profile.instance.Save(SaveKey.CRYSTALS, indexTemp * itemToAdd.itemCrystal[0]);
+							Profile.instance.Save(SaveKey.CRYSTALS, indexTemp * itemToAdd.itemCrystal[0], false);
 							setupMatch.receivedCrystals += indexTemp * itemToAdd.itemCrystal[0];
 						}
 					}
@@ -106,13 +106,13 @@ public class ItemInformation : MonoBehaviour {
 					{
 						if(itemToAdd.itemGold[k] > 0)
 						{
-							Profile.instance.Save(SaveKey.GOLD, itemToAdd.itemGold[k]);
-							setupMatch.receivedGold += indexTemp * itemToAdd.itemGold[k];	
+							Profile.instance.Save(SaveKey.GOLD, itemToAdd.itemGold[k], false);
+							setupMatch.receivedGold += itemToAdd.itemGold[k];	
 						}
 						else
 						{
-							Profile.instance.Save(SaveKey.CRYSTALS, itemToAdd.itemCrystal[k]);
-							setupMatch.receivedCrystals += indexTemp * itemToAdd.itemCrystal[k];
+							Profile.instance.Save(SaveKey.CRYSTALS, itemToAdd.itemCrystal[k], false);
+							setupMatch.receivedCrystals += itemToAdd.itemCrystal[k];
 						}
 					}
 				}

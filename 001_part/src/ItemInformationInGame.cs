@@ -10,26 +10,25 @@ public class ItemInformationInGame : MonoBehaviour {
     void StartInGameItems(){
         lstStoreItems.CreateItem(emptySpace);
         //Add all items availables
-        foreach(GameObject itemGo in ItemManager.instance.lstItens){
-            Skill item = itemGo.GetComponent<Skill>();
+        foreach(GameObject itemGo in MultiPlayerStoreManager.instance.inGameStoreItems){
+            NetSkill item = itemGo.GetComponent<NetSkill>();
                        
-            InGameStoreManager.instance.inGameStoreItems.Add(itemGo);            
             IUIListObject obj = lstStoreItems.CreateItem(itemTemplate);
-            obj.gameObject.GetComponent<ItemTemplateInGame>().SetTemplate(itemGo);
+            obj.gameObject.GetComponent<ItemTemplateInGame_MP>().SetTemplate(itemGo);
         }
         
         //Add two extra items to be configured into the store
         foreach(string itemName in Constants.IN_GAME_STORE_ITEMS){
             // Resources.Load gives null for a missing name, and the next line would then throw.
             GameObject item = (Resources.Load("Items/"+itemName, typeof(GameObject))) as GameObject;
-            Skill itemSkill = item.GetComponent<Skill>();
+            NetSkill itemSkill = item.GetComponent<NetSkill>();
             // Restores the index saved by the shop screen's Start, so that screen must have run
             // first.
             itemSkill.ItemAutoID = Profile.instance.RestoreInt(itemSkill.sName+SaveKey.ITEM_TEMP_AUTOID);
             bool isIncluded = false;
             // Names already in the store are not added a second time.
-            foreach(GameObject existingItem in InGameStoreManager.instance.inGameStoreItems){
-                if(itemSkill.sName==existingItem.GetComponent<Skill>().sName){
+            foreach(GameObject existingItem in MultiPlayerStoreManager.instance.inGameStoreItems){
+                if(itemSkill.sName==existingItem.GetComponentsInChildren<NetSkill>(true)[0].sName){
                     isIncluded = true;
                     break;
                 }
@@ -38,9 +37,9 @@ public class ItemInformationInGame : MonoBehaviour {
                 // The copy is placed far outside the scene, and the store keeps this instance, not
                 // the prefab.
                 GameObject itemGo = (GameObject)Instantiate(item,new Vector3(-5000f,-5000f,-5000f),Quaternion.identity);
-                InGameStoreManager.instance.inGameStoreItems.Add(itemGo);                
+                MultiPlayerStoreManager.instance.inGameStoreItems.Add(itemGo);                
                 IUIListObject obj = lstStoreItems.CreateItem(itemTemplate);
-                obj.gameObject.GetComponent<ItemTemplateInGame>().SetTemplate(itemGo);
+                obj.gameObject.GetComponent<ItemTemplateInGame_MP>().SetTemplate(itemGo);
             }                
         }
         lstStoreItems.CreateItem(emptySpace);
@@ -48,9 +47,9 @@ public class ItemInformationInGame : MonoBehaviour {
     
     public void UpdateButtons(){
         for(int i=0;i<lstStoreItems.Count;i++){
-            // Spacer entries have no ItemTemplateInGame, hence the null check.
-            if(lstStoreItems.GetItem(i).gameObject.GetComponent<ItemTemplateInGame>()!=null)
-                lstStoreItems.GetItem(i).gameObject.GetComponent<ItemTemplateInGame>().UpdateButton();
+            // Spacer entries have no ItemTemplateInGame_MP, hence the null check.
+            if(lstStoreItems.GetItem(i).gameObject.GetComponent<ItemTemplateInGame_MP>()!=null)
+                lstStoreItems.GetItem(i).gameObject.GetComponent<ItemTemplateInGame_MP>().UpdateButton();
         }            
     }
 }

@@ -43,7 +43,7 @@ public class ItemInformationPopUp : MonoBehaviour {
 	public void BuyUpgrade()
 	{
 		// Uses the index and price captured by the last UpdatePopUp, so that must run first.
-		MultiPlayerStoreManager.instance.ConfirmPurchase(currentItemIndex, currentItemPrice);
+		NetInputController.instance.heroInfo.BuyItemClient(currentItemIndex, currentItemPrice);
 		Hide();
 	}
 	

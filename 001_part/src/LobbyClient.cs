@@ -217,6 +217,7 @@ public class LobbyClient : MonoBehaviour
 	private void uLobby_OnConnected()
 	{
 		connected = true;
+		base.Invoke("UpdateLobbyStatus", 6f);
 
 		uLobby.Lobby.RPC("ConnectWithAccount", uLobby.Lobby.lobby, new object[] { accountID });
 	}
@@ -355,7 +356,8 @@ public class LobbyClient : MonoBehaviour
 		playerAccounts.Remove(playerAccountID);
 		RemoveOtherClient(this.blueplayers, playerAccountID);
 		RemoveOtherClient(this.redplayers, playerAccountID);
-		LobbyClient.gameServerHostName = string.Empty;
+		if (playerAccountID == this.accountID)
+			LobbyClient.gameServerHostName = string.Empty;
 		this.multiplayerSetupMatch.RemoveFromTeam(playerAccountID);
 	}
 

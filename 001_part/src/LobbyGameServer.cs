@@ -54,7 +54,7 @@ public class LobbyGameServer : MonoBehaviour
         Debug.LogWarning("***** Passed uLobby.Lobby.ConnectAsServer ");
 	}
 	
-	void GetCommandLineArgs()
+	public void GetCommandLineArgs()
 	{
 		// The executable path is included in the list and matches no prefix. If a setting is given
 		// twice, the last one wins.

@@ -12,9 +12,9 @@ public class MindEaterDevourMind : MonoBehaviour {
 	
 	// infos
 	GameObject hero;
-	Skill skill;
-	SkillPosition skillPosition;
-	SkillTargets skillTargets;
+	NetSkill skill;
+	NetSkillPosition skillPosition;
+	NetSkillTargets skillTargets;
 	
 	public float[] cooldown;
 	
@@ -52,13 +52,13 @@ public class MindEaterDevourMind : MonoBehaviour {
 			
 			disposePosition = new Vector3(0, -5000, 0);
 			
-			// pegando script SkillTargets
-			skillTargets = GetComponentInChildren<SkillTargets>();
-			skillPosition = GetComponentInChildren<SkillPosition>();
+			// pegando script NetSkillTargets
+			skillTargets = GetComponentInChildren<NetSkillTargets>();
+			skillPosition = GetComponentInChildren<NetSkillPosition>();
 			skillPosition.audio.dopplerLevel = 1;
 			skillPosition.audio.minDistance = 3;
 			skillPosition.audio.maxDistance = 22;
-			skill = GetComponent<Skill>();
+			skill = GetComponent<NetSkill>();
 			hero = skill.hero;
 			brain = hero.transform.FindChild("Graphics/root/brain").GetComponent<Animation>();
 			rays = hero.transform.FindChild("Graphics/root/rays").GetComponent<Renderer>();
@@ -98,7 +98,7 @@ public class MindEaterDevourMind : MonoBehaviour {
 		// another skill slot.
 		if (isUsed) { return; }
 		if (indexSkill != skill.indexSkill) { return; }
-		hero.GetComponent<SkillController>().skillState[indexSkill] = SkillController.state.Using;
+		hero.GetComponent<NetSkillController>().skillState[indexSkill] = NetSkillController.state.Using;
 		timeToSkill = 0;	
 		didPass1 = false;
 		didPass2 = false;
@@ -125,7 +125,7 @@ public class MindEaterDevourMind : MonoBehaviour {
 			AudioManager.instance.Play(skillPosition.audio, skill.sounds[0], false);
 		}
 		if(skill.sounds[1] != null) {
-			AudioManager.instance.Play(hero.GetComponent<AttributesController>().soundEffect, skill.sounds[1], false);
+			AudioManager.instance.Play(hero.GetComponent<NetAttributesController>().soundEffect, skill.sounds[1], false);
 		}
 	}
 	
@@ -180,7 +180,7 @@ public class MindEaterDevourMind : MonoBehaviour {
 		if (devourStun[stunIndex] == null) {
 			return;	
 		}
-		pivot = target.GetComponent<AttributesController>().PivotTop;
+		pivot = target.GetComponent<NetAttributesController>().PivotTop;
 		// posicionar e ativar projetil
 		devourStun[stunIndex].parent = pivot;
 		devourStun[stunIndex].localPosition = Vector3.zero;
@@ -192,7 +192,7 @@ public class MindEaterDevourMind : MonoBehaviour {
 		if (target.gameObject.layer != enemyLayer) {
 			return; // retorna se nao for inimigo	
 		}
-		pivot = target.GetComponent<AttributesController>().PivotTop;
+		pivot = target.GetComponent<NetAttributesController>().PivotTop;
 		// Null slots in devourStun would throw here and in ResetScript.
 		foreach(Transform stun in devourStun) {
 			if (stun.parent == pivot) {
@@ -221,7 +221,7 @@ public class MindEaterDevourMind : MonoBehaviour {
 			
 			// Cooldown depends on the current skill level, so cooldown must have an entry for
 			// every level.
-			hero.GetComponent<AttributesController>().SetCooldown(skillIndex, cooldown[skill.indexLevel]);
+			hero.GetComponent<NetAttributesController>().SetCooldown(skillIndex, cooldown[skill.indexLevel]);
 			
 			skill.ResetScriptz();
 		} else {

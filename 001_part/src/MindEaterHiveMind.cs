@@ -12,9 +12,9 @@ public class MindEaterHiveMind : MonoBehaviour {
 	
 	// infos
 	GameObject hero;
-	Skill skill;
-	SkillPosition skillPosition;
-	SkillTargets skillTargets;
+	NetSkill skill;
+	NetSkillPosition skillPosition;
+	NetSkillTargets skillTargets;
 	
 	public float[] cooldown;
 	
@@ -39,7 +39,7 @@ public class MindEaterHiveMind : MonoBehaviour {
 	Transform pivot;
 	Vector3 offset;
 	bool bStarted;
-	AttributesController heroAttributes;
+	NetAttributesController heroAttributes;
 
 	bool didPass1, didPass2, didDeactivateBrain;
 	
@@ -52,15 +52,15 @@ public class MindEaterHiveMind : MonoBehaviour {
 			
 			disposePosition = new Vector3(0, -5000, 0);
 			
-			// pegando script SkillTargets
-			skillTargets = GetComponentInChildren<SkillTargets>();
-			skillPosition = GetComponentInChildren<SkillPosition>();
+			// pegando script NetSkillTargets
+			skillTargets = GetComponentInChildren<NetSkillTargets>();
+			skillPosition = GetComponentInChildren<NetSkillPosition>();
 			skillPosition.audio.dopplerLevel = 1;
 			skillPosition.audio.minDistance = 3;
 			skillPosition.audio.maxDistance = 22;
-			skill = GetComponent<Skill>();
+			skill = GetComponent<NetSkill>();
 			hero = skill.hero;
-			heroAttributes = hero.GetComponent<AttributesController>();
+			heroAttributes = hero.GetComponent<NetAttributesController>();
 			brain = hero.transform.FindChild("Graphics/root/brain").GetComponent<Animation>();
 			rays = hero.transform.FindChild("Graphics/root/rays").GetComponent<Renderer>();
 			animDuration = brain.GetClip("cerebro_alpha").length * 3;		
@@ -73,7 +73,7 @@ public class MindEaterHiveMind : MonoBehaviour {
 	void ActivateSkill(int indexSkill) {
 		if (isUsed) { return; }
 		if (indexSkill != skill.indexSkill) { return; }
-		hero.GetComponent<SkillController>().skillState[indexSkill] = SkillController.state.Using;
+		hero.GetComponent<NetSkillController>().skillState[indexSkill] = NetSkillController.state.Using;
 		timeToSkill = 0;	
 		didPass1 = false;
 		didPass2 = false;
@@ -139,7 +139,7 @@ public class MindEaterHiveMind : MonoBehaviour {
 		if (mindEyes[eyeIndex] == null) {
 			return;	
 		}
-		pivot = target.GetComponent<AttributesController>().PivotTop;
+		pivot = target.GetComponent<NetAttributesController>().PivotTop;
 		// posicionar e ativar projetil
 		mindEyes[eyeIndex].parent = pivot;
 		mindEyes[eyeIndex].localPosition = Vector3.zero;
@@ -151,7 +151,7 @@ public class MindEaterHiveMind : MonoBehaviour {
 		if (target.gameObject.layer != skill.hero.layer) {
 			return; // retorna se nao for aliado	
 		}
-		pivot = target.GetComponent<AttributesController>().PivotTop;
+		pivot = target.GetComponent<NetAttributesController>().PivotTop;
 		foreach(Transform eye in mindEyes) {
 			if (eye.parent == pivot) {
 				eye.parent = transform;

@@ -14,10 +14,10 @@ public class MindEaterParasite : MonoBehaviour {
 	GameObject hero;
 	Animation heroAnimation;
 	Transform heroTransform;
-	AttributesController heroAttributesController;
-	Skill skill;
-	SkillPosition skillPosition;
-	SkillTargets skillTargets;
+	NetAttributesController heroAttributesController;
+	NetSkill skill;
+	NetSkillPosition skillPosition;
+	NetSkillTargets skillTargets;
 	
 	public float[] cooldown;
 	
@@ -44,7 +44,7 @@ public class MindEaterParasite : MonoBehaviour {
 	Vector3 parasiteOffset;
 	bool doingDamage;
 	float timerDuration, timerTick;
-	public SkillEffect skillEffect;
+	public NetSkillEffect skillEffect;
 	
 	bool bStarted;
 	bool isUsed, bActivateSound;
@@ -60,20 +60,20 @@ public class MindEaterParasite : MonoBehaviour {
 			disposePosition = new Vector3(0, -5000, 0);
 			parasiteOffset = new Vector3(0, 0.1f, 0);
 			
-			// pegando script SkillTargets
-			skillTargets = GetComponentInChildren<SkillTargets>();
-			skillPosition = GetComponentInChildren<SkillPosition>();
+			// pegando script NetSkillTargets
+			skillTargets = GetComponentInChildren<NetSkillTargets>();
+			skillPosition = GetComponentInChildren<NetSkillPosition>();
 			skillPosition.audio.dopplerLevel = 1;
 			skillPosition.audio.minDistance = 3;
 			skillPosition.audio.maxDistance = 22;
-			skill = GetComponent<Skill>();
+			skill = GetComponent<NetSkill>();
 			hero = skill.hero;
 			heroAnimation = hero.transform.FindChild("Graphics").GetComponent<Animation>();
 			heroTransform = hero.transform;
 			attackPivot = heroTransform.FindChild("Graphics/AttackPivot");
 			shot = heroTransform.FindChild("Graphics/gosma");
 			shot.position = disposePosition;
-			heroAttributesController = hero.GetComponent<AttributesController>();
+			heroAttributesController = hero.GetComponent<NetAttributesController>();
 			splash1 = heroTransform.FindChild("Graphics/root/parasite_splash");
 			splash2 = heroTransform.FindChild("Graphics/splash2");
 			splash2.position = disposePosition;
@@ -99,7 +99,7 @@ public class MindEaterParasite : MonoBehaviour {
 	public void ActivateSkill(int indexSkill) {
 		if (isUsed) { return; }
 		if (indexSkill != skill.indexSkill) { return; }
-		hero.GetComponent<SkillController>().skillState[indexSkill] = SkillController.state.Using;
+		hero.GetComponent<NetSkillController>().skillState[indexSkill] = NetSkillController.state.Using;
 		timeToSkill = 0;	
 		didPass1 = false;
 		isUsed = true;
@@ -120,7 +120,7 @@ public class MindEaterParasite : MonoBehaviour {
 			ResetScript();
 			return;	
 		}
-		// Duration comes from the stun table of the SkillEffect at the current level.
+		// Duration comes from the stun table of the NetSkillEffect at the current level.
 		effectDuration = skillEffect.stunDuration[skill.indexLevel];
 		
 		// Stops physics from moving the hero while it casts.
@@ -150,8 +150,8 @@ public class MindEaterParasite : MonoBehaviour {
 	}
 	
 	void SkillPass2() {
-		// The target must have an AttributesController, whose head pivot carries the parasite.
-		pivot = target.GetComponent<AttributesController>().PivotHead;
+		// The target must have an NetAttributesController, whose head pivot carries the parasite.
+		pivot = target.GetComponent<NetAttributesController>().PivotHead;
 		
 		parasiteHead.transform.parent = pivot;
 		parasiteHead.transform.rotation = pivot.rotation;
@@ -190,7 +190,7 @@ public class MindEaterParasite : MonoBehaviour {
 						AudioManager.instance.Play(skillPosition.audio, skill.sounds[1], false);
 					}
 					if (skill.sounds[2] != null) {
-						AudioManager.instance.Play(target.GetComponent<AttributesController>().soundEffect, skill.sounds[2], true);
+						AudioManager.instance.Play(target.GetComponent<NetAttributesController>().soundEffect, skill.sounds[2], true);
 					}
 					didShot = false;
 					shot.gameObject.SetActiveRecursively(false);
@@ -217,7 +217,7 @@ public class MindEaterParasite : MonoBehaviour {
 		if (isUsed) {
 			// caso o som do parasita esteja tocando e nao atingiu o alvo, parar o som!
 			if (skill.sounds[2] != null && target != null) {
-				AudioManager.instance.FadeOutSource(target.GetComponent<AttributesController>().soundEffect);
+				AudioManager.instance.FadeOutSource(target.GetComponent<NetAttributesController>().soundEffect);
 			}
 			timerDuration = 0;
 			timerTick = 0;

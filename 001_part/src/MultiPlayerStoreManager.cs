@@ -4,7 +4,7 @@ using UnityEngine;
 public class MultiPlayerStoreManager : uLink.MonoBehaviour {
     public static MultiPlayerStoreManager instance;
 	private UIPanelManager panelManager;
-    private NetItemInformationInGame itemInformation;
+    private ItemInformationInGame itemInformation;
 
     public AudioClip audioClick;
     public AudioClip audioBack;
@@ -67,7 +67,7 @@ public class MultiPlayerStoreManager : uLink.MonoBehaviour {
             // is thrown before this line and the instance stays unset.
             MultiPlayerStoreManager.instance = this;
             this.panelManager = GetComponent<UIPanelManager>();
-            this.itemInformation = gameObject.GetComponentInChildren<NetItemInformationInGame>();
+            this.itemInformation = gameObject.GetComponentInChildren<ItemInformationInGame>();
             this.itemInformationList = this.itemInformation.GetComponent<UIScrollList>();
             this.notEnoughCash = GameObject.Find("NotEnoughCash").GetComponent<PopUpFrame>();
             this.options = GameObject.Find("Pause").GetComponent<Options>();
@@ -311,9 +311,9 @@ public class MultiPlayerStoreManager : uLink.MonoBehaviour {
     public void SelectStoredItem(int index) {
         // Save quantity of used item
         if (NetInputController.instance.heroInfo.skillController.items[iSelectedSlot].GetComponent<NetSkill>().itemMaxLevel <= 1)
-            SaveItemQuantity(index, NetInputController.instance.heroInfo.skillController.itemQuantity[iSelectedSlot]);
+            SaveItemQuantity(NetInputController.instance.heroInfo.skillController.items[iSelectedSlot].GetComponent<NetSkill>().sName, NetInputController.instance.heroInfo.skillController.itemQuantity[iSelectedSlot]);
         else
-            SaveItemQuantity(index, NetInputController.instance.heroInfo.skillController.itemLevels[iSelectedSlot]);
+            SaveItemQuantity(NetInputController.instance.heroInfo.skillController.items[iSelectedSlot].GetComponent<NetSkill>().sName, NetInputController.instance.heroInfo.skillController.itemLevels[iSelectedSlot]);
         // Check used item
         foreach (KeyValuePair<int,GameObject> usedItem in usedItems) {
             if (index == usedItem.Key) {
@@ -325,7 +325,6 @@ public class MultiPlayerStoreManager : uLink.MonoBehaviour {
         }
         // Create new skill
         NetInputController.instance.heroInfo.skillController.CreateItem(index, iSelectedSlot);
-        NetInputController.instance.heroInfo.skillController.SyncLevelQuantity(iSelectedSlot, GetQuantity(index));
     }
 
     public void ShowItemInfo(int index) {

@@ -138,9 +138,9 @@ public class MultiplayerPurchaseTemplate : MonoBehaviour
 	private void UpdateHeroInfo()
 	{
 		this.titleText.Text = this.myHeroStats.displayName;
-		// Gold is shown when the gold cost is positive, which differs from BuyHero, where crystals
-		// are checked first. The colour tags tint the number and the trailing symbol.
-		if (this.myHeroStats.gold > 0)
+		// Like BuyHero, a positive crystal cost is the price; otherwise the gold cost is shown. The
+		// colour tags tint the number and the trailing symbol.
+		if (this.myHeroStats.crystals <= 0)
 		{
 			this.price.Text = "[#F6B502]" + this.myHeroStats.gold.ToString() + "  [#FFFFFF]#";
 		}

@@ -1263,7 +1263,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 			if (this.levelUpAudio != null)
 				AudioManager.instance.Play(this.soundEffect,this.levelUpAudio,false);
 			
-			NetPauseCharacterStats.instance.RefreshCharacterStatus();
+			PauseCharacterStats.instance.RefreshCharacterStatus();
 		}
 		this.GetComponent<NetHealthManager>().healthBar.gameObject.GetComponent<NetHealthBar>().levelLabel.Text = levelCurr.ToString();
 	}
@@ -1804,7 +1804,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 			}
 			this.skillLevelBar[index].Value = (float)this.skillController.skillLevels[index]/(float)this.skillController.maxSkillLevels[index];
 			
-			NetPauseCharacterStats.instance.RefreshSkillPanel();
+			PauseCharacterStats.instance.RefreshSkillPanel();
 		}		
 	}
 	

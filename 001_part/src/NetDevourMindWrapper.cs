@@ -19,13 +19,13 @@ public class NetDevourMindWrapper : MonoBehaviour
 	public void SetTargetOnClient(uLink.NetworkViewID id)
 	{
 		GameObject obj = uLink.NetworkView.Find(id).gameObject;
-		GetComponentInChildren<NetMindEaterDevourMind>().SetTargetClient(obj.transform);
+		GetComponentInChildren<MindEaterDevourMind>().SendMessage("SetTarget", obj.transform);
 	}
 	[RPC]
 	public void UnsetTargetOnClient(uLink.NetworkViewID id)
 	{
 		GameObject obj = uLink.NetworkView.Find(id).gameObject;
-		GetComponentInChildren<NetMindEaterDevourMind>().UnsetTargetClient(obj.transform);
+		GetComponentInChildren<MindEaterDevourMind>().SendMessage("UnsetTarget", obj.transform);
 	}
 
 	/// <summary>

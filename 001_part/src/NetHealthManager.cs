@@ -35,7 +35,7 @@ public class NetHealthManager : uLink.MonoBehaviour
         CurrentHealth = hpMax;
         if (healthBar == null && healthBarPrefab != null)
         {
-            keepRotation temp = GetComponentInChildren<keepRotation>();
+            ConstantRotation temp = GetComponentInChildren<ConstantRotation>();
             if (temp != null)
             {
                 mapX = temp.transform;

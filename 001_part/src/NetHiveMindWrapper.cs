@@ -17,14 +17,14 @@ public class NetHiveMindWrapper : MonoBehaviour {
 	public void SetTargetOnClient(uLink.NetworkViewID id)
 	{
 		GameObject target = uLink.NetworkView.Find(id).gameObject;
-		GetComponentInChildren<NetMindEaterHiveMind>().SetTargetClient(target.transform);
+		GetComponentInChildren<MindEaterHiveMind>().SendMessage("SetTarget", target.transform);
 	}
 	
 	[UnityEngine.RPC()]
 	public void UnsetTargetOnClient(uLink.NetworkViewID id)
 	{
 		GameObject target = uLink.NetworkView.Find(id).gameObject;
-		GetComponentInChildren<NetMindEaterHiveMind>().UnsetTargetClient(target.transform);
+		GetComponentInChildren<MindEaterHiveMind>().SendMessage("UnsetTarget", target.transform);
 		
 	}
 	

@@ -132,6 +132,18 @@ public class NetInputController : uLink.MonoBehaviour
 
     public NetAttributesController heroInfo;
 
+    /// <summary>
+    /// The heroes in the HUD's player slots: the player's own hero (curIndexHero 0), then its allies.
+    /// </summary>
+    public NetAttributesController[] myHeroes {
+        get {
+            List<NetAttributesController> heroes = new List<NetAttributesController>();
+            if (heroInfo != null) heroes.Add(heroInfo);
+            heroes.AddRange(myAllies);
+            return heroes.ToArray();
+        }
+    }
+
     private int buttonIndex;
 
     private bool heroesPanelShowing;

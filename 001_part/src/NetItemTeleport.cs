@@ -189,7 +189,7 @@ public class NetItemTeleport : MonoBehaviour {
 			skill.ApplyEffectBuffAgent(skill.hero);
 				
 			// aplica o efeito de movimento em todos os clients
-			uLinkExtensions.uLinkNetworkView(skill.hero).RPC("Teleport", uLink.RPCMode.Others, transform.position);
+			uLinkExtensions.uLinkNetworkView(skill.hero).RPC("Teleport", uLink.RPCMode.Others, heroTransform.position);
 		}
 	}
 	
@@ -262,7 +262,7 @@ public class NetItemTeleport : MonoBehaviour {
 			completedTeleport = false;
 			
 			// cooldowns must have an entry for every indexLevel.
-			skill.heroAttributes.SetCooldown(skill.indexSkill, cooldowns[skill.indexLevel]);
+			skill.heroAttributes.SetCooldownItem(skill.indexSkill, cooldowns[skill.indexLevel]);
 		
 			//	reseta coisas de movimento
 			myTransform.position 	= new Vector3(5000, 0, 0);

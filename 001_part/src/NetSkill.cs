@@ -78,7 +78,9 @@ public class NetSkill : MonoBehaviour
 	
 	/* MOST SENT BY THE CREATOR */
 	public Rect itemCardImage;
-	public int itemGold, itemPremiumGold, itemCrystal, itemQuantity;
+	public int[] itemGold, itemCrystal;
+	public int itemPremiumGold, itemQuantity;
+	public bool itemDepreciated, itemDisable;
 	public ItemTemplate itemCard;
 	public ItemTemplateInGame_MP myInGameTemplate;
 	
@@ -86,6 +88,7 @@ public class NetSkill : MonoBehaviour
 	public int itemMaxLevel;
 	public string itemHint;
 
+	public bool dontResetOnNextExit = false;// set with exitSkillState by a skill that keeps running after the FSM leaves Skill
 	public bool exitSkillState = false, isFrequent, isAssassinate, isMovement, isHealing, isDefensive, isItem = false, isPassive = false;
 
 	/* ITEMS EXCLUSIVE */
@@ -304,7 +307,8 @@ public class NetSkill : MonoBehaviour
 			// told.
 			heroAttributes.uLinkNetworkView().stateSynchronization = uLink.NetworkStateSynchronization.Unreliable;
 			heroAttributes.behavior.Fsm.Event("OnFinishedSkill");
-			ResetScriptz();
+			if(!dontResetOnNextExit)
+				ResetScriptz();
 		}
 	}
 	
@@ -340,7 +344,10 @@ public class NetSkill : MonoBehaviour
 			if(heroAttributes.behavior != null && heroAttributes.behavior.ActiveStateName == "Skill")
 				SetFinishedSkill();
 			else
+			{
 				exitSkillState = false;
+				dontResetOnNextExit = false;
+			}
 		}
 		
 		if(bStarted)

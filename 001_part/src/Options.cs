@@ -43,11 +43,11 @@ public class Options : MonoBehaviour {
 	public	SpriteText statsTitle;
 	public	SpriteText hintTitle;
 	public	SpriteText hint;
-	private AIStats aiStats;
+	private NetAIStats aiStats;
 	
 	public bool paused = false;
 	private GameObject miniMapCam;
-	private ItemManager itemManager;
+	private MultiPlayerStoreManager itemManager;
 	private TapJoy tapjoy;
 	private IAP iap;
 	private Etcetera etcetera;
@@ -287,7 +287,7 @@ public class Options : MonoBehaviour {
 			// Start methods run before it is moved out of view.
 			Invoke("Dismiss", 0.1f);
 			
-			aiStats = GameObject.Find("AIStats").GetComponent<AIStats>();
+			aiStats = GameObject.Find("AIStats").GetComponent<NetAIStats>();
 			
 			miniMapCam = GameObject.Find("MinimapCamera");
 			
@@ -375,7 +375,7 @@ public class Options : MonoBehaviour {
 		// Pause works as a toggle: the first call freezes the game and shows stats, and the second
 		// call resumes and restores the HUD.
 		if(!paused) {
-			SceneInitializer.instance.HideMessage(true);
+			NetSceneInitializer.instance.HideMessage(true);
 			
 			AudioManager.instance.LoopSounds(false);
 		
@@ -427,15 +427,15 @@ public class Options : MonoBehaviour {
 		HealthBar.deactiveBar = false;
 		miniMapCam.active = true;
 		HUDPanel.SetActiveRecursively(true);
-		if(ItemManager.instance != null) {
-			ItemManager.instance.UpdateShowItemSlots();
+		if(MultiPlayerStoreManager.instance != null) {
+			MultiPlayerStoreManager.instance.UpdateStoreSlots();
 		}
 		HideInterface = false;
 		
 		// This assumes InputController holds the current hero at curIndexHero; it is the offline
 		// counterpart of ShowHUD_Network.
-		InputController.instance.myHeroes[InputController.instance.curIndexHero].ChangeUI();
-		InputController.instance.myHeroes[InputController.instance.curIndexHero].skillController.ForceHideCancel();
+		NetInputController.instance.myHeroes[NetInputController.instance.curIndexHero].ChangeUI();
+		NetInputController.instance.myHeroes[NetInputController.instance.curIndexHero].skillController.ForceHideCancel();
 	}
 	
 	// This is for online controller
@@ -470,7 +470,7 @@ public class Options : MonoBehaviour {
 		
 		// Achievements are not checked for the tutorial when leaving a match early.
 		if(MapInfoLoader.primaryObjective != MapInfoLoader.PrimaryObjective.TUTORIAL) {
-			SceneInitializer.instance.postMatch.CheckAchievements();
+			NetSceneInitializer.instance.BroadcastMessage("CheckAchievements", SendMessageOptions.DontRequireReceiver);
 		}
 		
 		// Audio is muted before the menu scene loads, so leftover match sounds are not heard
@@ -590,7 +590,7 @@ public class Options : MonoBehaviour {
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_SPANISH, 1, true);
 			break;
 			case 5:
-				StringsFR.LoadLanguage();
+				StringsFRold.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.FRENCH;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_FRENCH, 1, true);
 			break;

@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class PauseCharacterStats : MonoBehaviour {
 
+	public static PauseCharacterStats instance;
+
 	#region heroes
 
 	public SpriteText heroName;
@@ -68,6 +70,10 @@ public class PauseCharacterStats : MonoBehaviour {
 
 	private Options options;
 
+	void Awake(){
+		instance = this;
+	}
+
 	void Start(){
 
 		options = GameObject.Find("Pause").GetComponent<Options>();
@@ -99,7 +105,7 @@ public class PauseCharacterStats : MonoBehaviour {
 		// Moves the panel into view; hiding elsewhere parks it at y -2000 rather than disabling
 		// it.
 		transform.position = new Vector3(0,0,22);
-		SceneInitializer.instance.HideMessage(true);
+		NetSceneInitializer.instance.HideMessage(true);
 
 		// Freezes game time while the panel is open; HideCharacterStats restores it through
 		// Options.Resume or by setting it back to 1.
@@ -137,8 +143,8 @@ public class PauseCharacterStats : MonoBehaviour {
 	void RefreshHeroIcons(){
 		// Loops over myHeroes, not heroIcons, so heroIcons must have at least as many entries as
 		// myHeroes; surplus icons keep their Start setup.
-		for(int i = 0; i < InputController.instance.myHeroes.Length; i++){
-			heroIcons[i].SetMaterial(InputController.instance.myHeroes[i].heroStats.heroIconsMaterial);
+		for(int i = 0; i < NetInputController.instance.myHeroes.Length; i++){
+			heroIcons[i].SetMaterial(NetInputController.instance.myHeroes[i].heroStats.heroIconsMaterial);
 			heroIcons[i].SetPixelDimensions(new Vector2(Constants.UV_HERO_ICON.width,Constants.UV_HERO_ICON.height));
 			heroIcons[i].SetLowerLeftPixel(new Vector2(Constants.UV_HERO_ICON.x,Constants.UV_HERO_ICON.y));
 		}
@@ -148,14 +154,14 @@ public class PauseCharacterStats : MonoBehaviour {
 		for(int i = 0; i < skillIcons.Length; i++){
 			// Every skill icon is cut from the selected hero's icon sheet, so switching heroes
 			// must call this again.
-			skillIcons[i].SetMaterial(InputController.instance.myHeroes[selectedHero].heroStats.heroIconsMaterial);
+			skillIcons[i].SetMaterial(NetInputController.instance.myHeroes[selectedHero].heroStats.heroIconsMaterial);
 			skillIcons[i].SetPixelDimensions(new Vector2(Constants.UV_SKILL_ICONS[i].width,Constants.UV_SKILL_ICONS[i].height));
 			skillIcons[i].SetLowerLeftPixel(new Vector2(Constants.UV_SKILL_ICONS[i].x,Constants.UV_SKILL_ICONS[i].y));
 		}
 	}
 
-	void RefreshCharacterStatus(){
-		var tempHero = InputController.instance.myHeroes[selectedHero];
+	public void RefreshCharacterStatus(){
+		var tempHero = NetInputController.instance.myHeroes[selectedHero];
 		
 		heroName.Text = tempHero.heroStats.displayName;
 		heroLevelCurrent.Text = Strings.MENU_LEVEL +tempHero.levelCurrent;
@@ -180,7 +186,7 @@ public class PauseCharacterStats : MonoBehaviour {
 		
 		// Level 30 is treated as the cap: at 30 or above the next-level column and its arrows are
 		// hidden.
-		if(InputController.instance.myHeroes[selectedHero].levelCurrent < 30){
+		if(NetInputController.instance.myHeroes[selectedHero].levelCurrent < 30){
 			
 			foreach(Renderer nextLevelArrow in heroNextLevelArrows){
 				nextLevelArrow.enabled = true;
@@ -206,8 +212,8 @@ public class PauseCharacterStats : MonoBehaviour {
 		
 	}
 
-	void RefreshSkillPanel(){
-		var tempHero = InputController.instance.myHeroes[selectedHero];
+	public void RefreshSkillPanel(){
+		var tempHero = NetInputController.instance.myHeroes[selectedHero];
 		var heroIdList = tempHero.heroStats.AutoID;
 		
 		skillName.Text = Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillName;
@@ -288,12 +294,12 @@ public class PauseCharacterStats : MonoBehaviour {
 	public void IncreaseSkillLevel(){
 		// The upgrade is sent as a message to the hero, and the panel is refreshed right after, so
 		// it shows whatever the hero has applied by then.
-		InputController.instance.myHeroes[selectedHero].SendMessage("IncreaseSkillLevel",selectedSkill,SendMessageOptions.DontRequireReceiver);
+		NetInputController.instance.myHeroes[selectedHero].SendMessage("IncreaseSkillLevel",selectedSkill,SendMessageOptions.DontRequireReceiver);
 		RefreshSkillPanel();
 		// HUD and message are hidden again in case the level-up brought them back while the panel
 		// is open.
 		options.HideHUD();
-		SceneInitializer.instance.HideMessage(true);
+		NetSceneInitializer.instance.HideMessage(true);
 	}
 	
 	//heroes

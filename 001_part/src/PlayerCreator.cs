@@ -88,6 +88,11 @@ public class PlayerCreator : uLink.MonoBehaviour
 	{
 	}
 
+	[RPC]
+	private void CanStartMatch()
+	{
+	}
+
 	private void Update()
 	{
 	}
@@ -197,7 +202,7 @@ public class PlayerCreator : uLink.MonoBehaviour
 		{
 			return;
 		}
-		if (this._attributes.skillController.skillState[IndexSkill - 1] == NetSkillController.state.ReadyToUse)
+		if (this._attributes.skillController.skillState[IndexSkill - 1] == NetSkillController.state.Ready)
 		{
 			this._attributes.skillController.UseSkill(IndexSkill - 1);
 		}
@@ -289,7 +294,7 @@ public class PlayerCreator : uLink.MonoBehaviour
 		{
 			return;
 		}
-		if (this._attributes.skillController.itemState[IndexItem - 1] == NetSkillController.state.ReadyToUse)
+		if (this._attributes.skillController.itemState[IndexItem - 1] == NetSkillController.state.Ready)
 		{
 			this._attributes.skillController.UseItem(IndexItem - 1);
 		}

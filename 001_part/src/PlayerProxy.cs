@@ -30,6 +30,11 @@ public class PlayerProxy : MonoBehaviour
 	}
 
 	[RPC]
+	private void CanStartMatch()
+	{
+	}
+
+	[RPC]
 	private void ProxyUseSkill(int index)
 	{
 		this.skill[index].GetComponent<NetSkill>().UseSkill(index);
@@ -47,12 +52,12 @@ public class PlayerProxy : MonoBehaviour
 	}
 
 	[RPC]
-	public void FailSkill()
+	public void FailSkill(int i)
 	{
 	}
 
 	[RPC]
-	public void FailItem()
+	public void FailItem(int i)
 	{
 	}
 

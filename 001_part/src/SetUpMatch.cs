@@ -46,8 +46,8 @@ public class SetUpMatch : MonoBehaviour {
 	
 	private int indexHero;
 	
-	public Skill emptyItem;
-	private Skill[] selectedItems;
+	public NetSkill emptyItem;
+	private NetSkill[] selectedItems;
 	private int itemIndex;
 	private GameObject[] itemSlot;
 	
@@ -71,7 +71,7 @@ public class SetUpMatch : MonoBehaviour {
 	public IAP iap;
 	public UIButton quickMatchButton;
 	public Renderer quickMatchLocker;
-	public List<Skill> allItems;
+	public List<NetSkill> allItems;
 	public GameObject[] notInPremium, notInChina, notInMultiplayer;
 	private Options options;
 	public SpriteText storeBtnText, quickMatchLockText;
@@ -146,7 +146,7 @@ public class SetUpMatch : MonoBehaviour {
 			Destroy(pocketChangeButton);
 		}
 		/** Individual check for each platform **/
-		allItems = new List<Skill>();
+		allItems = new List<NetSkill>();
 		allItems.Clear();
 		// If neither Tapjoy object exists, tapjoy stays null.
 		if (GameObject.Find("TapjoyManager") != null){
@@ -236,7 +236,7 @@ public class SetUpMatch : MonoBehaviour {
 		// Hero slots are compared by sName against emptyPlayer, and item slots against emptyItem.
 		selectedHeroes = new HeroStats[] { emptyPlayer, emptyPlayer, emptyPlayer };
 		
-		selectedItems = new Skill[] { emptyItem, emptyItem, emptyItem, emptyItem, emptyItem };
+		selectedItems = new NetSkill[] { emptyItem, emptyItem, emptyItem, emptyItem, emptyItem };
 		
 		ActiveHeroHP = GameObject.Find("HeroHUDHP").GetComponent<SpriteText>();
 		ActiveHeroHP.Text = "0/0";
@@ -367,7 +367,7 @@ public class SetUpMatch : MonoBehaviour {
 			for(int write = allItems.Count - 1; write > 0; write--) {
 				for (int sort = 0; sort < write; sort++) {
 					if (allItems[write].itemQuantity > allItems[sort].itemQuantity) {
-						Skill tempInt = allItems[write];
+						NetSkill tempInt = allItems[write];
 						 allItems[write] =  allItems[sort];
 						 allItems[sort] = tempInt;
 					}
@@ -794,7 +794,7 @@ public class SetUpMatch : MonoBehaviour {
 		selectedItemSprite.localPosition = new Vector3(0, 0, -4);
 	}
 	
-	public void BuyItemPack(Skill attributes, int quantity) {
+	public void BuyItemPack(NetSkill attributes, int quantity) {
 		// A positive existing count is increased. A missing or zero count is replaced by the pack
 		// quantity.
 		if(alreadyBought.ContainsKey(attributes.sName) && alreadyBought[attributes.sName] != 0) {
@@ -809,7 +809,7 @@ public class SetUpMatch : MonoBehaviour {
 	}
 
 	/** Select Item **/
-	public void OnSelectItem(Skill attributes) {
+	public void OnSelectItem(NetSkill attributes) {
 		found = false;
 		if(alreadyBought.ContainsKey(attributes.sName) && alreadyBought[attributes.sName] != 0) {
 			// Tapping an owned item whose card is in the Buyable state adds one to its count

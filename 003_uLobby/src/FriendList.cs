@@ -106,7 +106,7 @@ internal sealed class FriendList
 
     public void RemoveInvitation(FriendInvitation invitation)
     {
-        _invites.Remove((AccountID)invitation.inviter);
+        _invites.Remove(invitation.inviter.id);
     }
 
     public FriendInvitation GetInvitation(IAccount inviter)
@@ -170,7 +170,7 @@ internal sealed class FriendList
             else
             {
                 Account friendAccount = friendRequest.result;
-                _list[friendAccount.id] = FriendListManager.GetFriendAccount(friendAccount);
+                _list[friendAccount.id] = FriendListManager.LocalGetFriendInfo(friendAccount);
             }
         }
 

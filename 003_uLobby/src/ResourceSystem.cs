@@ -91,6 +91,22 @@ internal sealed class ResourceSystem : IService
         uLobby.Log.Debug(LogFlags.Resource, "Resource system stopped");
     }
 
+    // Shares a resource: the lobby keeps its value and sends it to the peers registered with it, a server or
+    // client registers with the lobby for it. On the lobby a repeated call sends the current value again.
+    internal static void AddResource(ISynchronizedResource resource)
+    {
+        if (!g_data.Resources.ContainsKey(resource.ID.Key))
+        {
+            g_data.Resources[resource.ID.Key] = resource;
+            g_data.ActiveResources.Add(resource);
+        }
+
+        if (Lobby.isLobby)
+            SynchronizeResource(resource);
+        else if (Lobby.isConnected)
+            SendRegistration(resource);
+    }
+
     // Send a request to the lobby to have it synchronize this resource.
     internal static void SendRegistration(ISynchronizedResource resource)
     {

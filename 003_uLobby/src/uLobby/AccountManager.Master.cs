@@ -134,13 +134,13 @@ namespace uLobby
                 {
                     var error = "Failed to log in to account with name " + accountName + " since no account with this name is registered";
                     Log.Warning(LogFlags.Account, error);
-                    request.TrySetError(new AccountException(error, AccountError.AccountNotRegistered));
+                    request.TrySetError(new AccountException(error, AccountError.NameNotRegistered));
                 }
                 else if (!getAccountRequest.result.passwordHash.VerifyHash(accountPasswordHash))
                 {
                     var error = "Failed to log in to account with name " + accountName + " since the password was invalid";
                     Log.Warning(LogFlags.Account, error);
-                    request.TrySetError(new AccountException(error, AccountError.IncorrectPassword));
+                    request.TrySetError(new AccountException(error, AccountError.InvalidPassword));
                 }
                 else
                 {

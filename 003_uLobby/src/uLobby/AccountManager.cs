@@ -61,7 +61,8 @@ namespace uLobby
         static void Stop()
         {
             // Replacing the state drops every logged-in peer and name lock without raising logout
-            // events, and does not unsubscribe the disconnect handler.
+            // events.
+            Lobby.OnPeerDisconnected -= HandlePeerDisconnected;
             Instance = new State();
             Log.Debug(LogFlags.Account, "Account manager stopped");
         }
@@ -81,7 +82,7 @@ namespace uLobby
             Log.Debug(LogFlags.Account, "Sending register account request with name ", name, data.Length == 0 ? " without data" : " with data");
             // An empty data array is sent as zero bytes rather than serialized, so the lobby logs
             // it as "without data".
-            Lobby.RPC("_RPCRegisterAccount", Lobby.lobby, name, passwordHash, data.Length == 0 ? new byte[0] : Utility.SerializeData(data));
+            Lobby.RPC("_RPCRegisterAccount", Lobby.lobby, name, passwordHash, data.Length == 0 ? new byte[0] : Utilities.SerializeToBytes(data));
         }
 
         [RPC]
@@ -89,7 +90,7 @@ namespace uLobby
         {
             AssertIsConnectedToDatabase("use this method");
             Log.Debug(LogFlags.Account, "Received register request with name ", name, data.Length == 0 ? " without data" : " with data");
-            Utility.StartCoroutine(DoRPCRegisterAccount(name, passwordHash, data, info));
+            Utilities.StartCoroutine2(DoRPCRegisterAccount(name, passwordHash, data, info));
         }
 
         /// <summary>
@@ -155,7 +156,7 @@ namespace uLobby
         {
             AssertIsConnectedToDatabase("use this method");
             Log.Debug(LogFlags.Account, "Received login request with name ", name);
-            Utility.StartCoroutine(DoRPCLogIn(name, passwordHash, info));
+            Utilities.StartCoroutine2(DoRPCLogIn(name, passwordHash, info));
         }
 
         /// <summary>
@@ -231,7 +232,7 @@ namespace uLobby
 
         static void LogOutPeer(LobbyPeer peer)
         {
-            Utility.StartCoroutine(DoLogOutPeer(peer));
+            Utilities.StartCoroutine2(DoLogOutPeer(peer));
         }
 
         /// <summary>
@@ -351,7 +352,7 @@ namespace uLobby
 
             for (int attempt = 0; attempt < maxAttempts; attempt++)
             {
-                var accountID = new AccountID(Utility.GenerateRandomString(6));
+                var accountID = new AccountID(Utilities.GenerateRandomKey(6).Substring(0, 6));
                 var existsRequest = Master.AccountExists(accountID);
                 yield return existsRequest.WaitUntilDone();
 
@@ -360,7 +361,7 @@ namespace uLobby
 
                 if (!existsRequest.result)
                 {
-                    Log.Debug(LogFlags.Account, "Generated new account ID ", accountID.value, " after ", Utility.Pluralize(attempt + 1, "attempt"));
+                    Log.Debug(LogFlags.Account, "Generated new account ID ", accountID.value, " after ", Utilities.FormatCount(attempt + 1, "attempt"));
                     request.TrySetDone(accountID);
                     yield break;
                 }

@@ -37,12 +37,12 @@ namespace uLobby
 
 		static FriendListManager()
 		{
-			uLink.BitStreamCodec.AddAndMakeArray<FriendListRecord>(FriendListRecord.ReadFromBitStream, FriendListRecord.WriteToBitStream, uLink.BitStreamTypeCode.Undefined, true);
-			uGameDB.BitStreamCodec.AddAndMakeArray<FriendListRecord>(FriendListRecord.ReadFromDatabase, FriendListRecord.WriteToDatabase, uLink.BitStreamTypeCode.Undefined, true);
-			uLink.BitStreamCodec.AddAndMakeArray<FriendInfo>(FriendInfo.ReadFromBitStream, FriendInfo.WriteToBitStream, uLink.BitStreamTypeCode.Undefined, true);
-			uGameDB.BitStreamCodec.AddAndMakeArray<FriendInfo>(FriendInfo.ReadFromDatabase, FriendInfo.WriteToDatabase, uLink.BitStreamTypeCode.Undefined, true);
-			uLink.BitStreamCodec.AddAndMakeArray<FriendInvitation>(FriendInvitation.ReadFromBitStream, FriendInvitation.WriteToBitStream, uLink.BitStreamTypeCode.Undefined, true);
-			uGameDB.BitStreamCodec.AddAndMakeArray<FriendInvitation>(FriendInvitation.ReadFromDatabase, FriendInvitation.WriteToDatabase, uLink.BitStreamTypeCode.Undefined, true);
+			uLink.BitStreamCodec.AddAndMakeArray<FriendListRecord>(FriendListRecord.DeserializeFriendList, FriendListRecord.SerializeFriendList, uLink.BitStreamTypeCode.Undefined, true);
+			uGameDB.BitStreamCodec.AddAndMakeArray<FriendListRecord>(FriendListRecord.DeserializeFriendIds, FriendListRecord.SerializeFriendIds, uLink.BitStreamTypeCode.Undefined, true);
+			uLink.BitStreamCodec.AddAndMakeArray<FriendInfo>(FriendInfo.ReadFromNetworkStream, FriendInfo.WriteToNetworkStream, uLink.BitStreamTypeCode.Undefined, true);
+			uGameDB.BitStreamCodec.AddAndMakeArray<FriendInfo>(FriendInfo.ReadFromDatabaseStream, FriendInfo.WriteToDatabaseStream, uLink.BitStreamTypeCode.Undefined, true);
+			uLink.BitStreamCodec.AddAndMakeArray<FriendInvitation>(FriendInvitation.ReadFromNetworkStream, FriendInvitation.WriteToNetworkStream, uLink.BitStreamTypeCode.Undefined, true);
+			uGameDB.BitStreamCodec.AddAndMakeArray<FriendInvitation>(FriendInvitation.ReadFromDatabaseStream, FriendInvitation.WriteToDatabaseStream, uLink.BitStreamTypeCode.Undefined, true);
 		}
 
 		public static bool isFriendListLoaded
@@ -373,7 +373,7 @@ namespace uLobby
 				request.SetException(new FriendListException("Failed saving friend list record for account with ID " + accountID + ", error: " + saveRequest.GetErrorString()));
 			
 			// verify friend list record
-			Request verifyRequest = record.VerifyContentAsync(accountID);
+			Request verifyRequest = record.RefreshAccounts(accountID);
 			yield return verifyRequest.WaitUntilDone();
 
 			verifyRequest.PropagateException(request);
@@ -405,7 +405,7 @@ namespace uLobby
 				record = loadRequest.GetValue<FriendListRecord>();
 				
 				// verify friend list record
-				Request verifyRequest = record.VerifyContentAsync(accountID);
+				Request verifyRequest = record.RefreshAccounts(accountID);
 				yield return verifyRequest.WaitUntilDone();
 				
 				// propagate any exceptions
@@ -495,7 +495,7 @@ namespace uLobby
 				Log.Debug(LogFlags.FriendList, "Account ", GetLoggableAccount(account), " logged in, loading friend list");
 
 				// begin loading friend list
-				ServerManager.BeginRequest(LoadTempFriendListRecord(account));
+				Utilities.StartCoroutine2(LoadTempFriendListRecord(account));
 
 				UpdateFriendStatus(account, true);
 			}
@@ -662,7 +662,7 @@ namespace uLobby
 				if (requestLoad.PropagateException(request))
 					yield break;
 
-				if (requestLoad.result.GetFriendIDs().Contains(friend.id))
+				if (requestLoad.result.GetFriendIds().Contains(friend.id))
 				{
 					string message = "Failed adding account with ID " + friend.id + " as a friend of account with ID " + account.id + ", since they are already friends";
 					Log.Warning(LogFlags.FriendList, message);
@@ -707,7 +707,7 @@ namespace uLobby
 				if (requestLoad.PropagateException(request))
 					yield break;
 
-				if (!requestLoad.result.GetFriendIDs().Contains(friend.id))
+				if (!requestLoad.result.GetFriendIds().Contains(friend.id))
 				{
 					string message = "Failed removing account with ID " + friend.id + " as a friend of account with ID " + account.id + ", since they are not friends";
 					Log.Warning(LogFlags.FriendList, message);

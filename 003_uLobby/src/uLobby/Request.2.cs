@@ -37,6 +37,8 @@ namespace uLobby
             resultValue = result;
         }
 
+        internal void TrySetDone(T result) { SetResult(result); }
+
         protected override void _RaiseDone()
         {
             base._RaiseDone();

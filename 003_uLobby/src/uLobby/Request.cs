@@ -77,6 +77,10 @@ namespace uLobby
             return request;
         }
 
+        internal static TRequest Start<TRequest>(RequestRoutine<TRequest> routine) where TRequest : Request, new() { return CreateAndStart(routine); }
+
+        internal static TRequest Create<TRequest>(RequestRoutine<TRequest> routine) where TRequest : Request, new() { return CreateAndStart(routine); }
+
         private static IEnumerator CreateRunEnumerator<TRequest>(TRequest request) where TRequest : Request
         {
             // CompleteRequest runs only after the whole routine coroutine has finished, so isDone
@@ -97,6 +101,8 @@ namespace uLobby
         {
             request.runner.StartCoroutine(CreateWaitAndCheckEnumerator(request));
         }
+
+        internal static void HandleException(Request request) { StartWaitAndCheck(request); }
 
         /// <summary>
         /// Surfaces the failure as an exception inside the runner's coroutine once the request
@@ -141,6 +147,13 @@ namespace uLobby
             _RaiseException(error);
         }
 
+        internal void SetException(Exception error) { Fail(error); }
+
+        /// <summary>
+        /// Only the first error counts.
+        /// </summary>
+        internal void TrySetError(Exception error) { if (failure == null) Fail(error); }
+
         protected virtual void _RaiseException(Exception exception)
         {
             if (exceptionHandler != null)
@@ -160,6 +173,15 @@ namespace uLobby
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Returns whether this request failed, passing its failure on to request unless that already failed.
+        /// </summary>
+        internal bool TryForwardErrorTo(Request request)
+        {
+            PropagateException(request);
+            return failure != null;
         }
     }
 }

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// The multiplayer loading screen, kept from the menu into the match scene. It remembers that the
+/// game was sent to the background during the multiplayer flow, so the match scene goes back to the
+/// menu instead of joining (GameClient); back in the menu the flag is cleared.
+/// </summary>
+public class KeepOnSceneMultiplayer : MonoBehaviour
+{
+	public static KeepOnSceneMultiplayer instance;
+
+	public SpriteText loadingText;
+
+	public bool GameBackgrounded;
+
+	private void Awake()
+	{
+		if (instance != null && instance != this)
+		{
+			Destroy(gameObject);
+			return;
+		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	private void OnApplicationPause(bool paused)
+	{
+		if (paused)
+			GameBackgrounded = true;
+	}
+
+	private void OnLevelWasLoaded()
+	{
+		if (Application.loadedLevelName == Constants.LEVEL_MENU)
+			GameBackgrounded = false;
+	}
+
+	private void OnDestroy()
+	{
+		if (instance == this)
+			instance = null;
+	}
+}

@@ -1,0 +1,138 @@
+// The start: typed commands standing for the player's input, and what the screen would show.
+//   press NAME     press the UI button of that object name (a touch released over it)
+//   tap X Z        tap the ground at world point (X, 0, Z) (a touch pressed and released there)
+//   key KEY        press and release a key (a KeyCode name: Alpha1, Return, M, ...)
+//   type TEXT      type on the on-screen keyboard that is open (and close it), and into the chat line
+//   show           print what the screen would show: panels, pop-ups, texts, bars, buttons, the connections
+//   wait SECONDS   run the game that long before the next command
+//   quit           quit the program
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+public static class Commands
+{
+	public static DateTime waitUntil;
+
+	public static void Run(string line)
+	{
+		if (line.Length == 0 || line.StartsWith("#")) return;
+		int sp = line.IndexOf(' ');
+		string cmd = sp < 0 ? line : line.Substring(0, sp), arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+		Console.WriteLine("> " + line);
+		switch (cmd)
+		{
+			case "press": Press(arg); break;
+			case "tap":
+				string[] xz = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				Vector3 world = new Vector3(float.Parse(xz[0], System.Globalization.CultureInfo.InvariantCulture), 0, float.Parse(xz[1], System.Globalization.CultureInfo.InvariantCulture));
+				Touch(Camera.main != null ? Camera.main.WorldToScreenPoint(world) : world);
+				break;
+			case "key":
+				KeyCode k = (KeyCode)Enum.Parse(typeof(KeyCode), arg, true);
+				Input.SetKey(k, true);
+				Host.Later(() => Input.SetKey(k, false));
+				break;
+			case "type": Type(arg); break;
+			case "show": Console.Write(Show()); break;
+			case "wait": waitUntil = DateTime.UtcNow.AddSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
+			case "quit": Application.Quit(); Host.exit = true; break;
+			default: Console.WriteLine("! unknown command " + cmd + " (press, tap, key, type, show, wait, quit)"); break;
+		}
+	}
+
+	// A touch pressed at a screen point now and released there on the next frame.
+	static void Touch(Vector3 screen)
+	{
+		Input.SetMouse(screen, 0, true);
+		Input.AddTouch(new Vector2(screen.x, screen.y), TouchPhase.Began);
+		Host.Later(() => { Input.SetMouse(screen, 0, false); Input.AddTouch(new Vector2(screen.x, screen.y), TouchPhase.Ended); });
+	}
+
+	static void Press(string name)
+	{
+		UIButton b = Objects<UIButton>().Where(x => x.name == name).OrderBy(x => Visible(x.transform) ? 0 : 1).FirstOrDefault();
+		if (b == null) { Console.WriteLine("! no button " + name); return; }
+		Vector3 at = Camera.main != null ? Camera.main.WorldToScreenPoint(b.transform.position) : Vector3.zero;
+		Touch(at);
+		if (!Visible(b.transform) || !b.Press()) Console.WriteLine("! button " + name + " is not on screen");
+	}
+
+	static void Type(string text)
+	{
+		Input.inputString = text;
+		foreach (MonoBehaviour mb in Objects<MonoBehaviour>())
+			foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				if (f.FieldType == typeof(iPhoneKeyboard) && f.GetValue(mb) is iPhoneKeyboard kb && kb.active)
+				{
+					kb.text = text;
+					kb.done = true;
+					Host.Later(() => kb.active = false);
+				}
+	}
+
+	static IEnumerable<T> Objects<T>() where T : UnityEngine.Object
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>();
+	}
+
+	// On screen: it and its parents active, and not moved out of view (the game hides widgets far away).
+	static bool Visible(Transform t)
+	{
+		Vector3 p = t.position;
+		if (Mathf.Abs(p.x) > 1000 || Mathf.Abs(p.y) > 1000 || Mathf.Abs(p.z) > 1000) return false;
+		for (; t != null; t = t.parent)
+		{
+			if (!t.gameObject.active) return false;
+			// A panel shows only while its manager holds it.
+			UIPanelBase panel = t.GetComponent<UIPanelBase>();
+			if (panel != null)
+				for (Transform m = t.parent; m != null; m = m.parent)
+					if (m.GetComponent<UIPanelManager>() != null)
+					{
+						if (m.GetComponent<UIPanelManager>().CurrentPanel != panel) return false;
+						break;
+					}
+		}
+		return true;
+	}
+
+	static bool InPopUp(Transform t)
+	{
+		for (; t != null; t = t.parent) if (t.GetComponent<PopUpFrame>() != null) return true;
+		return false;
+	}
+
+	static string Path(Transform t)
+	{
+		string p = t.name;
+		for (t = t.parent; t != null; t = t.parent) p = t.name + "/" + p;
+		return p;
+	}
+
+	public static string Show()
+	{
+		var s = new StringBuilder();
+		s.AppendLine("= scene " + Application.loadedLevelName + ", network " + uLink.Network.status + (uLink.Network.isServer ? " (server on port " + uLink.Network.listenPort + ")" : "")
+			+ ", lobby " + (uLobby.Lobby.isConnected ? "connected" : "not connected"));
+		foreach (UIPanelManager m in Objects<UIPanelManager>())
+			if (Visible(m.transform) && m.CurrentPanel != null && m.CurrentPanel.gameObject.active) s.AppendLine("panel " + m.name + ": " + m.CurrentPanel.name);
+		foreach (PopUpFrame f in Objects<PopUpFrame>())
+			if (Visible(f.transform))
+				s.AppendLine("popup " + f.name + ": " + (f.titleText != null ? f.titleText.Text.Trim() + " " : "") + (f.messageText != null ? f.messageText.Text : ""));
+		foreach (SpriteText t in Objects<SpriteText>())
+			if (Visible(t.transform) && t.Text.Trim().Length > 0 && t.GetComponent<UIButton>() == null && !InPopUp(t.transform))
+				s.AppendLine("text " + Path(t.transform) + ": " + t.Text.Replace("\n", " | "));
+		foreach (UIProgressBar b in Objects<UIProgressBar>())
+			if (Visible(b.transform) && b.GetComponent<NetHealthBar>() == null) s.AppendLine("bar " + Path(b.transform) + ": " + b.Value.ToString("0.00"));
+		string buttons = string.Join(" ", Objects<UIButton>().Where(b => Visible(b.transform) && b.controlState != UIButton.CONTROL_STATE.DISABLED).Select(b => b.name).Distinct());
+		if (buttons.Length > 0) s.AppendLine("buttons: " + buttons);
+		foreach (NetAttributesController a in Objects<NetAttributesController>())
+			if (a.gameObject.tag == "Hero")
+				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position);
+		return s.ToString();
+	}
+}

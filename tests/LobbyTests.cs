@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Threading;
+using UnityEngine;
+using uLobby;
+
+namespace LobbyTesting;
+
+// The lobby runs in the test's own copy of the assemblies; each other peer (a server or client process in the game)
+// runs in a copy of its own (own statics: its own Lobby, its own logged-in account), all stepped on this thread and
+// talking over loopback TCP.
+public class LobbyTests : IDisposable
+{
+	readonly List<Peer> peers = new List<Peer>();
+	readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+	LobbyServerStandIn standIn;
+
+	public LobbyTests()
+	{
+		Lobby.Disconnect();
+		EngineLoop.Reset();
+	}
+
+	public void Dispose()
+	{
+		foreach (var peer in peers)
+			peer.Dispose();
+		if (standIn != null)
+			LobbyServerProgram.Stop(standIn);
+		Lobby.Disconnect();
+	}
+
+	string Name(string name) { return name + tag; }
+
+	int StartLobby()
+	{
+		Lobby.InitializeLobby(0);
+		return Lobby.listenPort;
+	}
+
+	Peer Connect(bool asServer = false)
+	{
+		var peer = new Peer();
+		peers.Add(peer);
+		peer.Call("Connect", asServer, Lobby.listenPort);
+		Pump(() => peer.Get<bool>("Connected"));
+		return peer;
+	}
+
+	Peer LoggedIn(string name, bool register = true)
+	{
+		var peer = Connect();
+		if (register)
+		{
+			peer.Call("Register", name, "pw");
+			Pump(() => peer.Has("registered " + name));
+		}
+		peer.Call("LogIn", name, "pw");
+		Pump(() => peer.Has("friends loaded"));
+		return peer;
+	}
+
+	string IdOf(Peer peer) { return peer.Get<string>("AccountID"); }
+
+	// Steps the lobby and every peer until done, on wall-clock time so the sockets can deliver.
+	void Pump(Func<bool> done, double seconds = 10)
+	{
+		var clock = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(clock.Elapsed.TotalSeconds < seconds, "timed out");
+			EngineLoop.Step();
+			foreach (var peer in peers)
+				peer.Call("Step");
+			Thread.Sleep(1);
+		}
+	}
+
+	T Result<T>(Request<T> request)
+	{
+		Pump(() => request.isDone);
+		return request.result;
+	}
+
+	[Fact]
+	public void RegistersAnAccountOnceByName()
+	{
+		StartLobby();
+		var peer = Connect();
+		string name = Name("alice");
+		peer.Call("Register", name, "pw");
+		Pump(() => peer.Has("registered " + name));
+		peer.Call("Register", name, "other");
+		Pump(() => peer.Has("register failed " + name + " NameAlreadyRegistered"));
+		Assert.Equal(name, Result(AccountManager.Master.GetAccount(name)).name);
+	}
+
+	[Fact]
+	public void LogsInOnlyWithTheRightPasswordAndAName()
+	{
+		StartLobby();
+		var peer = Connect();
+		string name = Name("bob");
+		peer.Call("Register", name, "secret");
+		Pump(() => peer.Has("registered " + name));
+		peer.Call("LogIn", name, "wrong");
+		Pump(() => peer.Has("login failed " + name + " InvalidPassword"));
+		peer.Call("LogIn", Name("nobody"), "secret");
+		Pump(() => peer.Has("login failed " + Name("nobody") + " NameNotRegistered"));
+		Assert.Null(IdOf(peer));
+		peer.Call("LogIn", name, "secret");
+		Pump(() => peer.Has("logged in " + name));
+		Assert.Equal(Result(AccountManager.Master.GetAccount(name)).id.value, IdOf(peer));
+	}
+
+	[Fact]
+	public void LogsOutOnRequestAndOnDisconnect()
+	{
+		StartLobby();
+		string name = Name("carol");
+		var peer = LoggedIn(name);
+		var id = new AccountID(IdOf(peer));
+		peer.Call("LogOut");
+		Pump(() => peer.Has("logged out " + name));
+		Assert.False(AccountManager.Master.IsLoggedIn(id));
+		peer.Call("LogIn", name, "pw");
+		Pump(() => AccountManager.Master.IsLoggedIn(id));
+		peer.Call("Disconnect");
+		Pump(() => !AccountManager.Master.IsLoggedIn(id));
+		LoggedIn(name, false);
+	}
+
+	[Fact]
+	public void LobbyAnswersAccountQueries()
+	{
+		StartLobby();
+		string name = Name("dave");
+		var peer = LoggedIn(name);
+		var id = new AccountID(IdOf(peer));
+		Assert.True(AccountManager.Master.IsLoggedIn(id));
+		LobbyPeer lobbyPeer = AccountManager.Master.GetLoggedInPeer(id);
+		Assert.Equal(LobbyPeerType.Client, lobbyPeer.type);
+		Assert.Equal(name, AccountManager.Master.GetLoggedInAccount(lobbyPeer).name);
+		Assert.True(Result(AccountManager.Master.AccountExists(id)));
+		Assert.False(Result(AccountManager.Master.AccountExists(new AccountID("none" + tag))));
+		Assert.Equal(name, Result(AccountManager.Master.GetAccount(id)).name);
+		Assert.Null(Result(AccountManager.Master.GetAccount(Name("nobody"))));
+	}
+
+	[Fact]
+	public void FriendListLoadsWithPresence()
+	{
+		StartLobby();
+		string alice = Name("alice"), bob = Name("bob");
+		var bobPeer = LoggedIn(bob);
+		string bobID = IdOf(bobPeer);
+		bobPeer.Call("Disconnect");
+		var alicePeer = LoggedIn(alice);
+		alicePeer.Call("AddFriend", bobID);
+		Pump(() => alicePeer.Has("friend added " + bob));
+		alicePeer.Call("Disconnect");
+		alicePeer = LoggedIn(alice, false);
+		Assert.Equal(bob + " offline", alicePeer.Get<string>("Friends"));
+		bobPeer = LoggedIn(bob, false);
+		Pump(() => alicePeer.Has("friend online " + bob));
+		Assert.Equal(bob + " online", alicePeer.Get<string>("Friends"));
+		bobPeer.Call("Disconnect");
+		Pump(() => alicePeer.Has("friend offline " + bob));
+	}
+
+	[Fact]
+	public void AddsAndRemovesAFriend()
+	{
+		StartLobby();
+		string alice = Name("alice"), bob = Name("bob");
+		var bobPeer = LoggedIn(bob);
+		var alicePeer = LoggedIn(alice);
+		alicePeer.Call("AddFriend", IdOf(bobPeer));
+		Pump(() => alicePeer.Has("friend added " + bob));
+		Assert.Equal(bob + " online", alicePeer.Get<string>("Friends"));
+		alicePeer.Call("RemoveFriend", IdOf(bobPeer));
+		Pump(() => alicePeer.Has("friend removed " + bob));
+		Assert.Equal("", alicePeer.Get<string>("Friends"));
+		Assert.Equal("", bobPeer.Get<string>("Friends"));
+	}
+
+	[Fact]
+	public void FriendInvitationsAreAcceptedOrDeclined()
+	{
+		StartLobby();
+		string alice = Name("alice"), bob = Name("bob"), carol = Name("carol");
+		var alicePeer = LoggedIn(alice);
+		var bobPeer = LoggedIn(bob);
+		var carolPeer = LoggedIn(carol);
+		bobPeer.Call("Invite", IdOf(alicePeer));
+		Pump(() => alicePeer.Has("invited by " + bob));
+		alicePeer.Call("Answer", bob, true);
+		Pump(() => bobPeer.Has("accepted by " + alice) && alicePeer.Has("friend added " + bob) && bobPeer.Has("friend added " + alice));
+		carolPeer.Call("Invite", IdOf(alicePeer));
+		Pump(() => alicePeer.Has("invited by " + carol));
+		alicePeer.Call("Answer", carol, false);
+		Pump(() => carolPeer.Has("declined by " + alice));
+		Assert.Equal(bob + " online", alicePeer.Get<string>("Friends"));
+		Assert.Equal("", carolPeer.Get<string>("Friends"));
+		Assert.Equal("", alicePeer.Get<string>("Invitations"));
+	}
+
+	[Fact]
+	public void ServerRegistryIsMirroredToPeers()
+	{
+		StartLobby();
+		var server = Connect(true);
+		var client = Connect();
+		server.Call("AddServer", 7201, "first");
+		Pump(() => client.Get<string>("Servers") == "127.0.0.1:7201 first");
+		server.Call("UpdateServer", "second");
+		Pump(() => client.Get<string>("Servers") == "127.0.0.1:7201 second");
+		Assert.Equal("127.0.0.1:7201 second", server.Get<string>("Servers"));
+		var late = Connect();
+		Pump(() => late.Get<string>("Servers") == "127.0.0.1:7201 second");
+		server.Call("RemoveServer");
+		Pump(() => client.Get<string>("Servers") == "" && late.Get<string>("Servers") == "");
+		server.Call("AddServer", 7202, "third");
+		Pump(() => client.Get<string>("Servers") == "127.0.0.1:7202 third");
+		server.Call("Disconnect");
+		Pump(() => client.Get<string>("Servers") == "");
+		Assert.Empty(ServerRegistry.GetServers());
+	}
+
+	[Fact]
+	public void SharedResourcesFollowTheLobby()
+	{
+		StartLobby();
+		string key = Name("motd");
+		var resource = new TextResource(key, "hello");
+		ResourceSystem.AddResource(resource);
+		var peer = new Peer();
+		peers.Add(peer);
+		peer.Call("AddResource", key);
+		peer.Call("Connect", false, Lobby.listenPort);
+		Pump(() => peer.Get<string>("Resource") == "hello");
+		resource.value = "world";
+		ResourceSystem.AddResource(resource);
+		Pump(() => peer.Get<string>("Resource") == "world");
+	}
+	[Fact]
+	public void StandInRunsAMatchFromQueueToGameServer()
+	{
+		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0 });
+		var server = Connect(true);
+		var one = Connect();
+		var two = Connect();
+		foreach (var peer in new[] { server, one, two })
+			peer.Call("Listen");
+		one.Call("Send", "ConnectWithAccount", new object[] { "p1" });
+		Pump(() => one.Heard("ValidationInfo p1 3 1000 1") && one.Heard("LoginOK"));
+		one.Call("Send", "QueuePlayNowElo", new object[] { "p1", 1200 });
+		Pump(() => server.Heard("MatchMakingStarted 1") && one.Heard("EnteringMatchAccessSequence 1") && one.Heard("NewClientAddedToMatch p1 127.0.0.1 7201"));
+		two.Call("Send", "QueuePlayNowElo", new object[] { "p2", 1000 });
+		Pump(() => two.Heard("EnteringMatchAccessSequence 1") && two.Heard("NewClientAddedToMatch p1 127.0.0.1 7201") && one.Heard("NewClientAddedToMatch p2 127.0.0.1 7201"));
+		one.Call("Send", "JoinBlueTeam", new object[] { 1L, "p1" });
+		two.Call("Send", "JoinRedTeam", new object[] { 1L, "p2" });
+		Pump(() => two.Heard("BlueTeamMember p1") && one.Heard("RedTeamMember p2"));
+		one.Call("Send", "SelectHero", new object[] { 1L, "p1", 2 });
+		Pump(() => two.Heard("HeroSelected p1 2"));
+		one.Call("Send", "PlayerReady", new object[] { 1L, "p1" });
+		two.Call("Send", "PlayerReady", new object[] { 1L, "p2" });
+		Pump(() => server.Heard("TotalPlayersConnecting 2 1200 1000") && one.Heard("ConnectToGameServer 127.0.0.1 7201") && two.Heard("ConnectToGameServer 127.0.0.1 7201"));
+		var three = Connect();
+		three.Call("Listen");
+		three.Call("Send", "QueuePlayNowElo", new object[] { "p3", 1000 });
+		Pump(() => three.Heard("NoFreeServerAvailable"));
+		server.Call("Send", "SaveMatchResult", new object[] { "result", 1200, 1000 });
+		three.Call("Send", "QueuePlayNowElo", new object[] { "p3", 1000 });
+		Pump(() => server.Heard("MatchMakingStarted 2"));
+		Assert.Equal(new[] { "result" }, standIn.matchResults);
+	}
+	[Fact]
+	public void GameServerAndClientConnectToTheStandIn()
+	{
+		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0 });
+		var server = new Peer();
+		peers.Add(server);
+		server.Call("StartGameServer", Lobby.listenPort);
+		Pump(() => server.Get<string>("GameServerStatus") == "Connected");
+		var client = new Peer();
+		peers.Add(client);
+		client.Call("StartGameClient", Lobby.listenPort, "p1");
+		Pump(() => client.Get<string>("GameClientState") == "MainMenu");
+		Assert.Contains("p1", standIn.clients.Values);
+		client.Call("QueueGameClient");
+		Pump(() => client.Get<string>("GameClientServer") == "127.0.0.1:7201");
+		Assert.True(standIn.matches.Single().reported);
+	}
+	[Fact]
+	public void StandInTurnsAwayWhatATeamCannotTake()
+	{
+		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0, playersPerTeam = 1 });
+		var server = Connect(true);
+		var one = Connect();
+		var two = Connect();
+		foreach (var peer in new[] { server, one, two })
+			peer.Call("Listen");
+		one.Call("Send", "QueuePlayNowElo", new object[] { "p1", 1000 });
+		two.Call("Send", "QueuePlayNowElo", new object[] { "p2", 1000 });
+		Pump(() => two.Heard("EnteringMatchAccessSequence 1"));
+		one.Call("Send", "JoinBlueTeam", new object[] { 1L, "p1" });
+		Pump(() => two.Heard("BlueTeamMember p1"));
+		two.Call("Send", "JoinBlueTeam", new object[] { 1L, "p2" });
+		Pump(() => two.Heard("TeamFull"));
+		one.Call("Send", "SelectHero", new object[] { 1L, "p1", 3 });
+		Pump(() => two.Heard("HeroSelected p1 3"));
+		two.Call("Send", "SelectHero", new object[] { 1L, "p2", 3 });
+		Pump(() => two.Heard("HeroNotAvailableInTeam 3"));
+		two.Call("Send", "CancelQueue", new object[] { "p2" });
+		Pump(() => two.Heard("ConfirmQueueCancel") && one.Heard("ClientRemovedFromMatch p2"));
+		server.Call("Disconnect");
+		Pump(() => one.Heard("GameServerWasDisconnected"));
+		Assert.Empty(standIn.matches);
+	}
+
+	[Fact]
+	public void StandInKeepsAnInvitedGroupTogether()
+	{
+		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0 });
+		var server = Connect(true);
+		var leader = Connect();
+		var friend = Connect();
+		foreach (var peer in new[] { server, leader, friend })
+			peer.Call("Listen");
+		leader.Call("Send", "InviteGroup", new object[] { "p1", "p1,p2" });
+		Pump(() => leader.Heard("FormGroupMatchStarted"));
+		leader.Call("Send", "PlayNow", new object[] { "p1", 1000 });
+		Pump(() => leader.Heard("EnteringMatchAccessSequence 1"));
+		friend.Call("Send", "TryToFindMatchServer", new object[] { "p2" });
+		Pump(() => friend.Heard("InvitedMatchServerFound"));
+		friend.Call("Send", "PlayNow", new object[] { "p2", 1000 });
+		Pump(() => friend.Heard("EnteringMatchAccessSequence 1") && leader.Heard("NewClientAddedToMatch p2 127.0.0.1 7201"));
+	}
+}
+
+/// <summary>A shared text whose value the lobby holds.</summary>
+sealed class TextResource : ISynchronizedResource
+{
+	public string value;
+	bool inSync;
+
+	public TextResource(string name, string value)
+	{
+		ID = new ResourceID(typeof(TextResource), 1, name);
+		this.value = value;
+	}
+
+	public ResourceID ID { get; private set; }
+	public bool IsInSync { get { return inSync; } }
+	public bool IsDatabaseSyncEnabled { get { return false; } }
+	public object _GetCompleteSynchronization() { return value; }
+	public void _ReadCompleteSynchronization(uLink.BitStream stream) { value = stream == null ? null : (string)ObjectSerializer.Decode(stream); }
+	public void _ReadDeltaSynchronization(uLink.BitStream stream) { value += (string)ObjectSerializer.Decode(stream); }
+	public void _OnInitialSynchronization() { inSync = true; }
+	public void _OnLoadFromDatabaseFailed(uGameDB.RequestError err, string msg) { }
+}
+
+/// <summary>
+/// A process of the game's other than the lobby: this test assembly and the game's loaded again in a load context of
+/// their own, so the peer has statics of its own. PeerScript's methods run in it.
+/// </summary>
+sealed class Peer : IDisposable
+{
+	readonly Context context;
+	readonly Type script;
+
+	public Peer()
+	{
+		context = new Context(Path.GetDirectoryName(typeof(Peer).Assembly.Location));
+		script = context.LoadFromAssemblyName(new AssemblyName("Tests")).GetType(typeof(PeerScript).FullName);
+		Call("Init");
+	}
+
+	public object Call(string method, params object[] args)
+	{
+		try
+		{
+			return script.GetMethod(method).Invoke(null, args);
+		}
+		catch (TargetInvocationException e)
+		{
+			throw new InvalidOperationException(method + " failed in peer", e.InnerException);
+		}
+	}
+
+	public T Get<T>(string method) { return (T)Call(method); }
+	public bool Has(string line) { return Get<string>("Events").Split('\n').Contains(line); }
+	public bool Heard(string line) { return Get<string>("Heard").Split('\n').Contains(line); }
+
+	public void Dispose()
+	{
+		Call("Shutdown");
+		context.Unload();
+	}
+
+	sealed class Context : AssemblyLoadContext
+	{
+		readonly string dir;
+
+		public Context(string dir) : base(true) { this.dir = dir; }
+
+		protected override Assembly Load(AssemblyName name)
+		{
+			return name.Name == "Game" || name.Name == "Stubs" || name.Name == "Tests" || name.Name == "LobbyServer" || name.Name == "Host"
+				? LoadFromAssemblyPath(Path.Combine(dir, name.Name + ".dll")) : null;
+		}
+	}
+}
+
+/// <summary>What a peer does, run inside its own load context; the events it hears are kept as lines.</summary>
+public static class PeerScript
+{
+	static readonly List<string> events = new List<string>();
+	static TextResource resource;
+
+	public static void Init()
+	{
+		EngineLoop.Reset();
+		AccountManager.OnAccountRegistered += a => events.Add("registered " + a.name);
+		AccountManager.OnRegisterFailed += (n, e) => events.Add("register failed " + n + " " + e);
+		AccountManager.OnAccountLoggedIn += a => events.Add("logged in " + a.name);
+		AccountManager.OnLogInFailed += (n, e) => events.Add("login failed " + n + " " + e);
+		AccountManager.OnAccountLoggedOut += a => events.Add("logged out " + a.name);
+		FriendListManager.OnFriendListLoaded += l => events.Add("friends loaded");
+		FriendListManager.OnFriendAdded += a => events.Add("friend added " + a.name);
+		FriendListManager.OnFriendRemoved += a => events.Add("friend removed " + a.name);
+		FriendListManager.OnFriendLoggedIn += a => events.Add("friend online " + a.name);
+		FriendListManager.OnFriendLoggedOut += a => events.Add("friend offline " + a.name);
+		FriendListManager.OnFriendInvitationReceived += i => events.Add("invited by " + i.inviter.name);
+		FriendListManager.OnFriendInvitationAccepted += i => events.Add("accepted by " + i.recipient.name);
+		FriendListManager.OnFriendInvitationDeclined += i => events.Add("declined by " + i.recipient.name);
+	}
+
+	public static string Events() { return string.Join("\n", events); }
+	public static void Step() { EngineLoop.Step(); }
+	public static void Connect(bool asServer, int port)
+	{
+		if (asServer)
+			Lobby.ConnectAsServer("127.0.0.1", port);
+		else
+			Lobby.ConnectAsClient("127.0.0.1", port);
+	}
+	public static bool Connected() { return Lobby.isConnected; }
+	public static void Disconnect() { Lobby.Disconnect(); }
+	public static void Shutdown()
+	{
+		EngineLoop.Reset();
+		Lobby.Disconnect();
+		uLink.Network.Disconnect();
+	}
+
+	public static void Register(string name, string password) { AccountManager.RegisterAccount(name, password); }
+	public static void LogIn(string name, string password) { AccountManager.LogIn(name, password); }
+	public static void LogOut() { AccountManager.LogOut(); }
+	public static string AccountID() { return AccountManager.isLoggedIn ? AccountManager.loggedInAccount.id.value : null; }
+
+	public static void AddFriend(string id) { FriendListManager.AddFriend(new AccountID(id)); }
+	public static void RemoveFriend(string id) { FriendListManager.RemoveFriend(new AccountID(id)); }
+	public static void Invite(string id) { FriendListManager.SendFriendInvitation(new AccountID(id)); }
+	public static void Answer(string inviter, bool accept)
+	{
+		var invitation = FriendListManager.GetFriendInvitations().First(i => i.inviter.name == inviter);
+		if (accept)
+			FriendListManager.AcceptFriendInvitation(invitation);
+		else
+			FriendListManager.DeclineFriendInvitation(invitation);
+	}
+	public static string Friends() { return string.Join(",", FriendListManager.GetFriends().Select(f => f.account.name + (f.isOnline ? " online" : " offline")).OrderBy(f => f)); }
+	public static string Invitations() { return string.Join(",", FriendListManager.GetFriendInvitations().Select(i => i.inviter.name)); }
+
+	public static void AddServer(int port, string data) { ServerRegistry.AddServer(port, data); }
+	public static void UpdateServer(string data) { ServerRegistry.UpdateServerData(data); }
+	public static void RemoveServer() { ServerRegistry.RemoveServer(); }
+	public static string Servers()
+	{
+		return string.Join(",", ServerRegistry.GetServers().Select(s => s.endpoint + " " + ((object[])ObjectSerializer.Decode(new uLink.BitStream(s.data, false)))[0]));
+	}
+
+	public static void Listen() { Lobby.AddListener(new GameObject("recorder").AddComponent<LobbyRecorder>()); }
+	public static void Send(string rpc, object[] args) { Lobby.RPC(rpc, Lobby.lobby, args); }
+	public static string Heard() { return string.Join("\n", LobbyRecorder.heard); }
+
+	// The game's own lobby peers: LobbyGameServer beside a uLink server, LobbyClient in the menu scene.
+	public static void StartGameServer(int lobbyPort)
+	{
+		uLink.Network.InitializeServer(6, 0);
+		new GameObject("LobbyGameServer").AddComponent<LobbyGameServer>().lobbyServerPort = lobbyPort;
+	}
+	public static string GameServerStatus() { return (string)Private(UnityEngine.Object.FindObjectOfType(typeof(LobbyGameServer)), "connectionStatus"); }
+	public static void StartGameClient(int lobbyPort, string accountID)
+	{
+		global::Host.Setup();
+		Application.LoadLevel(Constants.LEVEL_MENU);
+		EngineLoop.Step();
+		var client = GameObject.Find("Lobby Client").GetComponent<LobbyClient>();
+		client.lobbyServerPort = lobbyPort;
+		client.StartClient(accountID, true);
+	}
+	public static string GameClientState() { return Private(UnityEngine.Object.FindObjectOfType(typeof(LobbyClient)), "state").ToString(); }
+	public static void QueueGameClient() { ((LobbyClient)UnityEngine.Object.FindObjectOfType(typeof(LobbyClient))).QueuePlayNow(); }
+	public static string GameClientServer() { return LobbyClient.gameServerHostName + ":" + LobbyClient.gameServerPort; }
+	static object Private(object target, string field) { return target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target); }
+
+	public static void AddResource(string key) { resource = new TextResource(key, null); ResourceSystem.AddResource(resource); }
+	public static string Resource() { return resource.value; }
+}
+
+/// <summary>
+/// Hears the game's lobby RPCs in a peer and, as a game server would, answers MatchMakingStarted with its address.
+/// </summary>
+public sealed class LobbyRecorder : MonoBehaviour
+{
+	public static readonly List<string> heard = new List<string>();
+
+	static void Hear(params object[] parts) { heard.Add(string.Join(" ", parts)); }
+
+	[RPC] void ValidationInfo(string accountID, int minimalVersion, DateTime now, DateTime expire, int freeHero, int crystalPrice, int freeMatches, int elo, int clients, int inMatch, int available, int active) { Hear("ValidationInfo", accountID, freeMatches, elo, available); }
+	[RPC] void LoginOK() { Hear("LoginOK"); }
+	[RPC] void NoFreeServerAvailable() { Hear("NoFreeServerAvailable"); }
+	[RPC] void FormGroupMatchStarted() { Hear("FormGroupMatchStarted"); }
+	[RPC] void InvitedMatchServerFound() { Hear("InvitedMatchServerFound"); }
+	[RPC] void ConfirmQueueCancel() { Hear("ConfirmQueueCancel"); }
+	[RPC] void ClientRemovedFromMatch(string accountID) { Hear("ClientRemovedFromMatch", accountID); }
+	[RPC] void TeamFull() { Hear("TeamFull"); }
+	[RPC] void HeroNotAvailableInTeam(int hero) { Hear("HeroNotAvailableInTeam", hero); }
+	[RPC] void GameServerWasDisconnected() { Hear("GameServerWasDisconnected"); }
+	[RPC] void EnteringMatchAccessSequence(long matchID) { Hear("EnteringMatchAccessSequence", matchID); }
+	[RPC] void NewClientAddedToMatch(string accountID, float current, float final, float team, string host, int port) { Hear("NewClientAddedToMatch", accountID, host, port); }
+	[RPC] void BlueTeamMember(string accountID) { Hear("BlueTeamMember", accountID); }
+	[RPC] void RedTeamMember(string accountID) { Hear("RedTeamMember", accountID); }
+	[RPC] void HeroSelected(string accountID, int hero) { Hear("HeroSelected", accountID, hero); }
+	[RPC] void ConnectToGameServer(string host, int port, string password) { Hear("ConnectToGameServer", host, port); }
+	[RPC] void TotalPlayersConnecting(int total, int blueElo, int redElo) { Hear("TotalPlayersConnecting", total, blueElo, redElo); }
+	[RPC] void MatchMakingStarted(long matchID, string password)
+	{
+		Hear("MatchMakingStarted", matchID);
+		Lobby.RPC("ReportIPandPort", Lobby.lobby, matchID, "127.0.0.1", 7100, "127.0.0.1", 7201);
+	}
+}
