@@ -7,7 +7,7 @@
 //   Application.SetPaused(bool) sends OnApplicationPause to every script.
 //   Frame order: BeforeFrame, Start, FixedUpdate + physics (trigger messages) per fixed step, Update, Invoke, coroutines,
 //   animation time, LateUpdate, OnGUI, deferred Destroy, pending LoadLevel, input edge flags cleared.
-//   Reset() keeps the BeforeFrame handlers and the layer names. LoadLevel called outside a frame loads at once.
+//   Reset() destroys the scene (OnDisable/OnDestroy sent) and keeps the BeforeFrame handlers and the layer names. LoadLevel called outside a frame loads at once.
 //   An exception thrown by a script is written to the log (like the engine) and the frame goes on.
 using System;
 using System.Collections;
@@ -77,6 +77,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
+			foreach (var g in Engine.scene.ToArray()) if (!g.destroyed && g.tf.par == null) Engine.DestroyNow(g); // OnDisable/OnDestroy, as an unload
 			foreach (var g in Engine.scene.ToArray()) { foreach (var c in g.comps) c.destroyed = true; g.destroyed = true; g.inScene = false; }
 			Engine.scene.Clear(); Engine.behaviours.Clear(); Engine.colliders.Clear(); Engine.animations.Clear();
 			Engine.bodies.Clear(); Engine.cameras.Clear(); Engine.invokes.Clear(); Engine.coroutines.Clear(); Engine.destroyQueue.Clear();
