@@ -1,5 +1,0 @@
-public class SmokeTests
-{
-    [Fact]
-    public void Placeholder() { Assert.True(true); }
-}
