@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
 using System.Threading;
 using UnityEngine;
@@ -68,12 +69,12 @@ public class LobbyTests : IDisposable
 	string IdOf(Peer peer) { return peer.Get<string>("AccountID"); }
 
 	// Steps the lobby and every peer until done, on wall-clock time so the sockets can deliver.
-	void Pump(Func<bool> done, double seconds = 10)
+	void Pump(Func<bool> done, [CallerArgumentExpression("done")] string what = null)
 	{
 		var clock = Stopwatch.StartNew();
 		while (!done())
 		{
-			Assert.True(clock.Elapsed.TotalSeconds < seconds, "timed out");
+			Assert.True(clock.Elapsed.TotalSeconds < 10, "timed out waiting for " + what);
 			EngineLoop.Step();
 			foreach (var peer in peers)
 				peer.Call("Step");
@@ -309,14 +310,14 @@ public class LobbyTests : IDisposable
 		one.Call("Send", "QueuePlayNowElo", new object[] { "p1", 1000 });
 		two.Call("Send", "QueuePlayNowElo", new object[] { "p2", 1000 });
 		Pump(() => two.Heard("EnteringMatchAccessSequence 1"));
-		one.Call("Send", "JoinBlueTeam", new object[] { 1L, "p1" });
-		Pump(() => two.Heard("BlueTeamMember p1"));
-		two.Call("Send", "JoinBlueTeam", new object[] { 1L, "p2" });
-		Pump(() => two.Heard("TeamFull"));
 		one.Call("Send", "SelectHero", new object[] { 1L, "p1", 3 });
 		Pump(() => two.Heard("HeroSelected p1 3"));
 		two.Call("Send", "SelectHero", new object[] { 1L, "p2", 3 });
 		Pump(() => two.Heard("HeroNotAvailableInTeam 3"));
+		one.Call("Send", "JoinBlueTeam", new object[] { 1L, "p1" });
+		Pump(() => two.Heard("BlueTeamMember p1"));
+		two.Call("Send", "JoinBlueTeam", new object[] { 1L, "p2" });
+		Pump(() => two.Heard("TeamFull"));
 		two.Call("Send", "CancelQueue", new object[] { "p2" });
 		Pump(() => two.Heard("ConfirmQueueCancel") && one.Heard("ClientRemovedFromMatch p2"));
 		server.Call("Disconnect");

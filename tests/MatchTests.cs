@@ -1,6 +1,7 @@
-// The match's own jobs on the game server, in this process: damage and death of a unit, minion waves along the lanes,
-// a fallen nexus ending the match, a leaver, and the sound options. The scene holds only what those classes look up;
-// the server listens on a free loopback port.
+// The match's own jobs, in this process: on the game server (listening on a free loopback port) damage and death of a
+// unit, minion waves along the lanes, the map's enemy level-up timers, a fallen nexus ending the match, a leaver; on a
+// client the way back to the menu when the match can't be joined; and the sound options. The scenes hold only what
+// those classes look up.
 using System;
 using System.Collections.Generic;
 using System.Linq;

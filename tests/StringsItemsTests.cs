@@ -150,6 +150,57 @@ public class StringsItemsTests
 	}
 
 	[Fact]
+	public void TownGateTakesTheHeroHomeThenPutsItsItemSlotInCooldown()
+	{
+		EngineLoop.Reset();
+		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(4, 0));
+		try
+		{
+			var hero = Unit("Hero", LayerMask.NameToLayer("BlueSide"), new Vector3(30, 0, 5), 100);
+			hero.gameObject.AddComponent<Rigidbody>();
+			var chase = hero.gameObject.AddComponent<NetInteraction_Chase>();
+			hero.target = Go("HeroTarget");
+			hero.spawnPoint = Go("BlueSpawn1").transform;
+			hero.spawnPoint.position = new Vector3(-10, 0, -10);
+
+			var root = Go("Towngate");
+			root.AddComponent<uLinkNetworkView>();
+			var s = Go("Skill", root);
+			Go("TargetsPosition", s).AddComponent<NetSkillPosition>().gameObject.AddComponent<NetSkillTargets>();
+			var skill = s.AddComponent<NetSkill>();
+			skill.hero = hero.gameObject;
+			skill.isItem = true;
+			skill.sounds = new AudioClip[1];
+			var gate = s.AddComponent<NetItemTeleport>();
+			gate.isTowngate = true;
+			gate.buffDuration = 1;
+			gate.cooldowns = new float[] { 40 };
+			gate.FX1 = Go("FX1", s).AddComponent<MeshRenderer>().transform;
+			gate.FX2 = Go("FX2", s).AddComponent<MeshRenderer>().transform;
+			gate.animatedFX = Go("Flash", s).AddComponent<Animation>();
+			gate.animatedFX.gameObject.AddComponent<MeshRenderer>();
+			root.BroadcastMessage("StartMe");
+			EngineLoop.Step();
+
+			skill.indexSkill = 2;
+			skill.SendMessage("ActivateSkill", 2);
+			EngineLoop.Step(70);
+			Assert.Equal(new Vector3(-10, 0, -10), hero.transform.position);
+			Assert.Same(hero.target, chase.m_chaseObject);
+			Assert.True(hero.isInvincible);
+			EngineLoop.Step(60);
+			Assert.False(hero.isInvincible);
+			Assert.Equal(NetSkillController.state.InCooldown, hero.skillController.itemState[2]);
+			Assert.Equal(40f, hero.cooldownToUseItem[2]);
+			Assert.NotEqual(NetSkillController.state.InCooldown, hero.skillController.skillState[2]);
+		}
+		finally
+		{
+			uLink.Network.Disconnect();
+		}
+	}
+
+	[Fact]
 	public void NoAdsIsGrantedOnlyWhenTheStoreReportsItPaid()
 	{
 		EngineLoop.Reset();

@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The multiplayer loading screen, kept from the menu into the match scene. It remembers that the
-/// game was sent to the background during the multiplayer flow, so the match scene goes back to the
-/// menu instead of joining (GameClient); back in the menu the flag is cleared.
+/// game was sent to the background outside the menu (on its way to or in the match), so the match
+/// scene goes back to the menu instead of joining (GameClient); back in the menu the flag is cleared.
 /// </summary>
 public class KeepOnSceneMultiplayer : MonoBehaviour
 {
@@ -26,7 +26,7 @@ public class KeepOnSceneMultiplayer : MonoBehaviour
 
 	private void OnApplicationPause(bool paused)
 	{
-		if (paused)
+		if (paused && Application.loadedLevelName != Constants.LEVEL_MENU)
 			GameBackgrounded = true;
 	}
 

@@ -227,6 +227,7 @@ public class NetDarkElfPoisonBolt : MonoBehaviour
     {
         //I do this extra to ensure the target has the skill id applied
 
+        this.target = target;
         pivot = target.GetComponent<NetAttributesController>().PivotRip;
 
         //Cono Verde
@@ -247,6 +248,7 @@ public class NetDarkElfPoisonBolt : MonoBehaviour
             AudioManager.instance.Play(skillPosition.audio, skill.sounds[1], false);
 
         myTransform.position = disposePosition;
+        Invoke("ResetScript", effectDuration + 1f);
     }
 
 
@@ -273,7 +275,7 @@ public class NetDarkElfPoisonBolt : MonoBehaviour
                 waveTime += Time.deltaTime;
     
                 // A miss resets after 2.5 s of wave travel; a hit instead resets through the
-                // Invoke set in SetTarget.
+                // Invoke set in SetTarget or SetTargetClient.
                 if (waveTime >= waveDuration && target == null)
                 {
                     ResetScript();

@@ -262,6 +262,7 @@ public class NetGhostEmperorEternalArmy : MonoBehaviour
         if (targets.Count > 0)
         {
             currTarget = targets[0].transform;
+            currTargetAtt = currTarget.GetComponent<NetAttributesController>();
             ((NetGhostWrapper)transform.parent.GetComponent(typeof(NetGhostWrapper))).OpponentRPC(currTarget.gameObject);
             targets.RemoveAt(0);
 

@@ -52,7 +52,7 @@ public class NetPillbugChakram : MonoBehaviour
 	/// </summary>
 	public int numberOfTargets = 3;
 	/// <summary>
-	/// -1 means no targets have been received yet. The first SetTargets call only clears the list.
+	/// -1 means no targets have been received yet. The first SetTargets call clears the list first.
 	/// </summary>
 	private int countTargets = -1;
 
@@ -136,16 +136,15 @@ public class NetPillbugChakram : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Client side of the MultTargets RPC. The first call only resets the list, so with N calls
-	/// only N-1 targets are added. Once countTargets reaches numTargets-1, the throw starts.
+	/// Client side of the MultTargets RPC, one call per target. Once countTargets reaches
+	/// numTargets-1, the throw starts.
 	/// </summary>
 	public void SetTargets(GameObject myTarget, int numTargets){
 		countTargets ++;
 		if(countTargets == 0){
 			targets.Clear();
-		}else{
-			targets.Add(myTarget);
 		}
+		targets.Add(myTarget);
 		totalTargets = numTargets;
 		if(countTargets == numTargets-1){
 			SkillPass2();
@@ -318,8 +317,6 @@ public class NetPillbugChakram : MonoBehaviour
 		}
 		hitIndex = 0;
 		targetsCounter = 0;
-		// The delay lets the last hit effect play before ResetScript parks everything.
-		Invoke("ResetScript", 0.7f);
 		chakramRenderer.enabled = false;
 		targets.Clear();
 		if(skill.sounds[1] != null){
