@@ -158,6 +158,8 @@ public class StringsItemsTests
 		{
 			var hero = Unit("Hero", LayerMask.NameToLayer("BlueSide"), new Vector3(30, 0, 5), 100);
 			hero.gameObject.AddComponent<Rigidbody>();
+			var body = Go("Body", hero.gameObject).AddComponent<MeshRenderer>();
+			hero.heroRenderer = new Renderer[] { body };
 			var chase = hero.gameObject.AddComponent<NetInteraction_Chase>();
 			hero.target = Go("HeroTarget");
 			hero.spawnPoint = Go("BlueSpawn1").transform;
@@ -170,6 +172,7 @@ public class StringsItemsTests
 			var skill = s.AddComponent<NetSkill>();
 			skill.hero = hero.gameObject;
 			skill.isItem = true;
+			skill.positionType = NetSkill.typePosition.HeroLocal;
 			skill.sounds = new AudioClip[1];
 			var gate = s.AddComponent<NetItemTeleport>();
 			gate.isTowngate = true;
@@ -188,7 +191,9 @@ public class StringsItemsTests
 			Assert.Equal(new Vector3(-10, 0, -10), hero.transform.position);
 			Assert.Same(hero.target, chase.m_chaseObject);
 			Assert.True(hero.isInvincible);
+			Assert.False(body.enabled);
 			EngineLoop.Step(60);
+			Assert.True(body.enabled);
 			Assert.False(hero.isInvincible);
 			Assert.Equal(NetSkillController.state.InCooldown, hero.skillController.itemState[2]);
 			Assert.Equal(40f, hero.cooldownToUseItem[2]);
