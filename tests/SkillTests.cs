@@ -180,10 +180,12 @@ public class SkillTests
 	{
 		EngineLoop.Reset();
 		if (scene == "bolt") PoisonBoltScene();
+		else if (scene == "chakram") ChakramScene(true);
 		else MoverScene();
 		uLink.Network.Connect("localhost", port, "");
 	}
 	static void PeerStep() { EngineLoop.Step(); }
+	static void PeerActivate(string root) { Activate(GameObject.Find(root).GetComponentInChildren<NetSkill>(), 0); }
 	static bool PeerConnected() { return uLink.Network.isClient; }
 	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
 
@@ -205,6 +207,56 @@ public class SkillTests
 		bolt.enemyEffect = new GameObject("Cone").transform;
 		skill.transform.parent.BroadcastMessage("StartMe");
 		return bolt;
+	}
+
+	// The slot index is given when the skill is used (NetSkill.Start clears it).
+	static void Activate(NetSkill skill, int index)
+	{
+		skill.indexSkill = index;
+		skill.SendMessage("ActivateSkill", index);
+	}
+
+	class Fx : MonoBehaviour
+	{
+		public int shown;
+		void Activate() { shown++; }
+	}
+
+	// The owner's copy of the hero (isPlayer) on the client; its hit effects count their "Activate".
+	static NetPillbugChakram ChakramScene(bool owner)
+	{
+		var hero = Unit("Pillbug", Blue, Vector3.zero, 100);
+		hero.isPlayer = owner;
+		hero.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		Child(hero.gameObject, "Graphics").AddComponent<Animation>();
+		Child(hero.gameObject, "Graphics/PillbugPelvis/PillbugSpine1/PillbugSpine2/PillbugSpine3/PillbugRibcage/PillbugRCollarbone/PillbugRUpperarm/PillbugRForearm/PillbugRPalm/pill_rang").AddComponent<MeshRenderer>();
+		Unit("Victim", Red, new Vector3(0, 0, 2), 100);
+		var skill = Skill("ChakramSkill", hero.gameObject, new Vector3(0, 0, 2), Vector3.one * 2, new float[] { -20, -20, -20, -20, -20, -20, -20, -20 });
+		skill.positionType = NetSkill.typePosition.HeroLocal;
+		skill.GetComponentInChildren<NetSkillTargets>().gameObject.AddComponent<AudioSource>();
+		skill.transform.parent.gameObject.AddComponent<NetPillbugWrapper>();
+		Child(skill.gameObject, "pill_rang_pivot/trail");
+		for (int i = 1; i <= 4; i++) Child(skill.gameObject, "pill_rang_pivot/chakram_hit" + i).AddComponent<Fx>();
+		Child(skill.gameObject, "pill_rang_pivot/pill_rangAnimation/pill_Rang").AddComponent<MeshRenderer>();
+		var chakram = skill.gameObject.AddComponent<NetPillbugChakram>();
+		chakram.cooldown = new float[8];
+		chakram.speed = 20;
+		skill.transform.parent.BroadcastMessage("StartMe");
+		return chakram;
+	}
+
+	static int PeerChakramHits()
+	{
+		int hits = 0;
+		foreach (Fx fx in Object.FindObjectsOfType(typeof(Fx))) hits += fx.shown;
+		return hits;
+	}
+
+	static string PeerOwnerEvents()
+	{
+		var names = new List<string>();
+		foreach (var e in GameObject.Find("Pillbug").GetComponent<NetAttributesController>().behavior.Fsm.Events) names.Add(e.Name);
+		return string.Join(",", names);
 	}
 
 	static bool PeerBoltShownOnVictim()
@@ -426,5 +478,97 @@ public class SkillTests
 		skill.HideFeedback();
 		Assert.False(effect.active);
 		Assert.True(markerEffect.active);
+	}
+
+	// The server sends each target it chose (nearest first); the owner's copy throws at every one of them, and a throw
+	// that ended by hitting them all is not reported to the hero as failed afterwards.
+	[Fact]
+	public void ChakramFliesToTheServersTargetsOnTheClient()
+	{
+		EngineLoop.Reset();
+		var chakram = ChakramScene(false);
+		var victim = GameObject.Find("Victim").GetComponent<NetAttributesController>();
+		var peer = Serve("chakram");
+		try
+		{
+			peer.Call("PeerActivate", "ChakramSkill");
+			Activate(chakram.GetComponent<NetSkill>(), 0);
+			Assert.True(Run(peer, () => (int)peer.Call("PeerChakramHits") > 0));
+			Run(peer, () => false, 60);
+			Assert.Equal(1, (int)peer.Call("PeerChakramHits"));
+			Assert.DoesNotContain("OnFailSkill", (string)peer.Call("PeerOwnerEvents"));
+			Assert.True(Run(peer, () => victim.hpCurrent < 100));
+			Assert.Equal(80, victim.hpCurrent);
+		}
+		finally
+		{
+			peer.Call("PeerLeave");
+			uLink.Network.Disconnect();
+		}
+	}
+
+	// The client keeps the bolt's hit shown as long as the server does, then resets it the same way.
+	[Fact]
+	public void PoisonBoltHitStaysOnTheClientUntilTheServerEndsIt()
+	{
+		EngineLoop.Reset();
+		var bolt = PoisonBoltScene();
+		var peer = Serve("bolt");
+		try
+		{
+			peer.Call("PeerActivate", "PoisonBoltSkill");
+			bolt.GetComponentInChildren<NetSkillTargets>().SetCanUseSkill(true);
+			Activate(bolt.GetComponent<NetSkill>(), 0);
+			Assert.True(Run(peer, () => (bool)peer.Call("PeerBoltShownOnVictim")));
+			Run(peer, () => false, 200);
+			Assert.True((bool)peer.Call("PeerBoltShownOnVictim"));
+			Assert.True(Run(peer, () => bolt.hitEffect.parent == null));
+			Assert.True(Run(peer, () => !(bool)peer.Call("PeerBoltShownOnVictim"), 20));
+		}
+		finally
+		{
+			peer.Call("PeerLeave");
+			uLink.Network.Disconnect();
+		}
+	}
+
+	// Once its target dies the army moves on to the next one and keeps after it.
+	[Fact]
+	public void EternalArmyChasesItsNextTargetAfterAKill()
+	{
+		EngineLoop.Reset();
+		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(4, 0));
+		try
+		{
+			var hero = Unit("GhostEmperor", Blue, Vector3.zero, 100);
+			hero.gameObject.AddComponent<Rigidbody>();
+			Child(hero.gameObject, "Graphics").AddComponent<Animation>();
+			var a = Unit("A", Red, new Vector3(0, 0, 1.5f), 100);
+			var b = Unit("B", Red, new Vector3(1.5f, 0, 0), 100);
+			var skill = Skill("EternalArmySkill", hero.gameObject, Vector3.zero, Vector3.one * 40);
+			skill.positionType = NetSkill.typePosition.HeroLocal;
+			skill.transform.parent.gameObject.AddComponent<NetGhostWrapper>();
+			var army = skill.gameObject.AddComponent<NetGhostEmperorEternalArmy>();
+			army.cooldown = new float[8];
+			army.handGlow = new GameObject("Glow").transform;
+			army.army = new GameObject("Army").transform;
+			Child(army.army.gameObject, "leader_army").AddComponent<Animation>();
+			skill.transform.parent.BroadcastMessage("StartMe");
+			EngineLoop.Step();
+			Activate(skill, 3);
+
+			System.Func<NetAttributesController, bool> reached = u => Vector3.Distance(army.army.position, u.transform.position) <= 0.1f;
+			Assert.True(EngineLoop.RunUntil(() => reached(a) || reached(b), 200));
+			var first = reached(a) ? a : b;
+			var next = first == a ? b : a;
+			first.hpCurrent = 0;
+			Assert.True(EngineLoop.RunUntil(() => reached(next), 100));
+			next.transform.position += new Vector3(0, 0, 3);
+			Assert.True(EngineLoop.RunUntil(() => reached(next), 100));
+		}
+		finally
+		{
+			uLink.Network.Disconnect();
+		}
 	}
 }

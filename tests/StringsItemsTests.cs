@@ -159,7 +159,7 @@ public class StringsItemsTests
 			var hero = Unit("Hero", LayerMask.NameToLayer("BlueSide"), new Vector3(30, 0, 5), 100);
 			hero.gameObject.AddComponent<Rigidbody>();
 			var body = Go("Body", hero.gameObject).AddComponent<MeshRenderer>();
-			hero.heroRenderer = new Renderer[] { body };
+			hero.heroRenderer = new List<Renderer> { body };
 			var chase = hero.gameObject.AddComponent<NetInteraction_Chase>();
 			hero.target = Go("HeroTarget");
 			hero.spawnPoint = Go("BlueSpawn1").transform;
@@ -169,6 +169,7 @@ public class StringsItemsTests
 			root.AddComponent<uLinkNetworkView>();
 			var s = Go("Skill", root);
 			Go("TargetsPosition", s).AddComponent<NetSkillPosition>().gameObject.AddComponent<NetSkillTargets>();
+			Go("Effects", s);
 			var skill = s.AddComponent<NetSkill>();
 			skill.hero = hero.gameObject;
 			skill.isItem = true;
@@ -187,14 +188,17 @@ public class StringsItemsTests
 
 			skill.indexSkill = 2;
 			skill.SendMessage("ActivateSkill", 2);
-			EngineLoop.Step(70);
-			Assert.Equal(new Vector3(-10, 0, -10), hero.transform.position);
-			Assert.Same(hero.target, chase.m_chaseObject);
+			EngineLoop.Step(55);
+			// Hidden and invincible on the way, shown again at home.
 			Assert.True(hero.isInvincible);
 			Assert.False(body.enabled);
-			EngineLoop.Step(60);
-			Assert.True(body.enabled);
+			EngineLoop.Step(20);
+			Assert.Equal(new Vector3(-10, 0, -10), hero.transform.position);
+			Assert.Same(hero.target, chase.m_chaseObject);
 			Assert.False(hero.isInvincible);
+			Assert.True(body.enabled);
+			Assert.Equal(NetSkillController.state.Empty, hero.skillController.itemState[2]);
+			EngineLoop.Step(60);
 			Assert.Equal(NetSkillController.state.InCooldown, hero.skillController.itemState[2]);
 			Assert.Equal(40f, hero.cooldownToUseItem[2]);
 			Assert.NotEqual(NetSkillController.state.InCooldown, hero.skillController.skillState[2]);
