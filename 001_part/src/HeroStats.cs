@@ -12,7 +12,11 @@ public class HeroStats : MonoBehaviour
 	public int AutoID;
 	public string sName = string.Empty;
 	public string displayName = string.Empty;
-	public HeroStrings heroStrings;
+	// The hero's texts in the loaded language (Strings.HERO_STRINGS is in AutoID order); none before a language loads.
+	public HeroStrings heroStrings
+	{
+		get { return Strings.HERO_STRINGS != null && AutoID < Strings.HERO_STRINGS.Length ? Strings.HERO_STRINGS[AutoID] : null; }
+	}
 
 	public bool playable;
 	public bool comingSoon;

@@ -61,8 +61,7 @@ namespace uLobby
         static void Stop()
         {
             // Replacing the state drops every logged-in peer and name lock without raising logout
-            // events.
-            Lobby.OnPeerDisconnected -= HandlePeerDisconnected;
+            // events, and does not unsubscribe the disconnect handler.
             Instance = new State();
             Log.Debug(LogFlags.Account, "Account manager stopped");
         }

@@ -56,8 +56,6 @@ namespace uLobby
             Log.Debug(LogFlags.ServerRegistry, "Stopping server registry");
 
             // Stopping clears only the local list. Peers are not notified.
-            Lobby.OnPeerConnected -= _HandleOnPeerConnected;
-            Lobby.OnPeerDisconnected -= _HandleOnPeerDisconnected;
             _container = new ServerList();
         }
 
