@@ -365,4 +365,158 @@ public class MenuTests : IDisposable
 		Assert.Equal(10, profile.RestoreInt(SaveKey.ITEM_QUANTITY_PREFIX + "Minor Healing"));
 		Assert.Equal(10, healing.itemQuantity);
 	}
+
+	// The lobby screen's hero step: a hero icon grid (rows of four), the skin list and its buttons.
+	static MultiplayerSetupMatch LobbyHeroStep(params HeroStats[] heroes)
+	{
+		Go("HeroStatsPopUp").AddComponent<HeroStatsPopUp>().enabled = false;
+		var go = Go("MultiplayerSetupMatch", null, false);
+		var msm = go.AddComponent<MultiplayerSetupMatch>();
+		msm.backText = Child<SpriteText>(go, "Back");
+		msm.playNowText = Child<SpriteText>(go, "PlayNow");
+		msm.blueTeamText = Child<SpriteText>(go, "Blue");
+		msm.redTeamText = Child<SpriteText>(go, "Red");
+		msm.holdForInfoText = Child<SpriteText>(go, "Hold");
+		msm.listNameText = Child<SpriteText>(go, "ListName");
+		msm.inviteText = Child<SpriteText>(go, "Invite");
+		msm.gold = Child<SpriteText>(go, "Gold");
+		msm.lobbyCrystals = Child<SpriteText>(go, "Crystals");
+		msm.backgroundFilled = Go("Filled", go);
+		msm.backgroundHole = Go("Hole", go);
+		msm.readyButton = Go("Ready", go);
+		msm.multiplayerSelectTeam = Child<MultiplayerSelectTeam>(go, "Teams");
+		msm.multiplayerSelectTeam.enabled = false;
+		msm.setupHeroPanelManager = Child<UIPanelManager>(go, "SetupHero");
+		Child<UIPanel>(msm.setupHeroPanelManager.gameObject, "02SelectSkinPanel");
+		msm.heroIconScrollList = Child<UIScrollList>(go, "HeroIcons");
+		msm.skinScrollList = Child<UIScrollList>(go, "Skins");
+		msm.skinBtnAvailable = Z("SkinAvailable", go);
+		msm.skinBtnBuy = Z("SkinBuy", go);
+		msm.skinBtnSelected = Z("SkinSelected", go);
+		msm.skinBtnGold = Z("SkinGold", go);
+		msm.skinBtnCrystal = Z("SkinCrystal", go);
+		msm.skinBtnCenterText = Child<SpriteText>(go, "SkinCenterText");
+		msm.skinBtnText = Child<SpriteText>(go, "SkinText");
+		msm.skinBtnPrice = Child<SpriteText>(go, "SkinPrice");
+		var row = Prefab("UI/HeroIconRow");
+		var frames = Enumerable.Range(0, 4).Select(i => Go("Frame" + i, row)).ToArray();
+		var icons = row.AddComponent<MultiplayerHeroIconTemplate>();
+		icons.icon = frames.Select(f => Child<SimpleSprite>(f, "Icon")).ToArray();
+		icons.button = frames.Select(f => Child<UIButton>(f, "Button")).ToArray();
+		icons.blackScreen = frames.Select(f => Z("Black", f)).ToArray();
+		icons.locked = frames.Select(f => Z("Lock", f)).ToArray();
+		icons.explanationMark = frames.Select(f => Z("Mark", f)).ToArray();
+		msm.heroIconTemplate = row;
+		msm.heroStatList.AddRange(heroes);
+		msm.singlePlayerheroStatList.AddRange(heroes);
+		go.active = true;
+		Go("Lobby Client").AddComponent<LobbyClient>();
+		EngineLoop.Step();
+		msm.CreateList();
+		return msm;
+	}
+
+	[Fact]
+	public void MultiplayerHeroIsPickedFromItsIconAndGoesToTheMatchWithItsSkin()
+	{
+		Begin();
+		HeroStats ravager = Hero(0, "Ravager", true), locked = Hero(4, "Locked Hero", false), crusader = Hero(1, "Crusader", true);
+		var msm = LobbyHeroStep(ravager, locked, crusader);
+		Assert.Equal(1, msm.heroIconScrollList.Count);
+		var icons = ravager.myIconTemplate;
+		Assert.Same(icons, msm.heroIconScrollList.GetItem(0).gameObject.GetComponent<MultiplayerHeroIconTemplate>());
+		// Owned heroes show no lock; the fourth frame of the row is removed.
+		Assert.Equal(-2000f, icons.locked[ravager.myIconTemplateIndex].localPosition.z);
+		Assert.Equal(0f, icons.locked[locked.myIconTemplateIndex].localPosition.z);
+		EngineLoop.Step();
+		Assert.Null(icons.transform.Find("Frame3"));
+
+		// A tap on the hero's icon picks it; the skin step then hands the hero and its skin to the match.
+		icons.SelectHero(ravager.myIconTemplateIndex);
+		Input.SetMouse(Vector3.zero, 0, true);
+		Input.SetMouse(Vector3.zero, 0, false);
+		EngineLoop.Step();
+		msm.BringSkinScreen();
+		Assert.Equal("Ravager", LoadingManager.instance.multiplayerCharacterChosen);
+		Assert.Equal("Ravager_skin0", LoadingManager.instance.multiplayerSkinChosen);
+		Assert.Equal(0, LobbyClient.SkinIndex);
+
+		// A paid skin: refused while the crystals are short, then bought and chosen.
+		msm.skinScrollList.ScrollToItem(1, 0f);
+		profile.Save(SaveKey.CRYSTALS, 50, true);
+		msm.SendMessage("SkinBtnBuy");
+		Assert.Equal(Strings.CRYSTALS_NOTENOUGH, Message("MessagePopUp"));
+		Assert.Equal(0, profile.RestoreInt("Ravager_skin1"));
+		profile.Save(SaveKey.CRYSTALS, 150, true);
+		msm.SendMessage("SkinBtnBuy");
+		Assert.Equal(1, profile.RestoreInt("Ravager_skin1"));
+		Assert.Equal(50, profile.RestoreInt(SaveKey.CRYSTALS));
+		Assert.Equal("Ravager_skin1", LoadingManager.instance.multiplayerSkinChosen);
+		Assert.Equal(1, LobbyClient.SkinIndex);
+	}
+
+	static UnlockHeroesTemplate UnlockCard(string path, bool pillbugOnly)
+	{
+		var card = Prefab(path).AddComponent<UnlockHeroesTemplate>();
+		card.pillbugOnly = pillbugOnly;
+		card.description = Child<SpriteText>(card.gameObject, "Description");
+		card.buyText = Child<SpriteText>(card.gameObject, "BuyText");
+		return card;
+	}
+
+	[Fact]
+	public void AllHeroesAreUnlockedOnlyOnceTheStoreReportsItPaid()
+	{
+		Begin();
+		Go("IABAndroidManager").AddComponent<IAP>();
+		var listGo = Go("HeroList", null, false);
+		var list = listGo.AddComponent<UIScrollList>();
+		var heroes = listGo.AddComponent<HeroInformation>();
+		heroes.enableUnlockAllHeroes = true;
+		heroes.unlockAllHeroesTemplate = UnlockCard("UI/UnlockAllCard", false).gameObject;
+		heroes.pillbugUnlockCard = UnlockCard("UI/UnlockPillbugCard", true).gameObject;
+		heroes.heroTemplate = Prefab("UI/HeroCard");
+		heroes.lastItem = Prefab("UI/LastItem");
+		Go("Menu").AddComponent<IAPReferences>().heroScrollList = listGo;
+		listGo.active = true;
+		EngineLoop.Step();
+		// The list opens with the unlock-all card, the Pill Bug card in the second place.
+		Assert.Equal(3, list.Count);
+		Assert.Equal(Strings.MENU_UNLOCK_ALL_HEROES, list.GetItem(0).gameObject.GetComponent<UnlockHeroesTemplate>().description.Text);
+		Assert.Equal(Strings.MENU_UNLOCK_HERO_PILLBUG, list.GetItem(1).gameObject.GetComponent<UnlockHeroesTemplate>().description.Text);
+
+		listGo.SendMessage("UnlockAllHeroes");
+		Assert.True(Showing("WaitingPopUp"));
+		EngineLoop.Step(3);
+		Assert.Equal(0, profile.RestoreInt(SaveKey.UNLOCKED_IAP_ALL_HEROES));
+		Assert.Equal(0, profile.RestoreInt(SaveKey.CRYSTALS));
+		Assert.Equal(3, list.Count);
+
+		IABAndroidManager.SimulatePurchaseSucceeded("lh_unlock_heroes");
+		Assert.Equal(1, profile.RestoreInt(SaveKey.UNLOCKED_IAP_ALL_HEROES));
+		Assert.Equal(300, profile.RestoreInt(SaveKey.CRYSTALS));
+		Assert.Equal(2, list.Count);
+		Assert.Null(list.GetItem(0).gameObject.GetComponent<UnlockHeroesTemplate>().description.Text == Strings.MENU_UNLOCK_ALL_HEROES ? "card kept" : null);
+	}
+
+	[Fact]
+	public void TutorialButtonPlaysTheTutorialMapUnlessAKeptObjectIsThere()
+	{
+		Begin();
+		int loads = 0;
+		EngineLoop.RegisterScene(Constants.LEVEL_INITIAL_SCENE, () => loads++);
+		var setup = SetUpScreen(new[] { Map(0, "Forest", MapInfoLoader.PrimaryObjective.DESTROY_NEXUS) }, Heroes(), new NetSkill[0]);
+		setup.tutorialMap = Map(40, "Tutorial", MapInfoLoader.PrimaryObjective.TUTORIAL);
+		var kept = Go("Kept").AddComponent<KeepOnScene>();
+		setup.SendMessage("OnTutorial");
+		Assert.Equal(0, loads);
+		Assert.Equal(MapInfoLoader.PrimaryObjective.DESTROY_NEXUS, MapInfoLoader.primaryObjective);
+
+		Object.Destroy(kept.gameObject);
+		EngineLoop.Step();
+		setup.SendMessage("OnTutorial");
+		Assert.Equal(1, loads);
+		Assert.Equal(40, MapInfoLoader.id);
+		Assert.Equal(MapInfoLoader.PrimaryObjective.TUTORIAL, MapInfoLoader.primaryObjective);
+	}
 }

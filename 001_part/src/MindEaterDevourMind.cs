@@ -52,7 +52,7 @@ public class MindEaterDevourMind : MonoBehaviour {
 			
 			disposePosition = new Vector3(0, -5000, 0);
 			
-			// pegando script NetSkillTargets
+			// pegando script SkillTargets
 			skillTargets = GetComponentInChildren<NetSkillTargets>();
 			skillPosition = GetComponentInChildren<NetSkillPosition>();
 			skillPosition.audio.dopplerLevel = 1;

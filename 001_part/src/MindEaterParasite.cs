@@ -60,7 +60,7 @@ public class MindEaterParasite : MonoBehaviour {
 			disposePosition = new Vector3(0, -5000, 0);
 			parasiteOffset = new Vector3(0, 0.1f, 0);
 			
-			// pegando script NetSkillTargets
+			// pegando script SkillTargets
 			skillTargets = GetComponentInChildren<NetSkillTargets>();
 			skillPosition = GetComponentInChildren<NetSkillPosition>();
 			skillPosition.audio.dopplerLevel = 1;
@@ -120,7 +120,7 @@ public class MindEaterParasite : MonoBehaviour {
 			ResetScript();
 			return;	
 		}
-		// Duration comes from the stun table of the NetSkillEffect at the current level.
+		// Duration comes from the stun table of the SkillEffect at the current level.
 		effectDuration = skillEffect.stunDuration[skill.indexLevel];
 		
 		// Stops physics from moving the hero while it casts.
@@ -150,7 +150,7 @@ public class MindEaterParasite : MonoBehaviour {
 	}
 	
 	void SkillPass2() {
-		// The target must have an NetAttributesController, whose head pivot carries the parasite.
+		// The target must have an AttributesController, whose head pivot carries the parasite.
 		pivot = target.GetComponent<NetAttributesController>().PivotHead;
 		
 		parasiteHead.transform.parent = pivot;

@@ -88,11 +88,6 @@ public class PlayerCreator : uLink.MonoBehaviour
 	{
 	}
 
-	[RPC]
-	private void CanStartMatch()
-	{
-	}
-
 	private void Update()
 	{
 	}

@@ -30,11 +30,6 @@ public class PlayerProxy : MonoBehaviour
 	}
 
 	[RPC]
-	private void CanStartMatch()
-	{
-	}
-
-	[RPC]
 	private void ProxyUseSkill(int index)
 	{
 		this.skill[index].GetComponent<NetSkill>().UseSkill(index);
