@@ -196,7 +196,7 @@ public class PauseCharacterStats : MonoBehaviour {
 			heroLevelNextDamage.Text = (tempHero.damage + tempHero.damageIncreasePerLevel).ToString(); 
 			heroLevelNextHealth.Text = (tempHero.hpMax + tempHero.hpMaxIncreasePerLevel).ToString(); 
 			heroLevelNextMovement.Text = (tempHero.movement + tempHero.movementIncreasePerLevel).ToString(); 
-			heroLevelNextRange.Text = (tempHero.attackRange + tempHero.attackRange).ToString(); 
+			heroLevelNextRange.Text = (tempHero.attackRange + tempHero.attackIncreasePerLevel).ToString(); 
 		}else{
 			
 			foreach(Renderer nextLevelArrow in heroNextLevelArrows){
