@@ -183,6 +183,9 @@ static class Menu
 			p.Target = row; p.Method = "SelectHero"; p.Parameter = i;
 		}
 
+		Paths(null, "Background/Filled:MeshRenderer,BoxCollider", "Background/Hole:MeshRenderer,BoxCollider");
+		msm.backgroundFilled = GameObject.Find("Background/Filled");
+		msm.backgroundHole = GameObject.Find("Background/Hole");
 		msm.multiplayerSelectTeam = team;
 		msm.multiplayerSelectHero = hero;
 		msm.menuPanelManager = menu;

@@ -75,7 +75,7 @@ public static class Host
 		if (DateTime.UtcNow >= Commands.waitUntil && input.TryDequeue(out line))
 		{
 			try { Commands.Run(line.Trim()); }
-			catch (Exception e) { Console.WriteLine("! " + e.Message); }
+			catch (Exception e) { Console.WriteLine("! " + (e.InnerException ?? e)); }
 		}
 	}
 }

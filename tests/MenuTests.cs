@@ -157,7 +157,8 @@ public class MenuTests : IDisposable
 			var s = Go("Skill0" + i + "Slot");
 			Child<SimpleSprite>(s, "Icon");
 			Child<UIProgressBar>(s, "SkillLevelBar");
-			Go("SkillPopUp" + (i - 1)).AddComponent<PopUpFrame>();
+			var popUp = Go("SkillPopUp" + (i - 1)).AddComponent<PopUpFrame>();
+			popUp.messageText = Child<SpriteText>(popUp.gameObject, "Text");
 		}
 		for (int i = 1; i <= 5; i++)
 		{
@@ -248,12 +249,21 @@ public class MenuTests : IDisposable
 		Assert.Equal(2, heroes[3].trialRemaining);
 		Assert.Equal(-1, profile.RestoreInt("Ravager_trial"));
 
-		// Picking a map moves on to the heroes; the trial hero's card puts it in the first slot.
+		// What the last matches left: a hero whose trial ran out.
+		var trials = GameObject.Find("TrialManager").GetComponent<TrialManager>();
+		trials.tempHeroes.Add("Old Hero");
+		trials.heroesFinishedTrial = 1;
+
+		// Picking a map moves on to the heroes, which tell once of the trial that ran out; the trial hero's card
+		// puts it in the first slot.
 		maps[1].card.selectButton.buttonAvailable.Press();
 		Assert.Equal("HeroesPanel", Panel(setup));
+		Assert.Equal(Strings.TRIAL_TRIAL_OVER_01 + "Old Hero\n" + Strings.TRIAL_TRIAL_OVER_02, Message("MessagePopUp"));
+		Assert.Equal(0, trials.heroesFinishedTrial);
 		heroes[3].card.buttonState.buttonAvailable.Press();
 		Assert.Equal("TRIAL HERO", GameObject.Find("HeroHUDName").GetComponent<SpriteText>().Text);
-		Assert.Equal(heroes[3].heroStrings.SkillsDescriptions[0].SkillName, heroes[3].card.skillsDesc[0].sName);
+		// Its skills are described in the player's language.
+		Assert.Equal(Strings.HERO_STRINGS[3].SkillsDescriptions[3].SkillDescription, Message("SkillPopUp3"));
 
 		// Next fills the empty slots with the first heroes, then shows one skin page per hero, each choosing the
 		// hero's saved skin (the free one at first).
@@ -496,7 +506,7 @@ public class MenuTests : IDisposable
 		Assert.Equal(1, profile.RestoreInt(SaveKey.UNLOCKED_IAP_ALL_HEROES));
 		Assert.Equal(300, profile.RestoreInt(SaveKey.CRYSTALS));
 		Assert.Equal(2, list.Count);
-		Assert.Null(list.GetItem(0).gameObject.GetComponent<UnlockHeroesTemplate>().description.Text == Strings.MENU_UNLOCK_ALL_HEROES ? "card kept" : null);
+		Assert.True(list.GetItem(0).gameObject.GetComponent<UnlockHeroesTemplate>().pillbugOnly);
 	}
 
 	[Fact]
@@ -512,7 +522,7 @@ public class MenuTests : IDisposable
 		Assert.Equal(0, loads);
 		Assert.Equal(MapInfoLoader.PrimaryObjective.DESTROY_NEXUS, MapInfoLoader.primaryObjective);
 
-		Object.Destroy(kept.gameObject);
+		UnityEngine.Object.Destroy(kept.gameObject);
 		EngineLoop.Step();
 		setup.SendMessage("OnTutorial");
 		Assert.Equal(1, loads);
