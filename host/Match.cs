@@ -35,8 +35,21 @@ static class Match
 		int n = types.Length - 1;
 		proxies = new GameObject[n]; owners = new GameObject[n]; creators = new GameObject[n];
 		healthBar = Prefab("HealthBar");
+		healthBar.AddComponent<MeshRenderer>();
+		Child(healthBar, "LevelBG", typeof(UIButton));
+		NetHealthBar bar = healthBar.AddComponent<NetHealthBar>();
+		bar.levelLabel = Child(healthBar, "Level", typeof(SpriteText)).GetComponent<SpriteText>();
+		bar.namelLabel = Child(healthBar, "Name", typeof(SpriteText)).GetComponent<SpriteText>();
 		healthBar.AddComponent<UIProgressBar>();
-		healthBar.AddComponent<NetHealthBar>();
+		// The in-match store's items, loaded by name (Items/...).
+		foreach (string item in Constants.IN_GAME_STORE_ITEMS)
+		{
+			GameObject skill = Prefab(item, "Items/" + item);
+			skill.AddComponent<uLinkNetworkView>();
+			NetSkill ns = skill.AddComponent<NetSkill>();
+			ns.sName = item; ns.isItem = true; ns.itemGold = new[] { 50 }; ns.itemCrystal = new[] { 0 }; ns.itemMaxLevel = 1;
+			skill.AddComponent<NetItemHealthOverTime>();
+		}
 		for (int i = 0; i < n; i++)
 		{
 			HeroType type = (HeroType)i;
@@ -86,12 +99,15 @@ static class Match
 	{
 		GameObject g = Prefab(type + role, null, "Hero");
 		Child(g, "Graphics", typeof(Animation));
+		Child(g, "x_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
 		Child(g, "SoundEffect", typeof(AudioSource));
 		Child(g, "AttackRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
 		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
 		Child(g, "target");
 		Child(g, "CameraTarget", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraTarget;
 		Child(g, "Head", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.head;
+		Child(g, "CameraPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraPivot;
+		Child(g, "OffsetPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.offsetPivot;
 		g.AddComponent<SphereCollider>();
 		g.AddComponent<uLinkNetworkView>();
 		PlayMakerFSM fsm = g.AddComponent<PlayMakerFSM>();
@@ -106,6 +122,8 @@ static class Match
 		nac.heroStats = hs;
 		nac.isPlayer = role != "Proxy";
 		nac.LoadHeroStats();
+		nac.cooldownSkills = new float[4]; nac.cooldownToCast = new float[4];
+		nac.heroRenderer = new List<Renderer>();
 		g.AddComponent<NetFSMWrapper>();
 		g.AddComponent<SteeringAgentComponent>();
 		g.AddComponent<PathAgentComponent>();
@@ -121,7 +139,7 @@ static class Match
 	public static void Scene(bool server)
 	{
 		Paths(null, "Main Camera:Camera,SmoothFollow", "AudioListener", "Targets", "setas", "CameraBuffer",
-			"GUICamera:Camera", "GUICamera/HUDPanel/BtnStore:UIButton", "GUICamera/HUDPanel/BtnStore/Text:SpriteText",
+			"GUICamera:Camera", "GUICamera/HUDPanel/BtnStore:UIButton,MeshRenderer", "GUICamera/HUDPanel/BtnStore/Text:SpriteText,MeshRenderer",
 			"GUICamera/HUDPanel/BtnStore/GlowEffectParent:BtnStoreGlowEffect", "GUICamera/HUDPanel/PauseButton:UIButton",
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/HeroIcon:SimpleSprite",
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/BackgroundLevel/HeroLevel:SpriteText",
@@ -131,9 +149,9 @@ static class Match
 			"GUICamera/HUDPanel/FeedbackDeath_Player:MeshRenderer", "GUICamera/HUDPanel/FeedbackNearDeath_Player:MeshRenderer",
 			"GUICamera/HUDPanel/Skill0{1-4}Slot:UIButton,EZButtonParameters", "GUICamera/HUDPanel/Skill0{1-4}Slot/Cooldown:UIProgressBar",
 			"GUICamera/HUDPanel/Skill0{1-4}Slot/LevelUp:UIButton", "GUICamera/HUDPanel/Skill0{1-4}Slot/SkillLevelBar:UIProgressBar",
-			"GUICamera/HUDPanel/Skill0{1-4}Slot/Icon:SimpleSprite", "GUICamera/HUDPanel/Skill0{1-4}Slot/Cancel",
+			"GUICamera/HUDPanel/Skill0{1-4}Slot/Icon:SimpleSprite", "GUICamera/HUDPanel/Skill0{1-4}Slot/Cancel:MeshRenderer",
 			"GUICamera/HUDPanel/Item0{1-5}Slot:UIButton,EZButtonParameters", "GUICamera/HUDPanel/Item0{1-5}Slot/Cooldown:UIProgressBar",
-			"GUICamera/HUDPanel/Item0{1-5}Slot/Icon:SimpleSprite", "GUICamera/HUDPanel/Item0{1-5}Slot/Cancel",
+			"GUICamera/HUDPanel/Item0{1-5}Slot/Icon:SimpleSprite", "GUICamera/HUDPanel/Item0{1-5}Slot/Cancel:MeshRenderer",
 			"GUICamera/HUDPanel/Item0{1-5}Slot/Quantity:SpriteText",
 			"GUICamera/HUDPanel/HeroHUDName:SpriteText", "GUICamera/HUDPanel/HeroHUDHP:SpriteText", "GUICamera/HUDPanel/HeroHUDXP:SpriteText",
 			"GUICamera/HUDPanel/HPBar:UIProgressBar", "GUICamera/HUDPanel/XPBar:UIProgressBar", "GUICamera/HUDPanel/OrbLabel/Text:SpriteText",
@@ -166,8 +184,23 @@ static class Match
 		GameObject store = Sleeping("Store");
 		store.AddComponent<UIPanelManager>();
 		store.AddComponent<uLinkRegisterPrefabs>();
-		Child(store, "ItemInformation", typeof(UIScrollList), typeof(ItemInformationInGame));
-		store.AddComponent<MultiPlayerStoreManager>();
+		Paths(store.transform, "Frame/Background:SimpleSprite", "Frame/UpperFrame:SimpleSprite", "Frame/BottomFrame:SimpleSprite",
+			"Frame/UpperFrameDetail", "Frame/BottomFrameDetail", "Frame/LeftShadow", "Frame/RightShadow", "Slot{1-5}/QuantityText:SpriteText", "Slot{1-5}/Icon:SimpleSprite");
+		GameObject row = Prefab("StoreItemRow", "Match/StoreItemRow");
+		row.AddComponent<UIListItemContainer>();
+		Child(row, "Buy", typeof(UIButton), typeof(MultiplayerItemStoreButton));
+		Fill(row.AddComponent<ItemTemplateInGame_MP>());
+		GameObject empty = Prefab("StoreEmptySpace", "Match/StoreEmptySpace");
+		empty.AddComponent<UIListItemContainer>();
+		GameObject info = Child(store, "ItemInformation", typeof(UIScrollList));
+		ItemInformationInGame iig = info.AddComponent<ItemInformationInGame>();
+		iig.lstStoreItems = info.GetComponent<UIScrollList>(); iig.itemTemplate = row; iig.emptySpace = empty;
+		MultiPlayerStoreManager msm = store.AddComponent<MultiPlayerStoreManager>();
+		Func<string, Transform> at = n => store.transform.Find(n);
+		msm.background = at("Frame/Background"); msm.upperFrame = at("Frame/UpperFrame"); msm.bottomFrame = at("Frame/BottomFrame");
+		msm.upperFrameDetail = at("Frame/UpperFrameDetail"); msm.bottomFrameDetail = at("Frame/BottomFrameDetail");
+		msm.leftShadow = at("Frame/LeftShadow"); msm.rightShadow = at("Frame/RightShadow");
+		for (int i = 1; i <= 5; i++) { msm.itemSlots.Add(at("Slot" + i)); msm.itemSlotIcons.Add(at("Slot" + i + "/Icon").GetComponent<SimpleSprite>()); }
 		Wake(store);
 
 		GameObject chat = Sleeping("Chat");

@@ -1,7 +1,7 @@
 // The match's own jobs, in this process: on the game server (listening on a free loopback port) damage and death of a
 // unit, minion waves along the lanes, the map's enemy level-up timers, a fallen nexus ending the match, a leaver; on a
-// client the way back to the menu when the match can't be joined; and the sound options. The scenes hold only what
-// those classes look up.
+// client the way back to the menu when the match can't be joined; map pings between the server and two client peers;
+// the end of the tutorial match; and the sound options. The scenes hold only what those classes look up.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -349,5 +349,158 @@ public class MatchTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Menu") != null, 10));
 		Assert.Equal(uLink.NetworkStatus.Disconnected, uLink.Network.status); // it never tried to join
 		Assert.False(KeepOnSceneMultiplayer.instance.GameBackgrounded);
+	}
+
+	// ---- map pings: the server and two client peers (NetworkTests.Peer), blue player 0 and red player 3 ----
+
+	// An object at the end of a slash path, made where missing, with the given components.
+	static GameObject At(string path, params Type[] components)
+	{
+		Transform t = null;
+		foreach (string n in path.Split('/'))
+		{
+			Transform c = t == null ? GameObject.Find(n)?.transform : t.FindChild(n);
+			t = c != null ? c : Obj(n, t).transform;
+		}
+		foreach (Type c in components)
+			t.gameObject.AddComponent(c);
+		return t.gameObject;
+	}
+
+	static NetAttributesController PingTarget(string name, string tag, int matchIndex, float x, float z)
+	{
+		var go = Obj(name);
+		go.tag = tag;
+		go.transform.position = new Vector3(x, 0, z);
+		go.AddComponent<SphereCollider>();
+		var unit = go.AddComponent<NetAttributesController>();
+		unit.matchIndex = matchIndex;
+		return unit;
+	}
+
+	// What server and clients share: the pinging scene object (its view pairs by name) and the units near the pings.
+	static void PingScene()
+	{
+		var pings = Obj("Pings");
+		pings.AddComponent<uLinkNetworkView>();
+		pings.AddComponent<PingManager>().pingObjects = new PingObject[6];
+		PingTarget("Hero0", "Hero", 0, 0, -10);
+		PingTarget("Hero3", "Hero", 3, 10, 0);
+		PingTarget("Tower", "Tower", -2, -10, 0);
+		PingTarget("Grunt", "Minion", -1, 0, 10);
+	}
+
+	// A client: the HUD its input controller looks up, a marker per player slot, its own hero and the other as a proxy.
+	static void PeerPingClient(int port, int matchIndex)
+	{
+		EngineLoop.Reset();
+		PingScene();
+		var manager = (PingManager)UnityEngine.Object.FindObjectOfType(typeof(PingManager));
+		for (int i = 0; i < 6; i++)
+		{
+			var ping = Obj("Ping" + i).AddComponent<PingObject>();
+			ping.target_3D = At("Ping" + i + "/3D", typeof(MeshRenderer)).transform;
+			ping.target_mini_map = At("Ping" + i + "/Minimap", typeof(MeshRenderer)).transform;
+			manager.pingObjects[i] = ping;
+		}
+		At("Main Camera", typeof(Camera)).tag = "MainCamera";
+		At("GUICamera", typeof(Camera));
+		At("AIStats");
+		At("AudioListener");
+		for (int i = 1; i <= 4; i++)
+			At("HUDPanel/Skill0" + i + "Slot/Cooldown", typeof(UIProgressBar));
+		At("HUDPanel/FeedbackDeath_Player", typeof(MeshRenderer));
+		At("HUDPanel/FeedbackNearDeath_Player", typeof(MeshRenderer));
+		for (int i = 1; i <= 3; i++)
+		{
+			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/FeedbackNearDeath", typeof(MeshRenderer));
+			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/BackgroundLevel/HeroLevel", typeof(SpriteText));
+			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/RespawnHero", typeof(SpriteText));
+			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/RespawnBlackScreen", typeof(MeshRenderer));
+		}
+		var input = Obj("InputManager").AddComponent<NetInputController>();
+		input.heroInfo = GameObject.Find("Hero" + matchIndex).GetComponent<NetAttributesController>();
+		input.SetProxy(GameObject.Find("Hero" + (3 - matchIndex)).GetComponent<NetAttributesController>());
+		uLink.Network.Connect("localhost", port, "");
+	}
+
+	static void PeerPing(float x, float z) { NetInputController.instance.SendMessage("ShowPing", new Vector3(x, 0, z)); }
+	static void PeerStep(int frames) { EngineLoop.Step(frames); }
+	static bool PeerConnected() { return uLink.Network.isClient; }
+	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
+
+	// The markers shown: slot and the hero followed, or the point on the map.
+	static string PeerPings()
+	{
+		var shown = new List<string>();
+		foreach (PingManager m in UnityEngine.Object.FindObjectsOfType(typeof(PingManager)))
+			for (int i = 0; i < m.pingObjects.Length; i++)
+			{
+				Transform t = m.pingObjects[i].transform;
+				if (m.pingObjects[i].target_3D.renderer.enabled && m.pingObjects[i].target_mini_map.renderer.enabled)
+					shown.Add(i + ":" + (t.parent != null ? t.parent.name : t.position.x + "," + t.position.z));
+			}
+		return string.Join(" ", shown);
+	}
+
+	[Fact]
+	public void AMapPingSnapsToANearbyHeroOrStructureAndShowsToTheSameTeamOnly()
+	{
+		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(6, 0));
+		PingScene();
+		var blue = new NetworkTests.Peer(typeof(MatchTests));
+		var red = new NetworkTests.Peer(typeof(MatchTests));
+		blue.Call("PeerPingClient", uLink.Network.listenPort, 0);
+		red.Call("PeerPingClient", uLink.Network.listenPort, 3);
+		Func<Func<bool>, bool> run = done =>
+		{
+			for (int i = 0; i < 300 && !done(); i++)
+			{
+				EngineLoop.Step();
+				blue.Call("PeerStep", 1);
+				red.Call("PeerStep", 1);
+				System.Threading.Thread.Sleep(1);
+			}
+			return done();
+		};
+		Func<NetworkTests.Peer, string> pings = p => (string)p.Call("PeerPings");
+		try
+		{
+			Assert.True(run(() => (bool)blue.Call("PeerConnected") && (bool)red.Call("PeerConnected")));
+
+			blue.Call("PeerPing", 0.5f, 10.5f); // a minion is no ping target: the point itself
+			Assert.True(run(() => pings(blue) != ""));
+			Assert.Equal("0:0.5,10.5", pings(blue));
+			blue.Call("PeerPing", 10.5f, 0.5f); // the red hero: the marker follows it
+			Assert.True(run(() => pings(blue) == "0:Hero3"));
+			Assert.Equal("", pings(red)); // the other team sees none of them
+			red.Call("PeerPing", -9.5f, 0.5f); // the tower: its own place
+			Assert.True(run(() => pings(red) != ""));
+			Assert.Equal("3:-10,0", pings(red));
+
+			blue.Call("PeerStep", 250); // the hero ping lasts 10 s, the plain one before it 4 s
+			Assert.Equal("0:Hero3", pings(blue));
+			blue.Call("PeerStep", 260);
+			Assert.Equal("", pings(blue));
+		}
+		finally
+		{
+			blue.Call("PeerLeave");
+			red.Call("PeerLeave");
+		}
+	}
+
+	[Fact]
+	public void InTheTutorialAFallenNexusEndsTheTutorialMatch()
+	{
+		MatchScene();
+		var tutorial = Obj("Tutorial").AddComponent<TutorialManager>();
+		new MapsAttributesController { id = 1, primaryObjective = MapInfoLoader.PrimaryObjective.TUTORIAL }.LoadMap();
+		EngineLoop.Step(3);
+		Assert.False(NetSceneInitializer.instance.matchOver);
+
+		NetSceneInitializer.instance.OnDestroyNexus(LayerMask.NameToLayer("RedStructures"));
+		Assert.True(tutorial.finished);
+		Assert.True(NetSceneInitializer.instance.matchOver);
 	}
 }
