@@ -87,6 +87,9 @@ public static class Commands
 		for (; t != null; t = t.parent)
 		{
 			if (!t.gameObject.active) return false;
+			// The in-match store shows while it is open.
+			MultiPlayerStoreManager store = t.GetComponent<MultiPlayerStoreManager>();
+			if (store != null && !store.isOpened) return false;
 			// A panel shows only while its manager holds it.
 			UIPanelBase panel = t.GetComponent<UIPanelBase>();
 			if (panel != null)
@@ -118,21 +121,28 @@ public static class Commands
 		var s = new StringBuilder();
 		s.AppendLine("= scene " + Application.loadedLevelName + ", network " + uLink.Network.status + (uLink.Network.isServer ? " (server on port " + uLink.Network.listenPort + ")" : "")
 			+ ", lobby " + (uLobby.Lobby.isConnected ? "connected" : "not connected"));
-		foreach (UIPanelManager m in Objects<UIPanelManager>())
+		// A game server has no screen: its state only.
+		bool screen = !uLink.Network.isServer;
+		foreach (UIPanelManager m in Objects<UIPanelManager>().Where(x => screen))
 			if (Visible(m.transform) && m.CurrentPanel != null && m.CurrentPanel.gameObject.active) s.AppendLine("panel " + m.name + ": " + m.CurrentPanel.name);
 		foreach (PopUpFrame f in Objects<PopUpFrame>())
-			if (Visible(f.transform))
+			if (screen && Visible(f.transform))
 				s.AppendLine("popup " + f.name + ": " + (f.titleText != null ? f.titleText.Text.Trim() + " " : "") + (f.messageText != null ? f.messageText.Text : ""));
 		foreach (SpriteText t in Objects<SpriteText>())
-			if (Visible(t.transform) && t.Text.Trim().Length > 0 && t.GetComponent<UIButton>() == null && !InPopUp(t.transform))
+			if (screen && Visible(t.transform) && t.Text.Trim().Length > 0 && t.GetComponent<UIButton>() == null && !InPopUp(t.transform))
 				s.AppendLine("text " + Path(t.transform) + ": " + t.Text.Replace("\n", " | "));
 		foreach (UIProgressBar b in Objects<UIProgressBar>())
-			if (Visible(b.transform) && b.GetComponent<NetHealthBar>() == null) s.AppendLine("bar " + Path(b.transform) + ": " + b.Value.ToString("0.00"));
-		string buttons = string.Join(" ", Objects<UIButton>().Where(b => Visible(b.transform) && b.controlState != UIButton.CONTROL_STATE.DISABLED).Select(b => b.name).Distinct());
+			if (screen && Visible(b.transform) && b.GetComponent<NetHealthBar>() == null) s.AppendLine("bar " + Path(b.transform) + ": " + b.Value.ToString("0.00"));
+		string buttons = string.Join(" ", Objects<UIButton>().Where(b => screen && Visible(b.transform) && b.controlState != UIButton.CONTROL_STATE.DISABLED).Select(b => b.name).Distinct());
 		if (buttons.Length > 0) s.AppendLine("buttons: " + buttons);
+		int minions = 0;
 		foreach (NetAttributesController a in Objects<NetAttributesController>())
-			if (a.gameObject.tag == "Hero")
+			if (a.gameObject.tag == "Minion") minions++;
+			else if (a.gameObject.tag == "Hero")
 				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position);
+			else
+				s.AppendLine(a.gameObject.tag.ToLower() + " " + a.name + " hp " + a.hpCurrent + "/" + a.hpMax);
+		if (minions > 0) s.AppendLine("minions " + minions);
 		return s.ToString();
 	}
 }

@@ -18,6 +18,30 @@ static class Match
 		{ HeroType.RedStorm, "NetRedStorm" }, { HeroType.GhostEmperor, "NetGhostEmperor" }, { HeroType.DarkElf, "NetDarkElf" },
 		{ HeroType.Demon, "NetDemon" },
 	};
+	// The model and effect nodes each hero's skill scripts look up by path (on the hero or on the skill object); they are
+	// built, blank, on both.
+	static readonly Dictionary<HeroType, string> artPaths = new Dictionary<HeroType, string>
+	{
+		{ HeroType.Paladin, "BrightSword;BrightSword/big_sword;BrightSword/big_sword/pivotFire/swordfire;BrightSword/big_sword/swordcometa;BrightSword/big_sword/swordexplosion;Graphics;Graphics/EagleFlight;Graphics/blindingball;Graphics/root/spine/chest/r_cravicle/r_forarm/r_arm/r_hand/sword/sword0/heal_sword;Graphics/root/spine/chest/r_cravicle/r_forarm/r_arm/r_hand/sword/sword0/sword_mesh" },
+		{ HeroType.Soultaker, "Graphics;Graphics/AttackPivot;Graphics/Base HumanPelvis/Base HumanSpine1/Base HumanSpine2/Base HumanSpine3/Base HumanRibcage/Base HumanLCollarbone/Base HumanLUpperarm/Base HumanLForearm/Base HumanLPalm/rending leap_knife;Graphics/Base HumanPelvis/Base HumanSpine1/Base HumanSpine2/Base HumanSpine3/Base HumanRibcage/Base HumanRCollarbone/Base HumanRUpperarm/Base HumanRForearm/Base HumanRPalm/rending leap_knife;Graphics/rending_dash_trails;Hit_Effect" },
+		{ HeroType.SandQueen, "Graphics;Graphics/magic1;Graphics/magic2;Graphics/root/spine1/spine2/chest/neck/head/head0/plane_sands;Graphics/summoning;cilindro;cilindro/cilindro_cursefinish1;cilindro/cilindro_cursefinish2;esfera;esfera/plane_cursedown1;esfera/plane_cursedown2;esfera/sphere_curse;skillTarget" },
+		{ HeroType.MindEater, "Graphics/root/blackhole_waves;Graphics/root/brain;Graphics/root/rays" },
+		{ HeroType.Phoenix, "Graphics;Graphics/Rebirth/rebirth_fireball;Graphics/Rebirth/rebirth_yellowphoenix/phoenix/sparckles;Graphics/Rebirth/selfExplosion;HitPivot;TargetsPosition/Explosions/rebirth_explosion1;TargetsPosition/Explosions/rebirth_explosion2;TargetsPosition/Explosions/rebirth_explosion3;rebirth_egg;rebirth_egg/fireeffect" },
+		{ HeroType.PillBug, "FlashBomb_pivot;Graphics;Graphics/PillbugPelvis/PillbugSpine1/PillbugSpine2/PillbugSpine3/PillbugRibcage/PillbugRCollarbone/PillbugRUpperarm/PillbugRForearm/PillbugRPalm/Flash_bomb;Graphics/PillbugPelvis/PillbugSpine1/PillbugSpine2/PillbugSpine3/PillbugRibcage/PillbugRCollarbone/PillbugRUpperarm/PillbugRForearm/PillbugRPalm/pill_rang;Graphics/_high/shadow;Graphics/burrow_explosion;Graphics/burrow_hole;Graphics/burrow_pile_pivot;Graphics/burrow_pile_pivot/burrow_pile/avalanche;Graphics/burrow_pile_pivot/burrow_pile/pedras;Graphics/pillbug_trail;Graphics/ultimate_ball;Graphics/ultimate_ball/Pillbug_UltimateBall;Graphics/ultimate_ball/Plane001;Graphics/ultimate_ball/Ultimate_BallTrail;Graphics/ultimate_ball/explosion;SelectionBlue;SelectionRed;TargetsPosition/explosion_pivot/FlashBomb_explosion;burrow_pile;burrow_pile/monte3;pill_rang_pivot;pill_rang_pivot/chakram_hit1;pill_rang_pivot/chakram_hit2;pill_rang_pivot/chakram_hit3;pill_rang_pivot/chakram_hit4;pill_rang_pivot/pill_rangAnimation/pill_Rang;pill_rang_pivot/trail" },
+		{ HeroType.RedStorm, "Graphics;Graphics/charge/explosion;Graphics/charge/fx_horizontal;Graphics/charge/fx_vertical;Graphics/push/escudos;Graphics/push/escudos/arco;Graphics/push/push_chao;Graphics/root/spine1/spine2/torax/r_cravicle/r_forarm/r_arm/r_hand/joint22/caladbolg_fire;Graphics/root/spine1/spine2/torax/r_cravicle/r_forarm/r_arm/r_hand/joint22/push_brilho_arma;Graphics/root/spine1/spine2/torax/r_cravicle/r_forarm/r_arm/r_hand/joint22/trail_caladbolg;Graphics/root/spine1/spine2/torax/r_cravicle/r_forarm/r_arm/r_hand/joint22/ultimate_glow_arma;Graphics/ultimate;Graphics/ultimate/explosion;Graphics/ultimate/explosion/dust;Graphics/ultimate/pedras/peca1;Graphics/ultimate/pedras/peca2;Graphics/ultimate/pedras/peca3;Graphics/ultimate/pedras/peca4;Graphics/ultimate/rachaduras" },
+		{ HeroType.GhostEmperor, "Graphics;Pivot;Pivot/skill2_floor;leader_army" },
+		{ HeroType.DarkElf, "Effects;FX/fx_evilhand;Graphics;circle;evil_hand;pentagrama_darkelf;stun;targets" },
+		{ HeroType.Demon, "Eletric DemonPelvis/Eletric DemonSpine1/Eletric DemonSpine2/Eletric DemonSpine3/Eletric DemonRibcage/Eletric DemonLCollarbone/Eletric DemonLUpperarm/Eletric DemonLForearm/Eletric DemonLPalm/skill3_start;Eletric DemonPelvis/Eletric DemonSpine1/Eletric DemonSpine2/Eletric DemonSpine3/Eletric DemonRibcage/Eletric DemonLCollarbone/Eletric DemonLUpperarm/Eletric DemonLForearm/Eletric DemonLPalm/tambor;Eletric DemonPelvis/Eletric DemonSpine1/Eletric DemonSpine2/Eletric DemonSpine3/Eletric DemonRibcage/Eletric DemonRCollarbone/Eletric DemonRUpperarm/Eletric DemonRForearm/Eletric DemonRPalm/skill3_start;Graphics;TargetsPosition/skill1/cajado;TargetsPosition/skill1/cajado/raios;TargetsPosition/skill1/explosao;TargetsPosition/skill1/parent/raios ceu;TargetsPosition/skill1/skill1_cajado Inicio/dark;hit" },
+	};
+	// The skill scripts whose network relay sits on the skill's root.
+	static readonly Dictionary<string, Type> wrappers = new Dictionary<string, Type>
+	{
+		{ "NetDarkElfPoisonBolt", typeof(NetPoisonBoltWrapper) }, { "NetPaladinEagleFlight", typeof(NetEagleFlightWrapper) },
+		{ "NetPaladinLayOnHands", typeof(NetLayOnHandsWrapper) }, { "NetPhoenixFlameOfHope", typeof(NetFlameOfHopeWrapper) },
+		{ "NetSQSummoning", typeof(NetSummoningWrapper) }, { "NetSoultakerHornetNest", typeof(NetHornetNestWrapper) },
+		{ "NetGhostEmperorEternalArmy", typeof(NetGhostWrapper) }, { "NetPillbugChakram", typeof(NetPillbugWrapper) },
+		{ "NetSQueenClaimLife", typeof(NetClaimLifeWrapper) },
+	};
 	static readonly string[] heroNames = { "Orc", "Paladin", "Soultaker", "Sand Queen", "Mind Eater", "Phoenix", "Pill Bug", "Red Storm", "Ghost Emperor", "Dark Elf", "Demon" };
 	// Events the code fires on a unit's FSM (NetFSMWrapper sends them by index, so every peer holds the same list).
 	static readonly string[] fsmEvents = { "SetChase", "Target Set", "OnTapSkill", "FinishAnticipation", "OnFailSkill", "OnSkillCancel",
@@ -25,6 +49,32 @@ static class Match
 		"OnAttackRange", "OutOfAttackRange", "OnViewRange", "OutOfChaseRange", "OnNavigationRequestSucceeded", "OnNavigationRequestFailed" };
 
 	public static GameObject[] proxies, owners, creators;
+	static GameObject blueMinion, redMinion, blueMinionProxy, redMinionProxy;
+
+	// A unit's state machine as the asset starts it (state Idle, valid), with the steps the code makes evident: a
+	// target set sends the unit moving (the chase moves it), arrival, death, stun and a lost player stop it, and
+	// a skill whose anticipation finished is activated: ActivateSkill(indexSkill) sent to currentSkill.
+	static PlayMakerFSM Fsm(GameObject g, string name)
+	{
+		PlayMakerFSM fsm = g.AddComponent<PlayMakerFSM>();
+		fsm.FsmName = name;
+		foreach (string e in fsmEvents) fsm.Fsm.AddEvent(e);
+		fsm.SetState("Idle");
+		fsm.FsmVariables.GetFsmBool("isValid").Value = true;
+		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => f.SetState(state));
+		to("Target Set", "Move To Target"); to("SetChase", "Move To Target"); to("OnNavigationRequestSucceeded", "Idle");
+		to("OnTapSkill", "Skill Anticipation"); to("OnFinishedSkill", "Idle"); to("OnFailSkill", "Idle"); to("OnSkillCancel", "Idle");
+		to("ZeroHP", "Dead"); to("EndDead", "Idle"); to("ToStun", "Stun"); to("FinishStun", "Idle"); to("ToDisconnected", "Disconnected");
+		fsm.OnEvent("ZeroHP", f => f.FsmVariables.GetFsmBool("isValid").Value = false);
+		fsm.OnEvent("EndDead", f => f.FsmVariables.GetFsmBool("isValid").Value = true);
+		fsm.OnEvent("FinishAnticipation", f =>
+		{
+			f.SetState("Skill");
+			GameObject skill = f.FsmVariables.GetFsmGameObject("currentSkill").Value;
+			if (skill != null) skill.SendMessage("ActivateSkill", f.FsmVariables.GetFsmInt("indexSkill").Value, SendMessageOptions.DontRequireReceiver);
+		});
+		return fsm;
+	}
 	static GameObject healthBar;
 	public static readonly List<HeroStats> stats = new List<HeroStats>();
 
@@ -46,10 +96,13 @@ static class Match
 		{
 			GameObject skill = Prefab(item, "Items/" + item);
 			skill.AddComponent<uLinkNetworkView>();
+			SkillParts(skill, 100);
 			NetSkill ns = skill.AddComponent<NetSkill>();
-			ns.sName = item; ns.isItem = true; ns.itemGold = new[] { 50 }; ns.itemCrystal = new[] { 0 }; ns.itemMaxLevel = 1;
+			ns.sName = item; ns.isItem = true; ns.itemGold = new[] { 50 }; ns.itemCrystal = new[] { 0 }; ns.itemMaxLevel = 1; ns.sounds = new AudioClip[1];
 			skill.AddComponent<NetItemHealthOverTime>();
 		}
+		blueMinion = Minion("BlueMinion", false); redMinion = Minion("RedMinion", false);
+		blueMinionProxy = Minion("BlueMinionProxy", true); redMinionProxy = Minion("RedMinionProxy", true);
 		for (int i = 0; i < n; i++)
 		{
 			HeroType type = (HeroType)i;
@@ -69,6 +122,31 @@ static class Match
 		}
 	}
 
+	// Blank model nodes: each holds a renderer, an animation and a sound source.
+	static void Art(GameObject root, HeroType type)
+	{
+		string paths;
+		if (!artPaths.TryGetValue(type, out paths)) return;
+		foreach (string path in paths.Split(';'))
+		{
+			Transform t = root.transform;
+			foreach (string n in path.Split('/'))
+				t = t.Find(n) ?? Child(t.gameObject, n, typeof(MeshRenderer), typeof(Animation), typeof(AudioSource)).transform;
+		}
+	}
+
+	// What a skill or item holds: where it lands, the volume that collects its targets, its effects.
+	static void SkillParts(GameObject skill, float health)
+	{
+		Child(skill, "Position", typeof(NetSkillPosition), typeof(AudioSource));
+		Child(skill, "Targets", typeof(NetSkillTargets), typeof(AudioSource));
+		NetSkillEffect e = Child(Child(skill, "Effects"), "Effect", typeof(NetSkillEffect)).GetComponent<NetSkillEffect>();
+		e.effectHealthValue = Enumerable.Repeat(health, 8).ToArray();
+		e.stunDuration = new float[8]; e.effectBuffValue = new float[8];
+		// A skill hurts the other side; an item heals its user.
+		e.targetType = health < 0 ? NetSkillEffect.typeTarget.EnemyTeam : NetSkillEffect.typeTarget.CasterOnly;
+	}
+
 	static GameObject[] Skills(HeroType type)
 	{
 		string prefix;
@@ -82,17 +160,52 @@ static class Match
 			GameObject root = Prefab(type + "Skill" + (i + 1));
 			root.AddComponent<uLinkNetworkView>();
 			root.AddComponent<NetSkillWrapper>();
-			GameObject skill = Child(root, "Skill");
-			Child(skill, "Position", typeof(NetSkillPosition));
-			Child(skill, "Targets", typeof(NetSkillTargets));
-			Child(skill, "Effects", typeof(NetSkillEffect));
+			GameObject skill = Child(root, "Skill", typeof(AudioSource));
+			SkillParts(skill, -60);
+			Art(skill, type);
+			skill.AddComponent<SkillEffectManager>();
 			NetSkill ns = skill.AddComponent<NetSkill>();
 			ns.sName = root.name;
 			ns.positionType = NetSkill.typePosition.HeroLocal;
-			if (i < scripts.Length) skill.AddComponent(scripts[i]);
+			ns.sounds = new AudioClip[8];
+			if (i < scripts.Length)
+			{
+				// The script's own effect prefabs (inspector references) are blank placeholders too.
+				Fill(skill.AddComponent(scripts[i]));
+				Type wrapper;
+				if (wrappers.TryGetValue(scripts[i].Name, out wrapper)) root.AddComponent(wrapper);
+			}
 			skills[i] = root;
 		}
 		return skills;
+	}
+
+	// A lane minion: the server's copy, or the proxy the clients get (MinionProxy takes its side from the initial data).
+	static GameObject Minion(string name, bool proxy)
+	{
+		GameObject g = Prefab(name, null, "Minion");
+		Child(g, "Graphics", typeof(Animation));
+		Child(g, "x_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
+		Child(g, "SoundEffect", typeof(AudioSource));
+		Child(g, "AttackMinion", typeof(AudioSource));
+		Child(g, "AttackRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
+		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
+		Child(g, "target");
+		g.AddComponent<SphereCollider>();
+		g.AddComponent<uLinkNetworkView>();
+		Fsm(g, "Minion");
+		g.AddComponent<NetHealthManager>().healthBarPrefab = healthBar;
+		NetAttributesController nac = g.AddComponent<NetAttributesController>();
+		nac.hpMax = nac.hpCurrent = 300; nac.damage = 10; nac.movement = 200; nac.attackRange = 1.5f; nac.viewRange = 6; nac.chaseRange = 8;
+		nac.cooldownSkills = new float[0]; nac.cooldownToCast = new float[0];
+		nac.heroRenderer = new List<Renderer>();
+		g.AddComponent<NetFSMWrapper>();
+		g.AddComponent<SteeringAgentComponent>();
+		g.AddComponent<PathAgentComponent>();
+		g.AddComponent<NetInteraction_Chase>();
+		g.AddComponent<NetSmoothRigidbody>();
+		if (proxy) g.AddComponent<MinionProxy>();
+		return g;
 	}
 
 	static GameObject Hero(HeroType type, string role, HeroStats hs, GameObject[] skills)
@@ -105,14 +218,15 @@ static class Match
 		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
 		Child(g, "target");
 		Child(g, "CameraTarget", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraTarget;
+		Art(g, type);
 		Child(g, "Head", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.head;
 		Child(g, "CameraPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraPivot;
 		Child(g, "OffsetPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.offsetPivot;
 		g.AddComponent<SphereCollider>();
+		g.AddComponent<Rigidbody>().isKinematic = true;
+		g.AddComponent<AudioSource>();
 		g.AddComponent<uLinkNetworkView>();
-		PlayMakerFSM fsm = g.AddComponent<PlayMakerFSM>();
-		fsm.FsmName = "Player";
-		foreach (string e in fsmEvents) fsm.Fsm.AddEvent(e);
+		PlayMakerFSM fsm = Fsm(g, "Player");
 		g.AddComponent<NetHealthManager>().healthBarPrefab = healthBar;
 		NetSkillController nsc = g.AddComponent<NetSkillController>();
 		nsc.skill = skills.ToArray();
@@ -127,9 +241,9 @@ static class Match
 		g.AddComponent<NetFSMWrapper>();
 		g.AddComponent<SteeringAgentComponent>();
 		g.AddComponent<PathAgentComponent>();
-		g.AddComponent<NetInteraction_Chase>();
+		NetInteraction_Chase chase = g.AddComponent<NetInteraction_Chase>();
 		g.AddComponent<NetSmoothRigidbody>();
-		if (role == "Creator") g.AddComponent<PlayerCreator>().Fsm = fsm;
+		if (role == "Creator") { PlayerCreator c = g.AddComponent<PlayerCreator>(); c.Fsm = fsm; c.interaction_Chase = chase; }
 		else if (role == "Owner") g.AddComponent<PlayerOwner>().Fsm = fsm;
 		else g.AddComponent<PlayerProxy>().Fsm = fsm;
 		return g;
@@ -138,7 +252,7 @@ static class Match
 	// newServer / newClient: what both match scenes hold, then the side's own objects.
 	public static void Scene(bool server)
 	{
-		Paths(null, "Main Camera:Camera,SmoothFollow", "AudioListener", "Targets", "setas", "CameraBuffer",
+		Paths(null, "Main Camera:Camera,SmoothFollow", "MinimapCamera:Camera", "AudioListener", "Targets", "setas", "CameraBuffer",
 			"GUICamera:Camera", "GUICamera/HUDPanel/BtnStore:UIButton,MeshRenderer", "GUICamera/HUDPanel/BtnStore/Text:SpriteText,MeshRenderer",
 			"GUICamera/HUDPanel/BtnStore/GlowEffectParent:BtnStoreGlowEffect", "GUICamera/HUDPanel/PauseButton:UIButton",
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/HeroIcon:SimpleSprite",
@@ -156,7 +270,16 @@ static class Match
 			"GUICamera/HUDPanel/HeroHUDName:SpriteText", "GUICamera/HUDPanel/HeroHUDHP:SpriteText", "GUICamera/HUDPanel/HeroHUDXP:SpriteText",
 			"GUICamera/HUDPanel/HPBar:UIProgressBar", "GUICamera/HUDPanel/XPBar:UIProgressBar", "GUICamera/HUDPanel/OrbLabel/Text:SpriteText",
 			"GUICamera/HUDPanel/Timer:SpriteText", "GUICamera/HUDPanel/Messages:SpriteText");
-		GameObject.Find("Main Camera").tag = "MainCamera";
+		// The HUD's skill and item buttons call the input manager (NetSkillController points them at it): UseSkill(1-4), UseItem(1-5).
+		for (int i = 1; i <= 5; i++)
+		{
+			if (i <= 4) { EZButtonParameters p = GameObject.Find("Skill0" + i + "Slot").GetComponent<EZButtonParameters>(); p.Method = "UseSkill"; p.Parameter = i; }
+			EZButtonParameters q = GameObject.Find("Item0" + i + "Slot").GetComponent<EZButtonParameters>(); q.Method = "UseItem"; q.Parameter = i;
+		}
+		GameObject cam = GameObject.Find("Main Camera");
+		cam.tag = "MainCamera";
+		cam.transform.position = new Vector3(0, 30, -20);
+		cam.transform.LookAt(Vector3.zero);
 		Menu.PopUps();
 		Paths(null, "Profile:Profile", "PostMatch:PostMatchMP", "Analytics:Analytics");
 		if (AudioManager.instance == null) Paths(null, "AudioManager:AudioManager");
@@ -174,13 +297,18 @@ static class Match
 		Wake(init, false);
 
 		GameObject input = Sleeping("InputManager");
-		input.AddComponent<NetInputController>();
+		NetInputController nic = input.AddComponent<NetInputController>();
+		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = ~0;
 		Wake(input);
 
 		GameObject pause = Sleeping("Pause");
 		Options options = pause.AddComponent<Options>();
 		options.isPause = true; options.isMultiplayer = true;
 		Wake(pause);
+		UIButton pauseButton = GameObject.Find("GUICamera/HUDPanel/PauseButton").GetComponent<UIButton>();
+		pauseButton.scriptWithMethodToInvoke = options; pauseButton.methodToInvoke = "Pause";
+		Menu.Button(pause.transform, "Resume", options, "Resume");
+		GameObject.Find("GUICamera/HUDPanel/BtnStore").GetComponent<UIButton>().methodToInvoke = "OpenStore";
 		GameObject store = Sleeping("Store");
 		store.AddComponent<UIPanelManager>();
 		store.AddComponent<uLinkRegisterPrefabs>();
@@ -188,7 +316,10 @@ static class Match
 			"Frame/UpperFrameDetail", "Frame/BottomFrameDetail", "Frame/LeftShadow", "Frame/RightShadow", "Slot{1-5}/QuantityText:SpriteText", "Slot{1-5}/Icon:SimpleSprite");
 		GameObject row = Prefab("StoreItemRow", "Match/StoreItemRow");
 		row.AddComponent<UIListItemContainer>();
-		Child(row, "Buy", typeof(UIButton), typeof(MultiplayerItemStoreButton));
+		GameObject buy = Child(row, "Buy", typeof(UIButton), typeof(MultiplayerItemStoreButton));
+		Fill(buy.GetComponent<MultiplayerItemStoreButton>());
+		buy.GetComponent<UIButton>().scriptWithMethodToInvoke = buy.GetComponent<MultiplayerItemStoreButton>();
+		buy.GetComponent<UIButton>().methodToInvoke = "ButtonPress";
 		Fill(row.AddComponent<ItemTemplateInGame_MP>());
 		GameObject empty = Prefab("StoreEmptySpace", "Match/StoreEmptySpace");
 		empty.AddComponent<UIListItemContainer>();
@@ -202,6 +333,7 @@ static class Match
 		msm.leftShadow = at("Frame/LeftShadow"); msm.rightShadow = at("Frame/RightShadow");
 		for (int i = 1; i <= 5; i++) { msm.itemSlots.Add(at("Slot" + i)); msm.itemSlotIcons.Add(at("Slot" + i + "/Icon").GetComponent<SimpleSprite>()); }
 		Wake(store);
+		Menu.Button(store.transform, "StoreClose", msm, "CloseStore");
 
 		GameObject chat = Sleeping("Chat");
 		chat.AddComponent<uLinkNetworkView>();
@@ -210,7 +342,8 @@ static class Match
 			chat.AddComponent<ChatServer>();
 			Wake(chat, false);
 			GameObject spawner = Sleeping("SpawnController");
-			spawner.AddComponent<NetSpawnMinion>();
+			NetSpawnMinion sm = spawner.AddComponent<NetSpawnMinion>();
+			sm.blueMinion = blueMinion; sm.redMinion = redMinion; sm.blueMinionProxy = blueMinionProxy; sm.redMinionProxy = redMinionProxy;
 			Wake(spawner, false);
 			GameObject go = Sleeping("server");
 			go.AddComponent<uLinkNetworkView>();
@@ -237,6 +370,9 @@ static class Match
 	public static void Map()
 	{
 		Transform root = Obj("NexusETorres").transform;
+		GameObject ground = Obj("Ground");
+		ground.layer = LayerMask.NameToLayer("Ground");
+		ground.AddComponent<BoxCollider>().size = new Vector3(200, 0.1f, 200);
 		for (int i = 1; i <= 3; i++)
 		{
 			Obj("BlueSpawn" + i).At(-40, 0, -40 + 2 * i);
@@ -251,5 +387,44 @@ static class Match
 			c.redWaypoints = c.blueWaypoints.Reverse().ToArray();
 			Wake(l, false);
 		}
+		NetAIStats ai = GameObject.Find("AIStats").GetComponent<NetAIStats>();
+		foreach (string side in new[] { "Blue", "Red" })
+		{
+			float s = side == "Blue" ? -1 : 1;
+			NetAttributesController tower = Structure(root, side + "Tower1", "Tower", side, 30 * s);
+			(side == "Blue" ? ai.blueTowers = new List<NetAttributesController>() : ai.redTowers = new List<NetAttributesController>()).Add(tower);
+			NetAttributesController nexus = Structure(root, side + "Nexus", "Nexus", side, 45 * s);
+			if (side == "Blue") ai.blueNexus = nexus; else ai.redNexus = nexus;
+		}
+	}
+
+	// A tower (which shoots through the trigger range of its child) or a side's nexus.
+	static NetAttributesController Structure(Transform root, string name, string tag, string side, float at)
+	{
+		GameObject g = Sleeping(name, root, tag).At(at, 0, at);
+		g.layer = LayerMask.NameToLayer(side + "Structures");
+		Child(g, "Graphics", typeof(Animation));
+		Child(g, "x_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
+		g.AddComponent<uLinkNetworkView>();
+		g.AddComponent<BoxCollider>();
+		Fsm(g, "Structure");
+		g.AddComponent<NetHealthManager>().healthBarPrefab = healthBar;
+		NetAttributesController nac = g.AddComponent<NetAttributesController>();
+		nac.hpMax = nac.hpCurrent = tag == "Tower" ? 1500 : 3000;
+		nac.damage = tag == "Tower" ? 40 : 0;
+		nac.heroRenderer = new List<Renderer>();
+		nac.cooldownSkills = new float[0]; nac.cooldownToCast = new float[0];
+		if (tag == "Tower")
+		{
+			GameObject range = Child(g, "Range", typeof(SphereCollider), typeof(AudioSource));
+			range.layer = LayerMask.NameToLayer("Trigger" + side);
+			range.GetComponent<SphereCollider>().isTrigger = true;
+			range.GetComponent<SphereCollider>().radius = 6;
+			range.AddComponent<NetTowerBehaviour>();
+		}
+		else
+			g.AddComponent<NetNexus>();
+		Wake(g, false);
+		return nac;
 	}
 }

@@ -5,12 +5,12 @@ using System.Linq;
 using UnityEngine;
 using static Build;
 
-static class Menu
+public static class Menu
 {
 	public static int lobbyPort = 7183;
 
 	// A button that calls method (no arguments) on target when pressed.
-	static UIButton Button(Transform parent, string name, MonoBehaviour target, string method)
+	internal static UIButton Button(Transform parent, string name, MonoBehaviour target, string method)
 	{
 		GameObject g = Obj(name, parent);
 		UIButton b = g.AddComponent<UIButton>();
@@ -116,7 +116,11 @@ static class Menu
 		MultiplayerSelectHero hero = heroGo.AddComponent<MultiplayerSelectHero>();
 		Wake(heroGo);
 
-		Paths(null, "HeroStatsPopUp:HeroStatsPopUp");
+		// The hero stats pop-up (a held hero icon) starts out of view.
+		GameObject statsPopUp = Sleeping("HeroStatsPopUp").At(0, 0, -2000);
+		HeroStatsPopUp stats = statsPopUp.AddComponent<HeroStatsPopUp>();
+		Wake(statsPopUp);
+		Button(statsPopUp.transform, "HeroStatsClose", stats, "Dismiss");
 
 		// The menus: panels under panel managers (a panel shown is active).
 		GameObject menuGo = Obj("Menu");

@@ -38,7 +38,8 @@ public static class Host
 		{
 			string line;
 			while ((line = Console.ReadLine()) != null) input.Enqueue(line);
-			input.Enqueue("quit");
+			// The end of a client's input is the player leaving; a server without input keeps serving.
+			if (mode == "client") input.Enqueue("quit");
 		}) { IsBackground = true };
 		reader.Start();
 		Application.LoadLevel(mode == "server" ? "newServer" : Constants.LEVEL_MENU);
