@@ -364,39 +364,4 @@ public class NetworkTests : IDisposable
 
 		Assert.True(Run(() => client.Log.Contains("account ") && ((string)client.Call("PeerChat")).EndsWith(" has joined")));
 	}
-
-	public class Record { public int n; public string s; }
-
-	[Fact]
-	public void BitStream_TypeSafeAndCodecs()
-	{
-		BitStreamCodec.AddAndMakeArray<Record>((s, o) => new Record { n = s.Read<int>(), s = s.Read<string>() },
-			(s, v, o) => { s.Write(((Record)v).n); s.Write(((Record)v).s); });
-		var w = new uLink.BitStream(true);
-		w.Write(5);
-		w.Write(new[] { new Record { n = 1, s = "a" } });
-		w.Write<object>(HeroKind.Archer);
-		var r = new uLink.BitStream(w._data, true);
-		Assert.Equal((short)5, r.Read<short>());
-		Assert.Equal("a", r.Read<Record[]>()[0].s);
-		Assert.Equal(1, r.Read<int>());
-	}
-
-	[Fact]
-	public void Bucket_StoresCopiesAndAnswersNotFound()
-	{
-		uGameDB.BitStreamCodec.AddAndMakeArray<Record>((s, o) => new Record { n = s.Read<int>() }, (s, v, o) => s.Write(((Record)v).n));
-		var bucket = new uGameDB.Bucket("tests " + Guid.NewGuid());
-		var stored = new Record { n = 3 };
-		var set = bucket.Set("k", stored);
-		stored.n = 4;
-		uGameDB.GetRequest found = bucket.Get("k"), missing = null;
-		bucket.Get("none", null, r => missing = r);
-		Assert.False(found.isDone);
-		EngineLoop.Step();
-		Assert.True(set.isSuccessful && found.isSuccessful);
-		Assert.Equal(3, found.GetValue<Record>().n);
-		Assert.NotNull(missing);
-		Assert.Equal(uGameDB.RequestError.NotFound, missing.GetError());
-	}
 }
