@@ -103,28 +103,50 @@ static class Build
 		return g;
 	}
 
-	// Blank placeholders for the inspector references of one of the game's scripts that nothing assigned.
-	public static void Fill(Component c)
+	// Blank placeholders for the inspector references of one of the game's scripts that nothing assigned. With effects
+	// (a skill's scripts, whose references are effect assets), each blank is an effect as such an asset holds it, an
+	// empty array or list of them holds one, and an empty per-level table (cooldowns, durations) holds 8 levels of 1.
+	public static void Fill(Component c, bool effects = false)
 	{
 		if (c == null) return;
 		for (Type t = c.GetType(); t != null && t.Assembly == game; t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false) || f.IsInitOnly) continue;
-				Type ft = f.FieldType;
+				Type ft = f.FieldType, et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
 				object v = f.GetValue(c);
 				if (Placeable(ft))
 				{
-					if (v == null || v.Equals(null)) f.SetValue(c, Blank(c.gameObject, f.Name, ft));
+					if (v == null || v.Equals(null)) f.SetValue(c, Blank(c.gameObject, f.Name, ft, effects));
 				}
-				else if (ft.IsArray && Placeable(ft.GetElementType()) && v is Array a)
+				else if (ft.IsArray && Placeable(et))
 				{
-					for (int i = 0; i < a.Length; i++)
-						if (a.GetValue(i) == null || a.GetValue(i).Equals(null)) a.SetValue(Blank(c.gameObject, f.Name + i, ft.GetElementType()), i);
+					Array a = v as Array;
+					if (effects && (a == null || a.Length == 0)) f.SetValue(c, a = Array.CreateInstance(et, 1));
+					if (a != null)
+						for (int i = 0; i < a.Length; i++)
+							if (a.GetValue(i) == null || a.GetValue(i).Equals(null)) a.SetValue(Blank(c.gameObject, f.Name + i, et, effects), i);
 				}
-				else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
-					f.SetValue(c, Activator.CreateInstance(ft));
+				else if (ft.IsArray && effects && (et == typeof(float) || et == typeof(int)) && (v == null || ((Array)v).Length == 0))
+				{
+					Array a = Array.CreateInstance(et, 8);
+					for (int i = 0; i < 8; i++) a.SetValue(Convert.ChangeType(1, et), i);
+					f.SetValue(c, a);
+				}
+				else if (et != null && !ft.IsArray)
+				{
+					if (v == null) f.SetValue(c, v = Activator.CreateInstance(ft));
+					if (effects && Placeable(et) && ((IList)v).Count == 0) ((IList)v).Add(Blank(c.gameObject, f.Name + 0, et, true));
+				}
 			}
+	}
+
+	// What an effect asset holds: its model, animation, emitter and sound, and its own script that the skills activate.
+	public static GameObject Effect(GameObject g)
+	{
+		foreach (Type t in new[] { typeof(MeshRenderer), typeof(Animation), typeof(ParticleEmitter), typeof(AudioSource), typeof(EffectPlaceholder) })
+			if (g.GetComponent(t) == null) g.AddComponent(t);
+		return g;
 	}
 
 	static bool Placeable(Type t)
@@ -133,11 +155,21 @@ static class Build
 			&& t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(Behaviour) && !typeof(uLink.NetworkView).IsAssignableFrom(t));
 	}
 
-	static object Blank(GameObject owner, string name, Type t)
+	static object Blank(GameObject owner, string name, Type t, bool effect)
 	{
 		var g = Child(owner, name);
+		if (effect) Effect(g);
 		if (t == typeof(GameObject)) return g;
 		if (t == typeof(Transform)) return g.transform;
-		return g.AddComponent(t);
+		// A UI-kit sprite or text draws through the renderer on its object.
+		if ((typeof(SpriteRoot).IsAssignableFrom(t) || t == typeof(SpriteText)) && g.GetComponent<Renderer>() == null) g.AddComponent<MeshRenderer>();
+		return g.GetComponent(t) ?? g.AddComponent(t);
 	}
+}
+
+// The own script of an effect asset (particles, flashes): the skills switch it on and off; a blank effect shows nothing.
+public class EffectPlaceholder : MonoBehaviour
+{
+	void Activate() { }
+	void Deactivate() { }
 }

@@ -3,7 +3,7 @@
 //   tap X Z        tap the ground at world point (X, 0, Z) (a touch pressed and released there)
 //   key KEY        press and release a key (a KeyCode name: Alpha1, Return, M, ...)
 //   type TEXT      type on the on-screen keyboard that is open (and close it), and into the chat line
-//   show           print what the screen would show: panels, pop-ups, texts, bars, buttons, the connections
+//   show           print what the screen would show: panels, pop-ups, texts, bars, buttons, the connections, units, pings
 //   wait SECONDS   run the game that long before the next command
 //   quit           quit the program
 using System;
@@ -143,6 +143,8 @@ public static class Commands
 			else
 				s.AppendLine(a.gameObject.tag.ToLower() + " " + a.name + " hp " + a.hpCurrent + "/" + a.hpMax);
 		if (minions > 0) s.AppendLine("minions " + minions);
+		foreach (PingObject p in Objects<PingObject>())
+			if (screen && p.target_3D != null && p.target_3D.renderer.enabled) s.AppendLine("ping " + p.name + " at " + p.transform.position);
 		return s.ToString();
 	}
 }

@@ -59,6 +59,11 @@ static class Match
 		PlayMakerFSM fsm = g.AddComponent<PlayMakerFSM>();
 		fsm.FsmName = name;
 		foreach (string e in fsmEvents) fsm.Fsm.AddEvent(e);
+		// The variables the asset declares, in one order on every peer (NetSkill and NetFSMWrapper send them by index).
+		foreach (string v in new[] { "indexSkill", "myLayer", "damage" }) fsm.FsmVariables.GetFsmInt(v);
+		foreach (string v in new[] { "isValid", "isDead" }) fsm.FsmVariables.GetFsmBool(v);
+		fsm.FsmVariables.GetFsmFloat("stunTime");
+		foreach (string v in new[] { "Opponent", "target", "statistics", "characterModel", "SpawnPoint", "currentSkill" }) fsm.FsmVariables.GetFsmGameObject(v);
 		fsm.SetState("Idle");
 		fsm.FsmVariables.GetFsmBool("isValid").Value = true;
 		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => f.SetState(state));
@@ -94,11 +99,13 @@ static class Match
 		// The in-match store's items, loaded by name (Items/...).
 		foreach (string item in Constants.IN_GAME_STORE_ITEMS)
 		{
+			// The item and its network relay (which hands the copy to its hero's item slot) on one object.
 			GameObject skill = Prefab(item, "Items/" + item);
 			skill.AddComponent<uLinkNetworkView>();
+			skill.AddComponent<NetSkillWrapper>();
 			SkillParts(skill, 100);
 			NetSkill ns = skill.AddComponent<NetSkill>();
-			ns.sName = item; ns.isItem = true; ns.itemGold = new[] { 50 }; ns.itemCrystal = new[] { 0 }; ns.itemMaxLevel = 1; ns.sounds = new AudioClip[1];
+			ns.sName = item; ns.isItem = true; ns.itemGold = new[] { 50 }; ns.itemOrbs = new[] { 50 }; ns.itemCrystal = new[] { 0 }; ns.itemMaxLevel = 1; ns.sounds = new AudioClip[1];
 			skill.AddComponent<NetItemHealthOverTime>();
 		}
 		blueMinion = Minion("BlueMinion", false); redMinion = Minion("RedMinion", false);
@@ -122,7 +129,7 @@ static class Match
 		}
 	}
 
-	// Blank model nodes: each holds a renderer, an animation and a sound source.
+	// Blank model and effect nodes, each as an effect asset holds it (Build.Effect).
 	static void Art(GameObject root, HeroType type)
 	{
 		string paths;
@@ -131,7 +138,7 @@ static class Match
 		{
 			Transform t = root.transform;
 			foreach (string n in path.Split('/'))
-				t = t.Find(n) ?? Child(t.gameObject, n, typeof(MeshRenderer), typeof(Animation), typeof(AudioSource)).transform;
+				t = t.Find(n) ?? Effect(Child(t.gameObject, n)).transform;
 		}
 	}
 
@@ -170,8 +177,12 @@ static class Match
 			ns.sounds = new AudioClip[8];
 			if (i < scripts.Length)
 			{
-				// The script's own effect prefabs (inspector references) are blank placeholders too.
-				Fill(skill.AddComponent(scripts[i]));
+				// The script's own effect prefabs (inspector references) are blank placeholders too; a script that reaches
+				// the skill's art nodes by path under FXTargets reaches them on the skill object.
+				Component script = skill.AddComponent(scripts[i]);
+				FieldInfo fx = scripts[i].GetField("FXTargets");
+				if (fx != null && fx.FieldType == typeof(Transform)) fx.SetValue(script, skill.transform);
+				Fill(script, true);
 				Type wrapper;
 				if (wrappers.TryGetValue(scripts[i].Name, out wrapper)) root.AddComponent(wrapper);
 			}
@@ -222,6 +233,11 @@ static class Match
 		Child(g, "Head", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.head;
 		Child(g, "CameraPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraPivot;
 		Child(g, "OffsetPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.offsetPivot;
+		// The selection marks the hero puts on its opponent (a hero or minion, a tower, a nexus) of either side.
+		GameObject feedback = Child(g, "Feedback");
+		foreach (string side in new[] { "Red", "Blue" })
+			foreach (string of in new[] { "", "Tower", "Source" })
+				Child(feedback, "Selection" + side + of, typeof(MeshRenderer));
 		g.AddComponent<SphereCollider>();
 		g.AddComponent<Rigidbody>().isKinematic = true;
 		g.AddComponent<AudioSource>();
@@ -254,7 +270,7 @@ static class Match
 	{
 		Paths(null, "Main Camera:Camera,SmoothFollow", "MinimapCamera:Camera", "AudioListener", "Targets", "setas", "CameraBuffer",
 			"GUICamera:Camera", "GUICamera/HUDPanel/BtnStore:UIButton,MeshRenderer", "GUICamera/HUDPanel/BtnStore/Text:SpriteText,MeshRenderer",
-			"GUICamera/HUDPanel/BtnStore/GlowEffectParent:BtnStoreGlowEffect", "GUICamera/HUDPanel/PauseButton:UIButton",
+			"GUICamera/HUDPanel/BtnStore/GlowEffectParent:BtnStoreGlowEffect", "GUICamera/HUDPanel/PauseButton:UIButton", "GUICamera/HUDPanel/PingButton:UIButton",
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/HeroIcon:SimpleSprite",
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/BackgroundLevel/HeroLevel:SpriteText",
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/FeedbackNearDeath:MeshRenderer",
@@ -296,10 +312,32 @@ static class Match
 		nsi.hudCamera = GameObject.Find("GUICamera");
 		Wake(init, false);
 
+		// The map pings: the manager (its view pairs by name on every peer) and a marker per player slot, each with its
+		// 3D and minimap sign.
+		GameObject pings = Sleeping("Pings");
+		pings.AddComponent<uLinkNetworkView>();
+		PingManager pm = pings.AddComponent<PingManager>();
+		pm.pingObjects = new PingObject[6];
+		for (int i = 0; i < 6; i++)
+		{
+			PingObject po = Child(pings, "Ping" + i, typeof(PingObject)).GetComponent<PingObject>();
+			po.target_3D = Child(po.gameObject, "3D", typeof(MeshRenderer)).transform;
+			po.target_mini_map = Child(po.gameObject, "Minimap", typeof(MeshRenderer)).transform;
+			pm.pingObjects[i] = po;
+		}
+		Wake(pings, false);
+
 		GameObject input = Sleeping("InputManager");
 		NetInputController nic = input.AddComponent<NetInputController>();
 		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = ~0;
-		Wake(input);
+		// The follow camera's zoom range: above and behind the hero.
+		nic.minHeight = 15; nic.maxHeight = 30; nic.minDistance = 10; nic.maxDistance = 20; nic.currentZoom = 0.5f;
+		// Its other references are the scene's own objects, which it looks up itself (the follow camera, the HUD camera,
+		// setas) or that the match sets (the heroes, the opponent): no placeholders.
+		Wake(input, false);
+		// The HUD's ping button: the next tap on the map is a ping.
+		UIButton pingButton = GameObject.Find("GUICamera/HUDPanel/PingButton").GetComponent<UIButton>();
+		pingButton.scriptWithMethodToInvoke = nic; pingButton.methodToInvoke = "SelectPing";
 
 		GameObject pause = Sleeping("Pause");
 		Options options = pause.AddComponent<Options>();
@@ -311,7 +349,9 @@ static class Match
 		GameObject.Find("GUICamera/HUDPanel/BtnStore").GetComponent<UIButton>().methodToInvoke = "OpenStore";
 		GameObject store = Sleeping("Store");
 		store.AddComponent<UIPanelManager>();
-		store.AddComponent<uLinkRegisterPrefabs>();
+		// The server's store registers the item prefabs, in the store's order (a client's store lists its own copies).
+		uLinkRegisterPrefabs items = store.AddComponent<uLinkRegisterPrefabs>();
+		if (server) items.prefabs.AddRange(Constants.IN_GAME_STORE_ITEMS.Select(n => (GameObject)Resources.Load("Items/" + n, typeof(GameObject))));
 		Paths(store.transform, "Frame/Background:SimpleSprite", "Frame/UpperFrame:SimpleSprite", "Frame/BottomFrame:SimpleSprite",
 			"Frame/UpperFrameDetail", "Frame/BottomFrameDetail", "Frame/LeftShadow", "Frame/RightShadow", "Slot{1-5}/QuantityText:SpriteText", "Slot{1-5}/Icon:SimpleSprite");
 		GameObject row = Prefab("StoreItemRow", "Match/StoreItemRow");

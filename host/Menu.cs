@@ -144,7 +144,22 @@ public static class Menu
 		options.loginPopUp = optionsGo.transform.Find("LoginPopUp");
 		options.aboutText = optionsGo.transform.Find("About/Text").GetComponent<SpriteText>();
 		options.aboutList = optionsGo.transform.Find("AboutList").GetComponent<UIScrollList>();
+		options.languagePopUp = Obj("LanguagePopUp", optionsGo.transform).At(0, 0, -2000).transform;
 		Wake(optionsGo);
+		// The language pop-up: an entry a language (LanguageOption), then OK loads the one picked.
+		Button(main, "Language", options, "AskChangeLanguage");
+		for (int i = 0; i <= (int)Constants.LANGUAGES.GERMAN; i++)
+		{
+			string n = ((Constants.LANGUAGES)i).ToString();
+			GameObject entry = Obj("Language" + n.Substring(0, 1) + n.Substring(1).ToLower(), options.languagePopUp);
+			LanguageOption lo = entry.AddComponent<LanguageOption>();
+			lo.languageIndex = i;
+			entry.AddComponent<SpriteText>().Text = entry.name;
+			UIButton eb = entry.AddComponent<UIButton>();
+			eb.scriptWithMethodToInvoke = lo; eb.methodToInvoke = "SelectLanguage";
+		}
+		Button(options.languagePopUp, "LanguageOK", options, "ChangeLanguage");
+		Button(options.languagePopUp, "LanguageBack", options, "BackFromLanguage");
 		Button(main, "Multiplayer", options, "ShowLogin");
 		Button(options.loginPopUp, "LoginConnect", options, "StartClientMultiplayer");
 		Button(options.loginPopUp, "LoginCancel", options, "DismissLogin");

@@ -1580,9 +1580,8 @@ public class NetAttributesController : uLink.MonoBehaviour {
 			} else if (uLink.Network.isServer && isPlayer) {
 				Invoke("Disconnection",30f);
 			}
+			base.BroadcastMessage("StartMe", SendMessageOptions.DontRequireReceiver);
 		}
-		
-		base.BroadcastMessage("StartMe", SendMessageOptions.DontRequireReceiver);
 		
 		if (isPlayer) {
             RefreshXPLabel();
