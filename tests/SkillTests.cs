@@ -27,7 +27,7 @@ public class SkillTests
 		return t.gameObject;
 	}
 
-	static NetAttributesController Unit(string name, int layer, Vector3 position, int hp)
+	internal static NetAttributesController Unit(string name, int layer, Vector3 position, int hp)
 	{
 		var go = new GameObject(name);
 		go.layer = layer;

@@ -74,19 +74,7 @@ public class StringsItemsTests
 
 	static NetAttributesController Unit(string name, int layer, Vector3 position, int hp)
 	{
-		var go = Go(name);
-		go.layer = layer;
-		go.tag = "Hero";
-		go.transform.position = position;
-		go.AddComponent<SphereCollider>();
-		go.AddComponent<uLinkNetworkView>();
-		go.AddComponent<NetSkillController>().skillState = new NetSkillController.state[4];
-		var health = go.AddComponent<NetHealthManager>();
-		health.healthBar = Go("Bar", go).AddComponent<UIProgressBar>();
-		var att = go.AddComponent<NetAttributesController>();
-		att.NetHealthManager = health;
-		att.PivotRip = Go("Rip", go).transform;
-		att.hpMax = 100;
+		var att = SkillTests.Unit(name, layer, position, 100);
 		att.hpCurrent = hp;
 		return att;
 	}
