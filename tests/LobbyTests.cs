@@ -248,6 +248,14 @@ public class LobbyTests : IDisposable
 		resource.value = "world";
 		ResourceSystem.AddResource(resource);
 		Pump(() => peer.Get<string>("Resource") == "world");
+		Lobby.Disconnect();
+		StartLobby();
+		ResourceSystem.AddResource(resource);
+		var late = new Peer();
+		peers.Add(late);
+		late.Call("AddResource", key);
+		late.Call("Connect", false, Lobby.listenPort);
+		Pump(() => late.Get<string>("Resource") == "world");
 	}
 	[Fact]
 	public void StandInRunsAMatchFromQueueToGameServer()

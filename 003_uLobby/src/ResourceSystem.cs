@@ -96,10 +96,10 @@ internal sealed class ResourceSystem : IService
     internal static void AddResource(ISynchronizedResource resource)
     {
         if (!g_data.Resources.ContainsKey(resource.ID.Key))
-        {
             g_data.Resources[resource.ID.Key] = resource;
+        // Stop keeps the resources but not the active list, so one added again after a restart is active again.
+        if (!g_data.ActiveResources.Contains(resource))
             g_data.ActiveResources.Add(resource);
-        }
 
         if (Lobby.isLobby)
             SynchronizeResource(resource);

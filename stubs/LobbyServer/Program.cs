@@ -1,7 +1,8 @@
 // Stand-in for the game's lobby server (a program): runs uLobby's Lobby as the lobby with its modules (accounts,
 // friend lists, server registry, shared resources) on the in-memory uGameDB, and answers the game's own lobby RPCs
 // in the plainest way, each reply computed from its input: account validation, queue and group invites, a match on a
-// free game server (teams, heroes, ready), handing the game server its players and the clients their server.
+// free game server (teams, heroes, ready), handing the game server its players and the clients their server. Its
+// settings are a shared resource (ResourceSystem): a text, ResourceID(typeof(string), 0, "lobby settings").
 //   dotnet run --project stubs/LobbyServer [-host=127.0.0.1] [-port=7183] [-minimalVersion=N] [-freeHero=N]
 //     [-crystalPrice=N] [-freeMatches=N] [-elo=N] [-accessTime=S] [-teamTime=S] [-playersPerTeam=N]
 // Tests start it in-process: LobbyServerProgram.Start(settings) / LobbyServerProgram.Stop().
@@ -44,6 +45,8 @@ public sealed class LobbyServerSettings
 
 public static class LobbyServerProgram
 {
+	static readonly SharedText settingsResource = new SharedText("lobby settings");
+
 	public static int Main(string[] args)
 	{
 		LobbyServerSettings settings;
@@ -62,6 +65,8 @@ public static class LobbyServerProgram
 	public static LobbyServerStandIn Start(LobbyServerSettings settings)
 	{
 		Lobby.InitializeLobby(settings.port, settings.host);
+		settingsResource.value = string.Join(" ", typeof(LobbyServerSettings).GetFields().Select(f => f.Name + "=" + Convert.ToString(f.GetValue(settings), System.Globalization.CultureInfo.InvariantCulture)));
+		ResourceSystem.AddResource(settingsResource);
 		var gameObject = new GameObject("LobbyServer");
 		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 		var server = gameObject.AddComponent<LobbyServerStandIn>();
@@ -78,6 +83,23 @@ public static class LobbyServerProgram
 		Lobby.Disconnect();
 		UnityEngine.Object.Destroy(server.gameObject);
 	}
+}
+
+/// <summary>A text the lobby shares: a peer that adds a resource of the same ID gets the lobby's value.</summary>
+sealed class SharedText : ISynchronizedResource
+{
+	public string value;
+
+	public SharedText(string name) { ID = new ResourceID(typeof(string), 0, name); }
+
+	public ResourceID ID { get; private set; }
+	public bool IsInSync { get { return true; } }
+	public bool IsDatabaseSyncEnabled { get { return false; } }
+	public object _GetCompleteSynchronization() { return value; }
+	public void _ReadCompleteSynchronization(uLink.BitStream stream) { value = stream == null ? null : (string)ObjectSerializer.Decode(stream); }
+	public void _ReadDeltaSynchronization(uLink.BitStream stream) { value += (string)ObjectSerializer.Decode(stream); }
+	public void _OnInitialSynchronization() { }
+	public void _OnLoadFromDatabaseFailed(uGameDB.RequestError err, string msg) { }
 }
 
 /// <summary>The game's lobby RPCs, answered from the accounts, matches and groups kept here in memory.</summary>

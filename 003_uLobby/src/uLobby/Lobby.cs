@@ -14,7 +14,10 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using UnityEngine;
 
+// In the engine the library builds into one assembly with the code that calls it, which so sees its internals.
 [assembly: InternalsVisibleTo("Tests")]
+[assembly: InternalsVisibleTo("LobbyServer")]
+[assembly: InternalsVisibleTo("LobbyExample")]
 
 namespace uLobby
 {
