@@ -238,7 +238,7 @@ public class LobbyTests : IDisposable
 	{
 		StartLobby();
 		string key = Name("motd");
-		var resource = new TextResource(key, "hello");
+		var resource = new SharedText(key, "hello");
 		ResourceSystem.AddResource(resource);
 		var peer = new Peer();
 		peers.Add(peer);
@@ -353,28 +353,6 @@ public class LobbyTests : IDisposable
 	}
 }
 
-/// <summary>A shared text whose value the lobby holds.</summary>
-sealed class TextResource : ISynchronizedResource
-{
-	public string value;
-	bool inSync;
-
-	public TextResource(string name, string value)
-	{
-		ID = new ResourceID(typeof(TextResource), 1, name);
-		this.value = value;
-	}
-
-	public ResourceID ID { get; private set; }
-	public bool IsInSync { get { return inSync; } }
-	public bool IsDatabaseSyncEnabled { get { return false; } }
-	public object _GetCompleteSynchronization() { return value; }
-	public void _ReadCompleteSynchronization(uLink.BitStream stream) { value = stream == null ? null : (string)ObjectSerializer.Decode(stream); }
-	public void _ReadDeltaSynchronization(uLink.BitStream stream) { value += (string)ObjectSerializer.Decode(stream); }
-	public void _OnInitialSynchronization() { inSync = true; }
-	public void _OnLoadFromDatabaseFailed(uGameDB.RequestError err, string msg) { }
-}
-
 /// <summary>
 /// A process of the game's other than the lobby: this test assembly and the game's loaded again in a load context of
 /// their own, so the peer has statics of its own. PeerScript's methods run in it.
@@ -431,7 +409,7 @@ sealed class Peer : IDisposable
 public static class PeerScript
 {
 	static readonly List<string> events = new List<string>();
-	static TextResource resource;
+	static SharedText resource;
 
 	public static void Init()
 	{
@@ -521,7 +499,7 @@ public static class PeerScript
 	public static string GameClientServer() { return LobbyClient.gameServerHostName + ":" + LobbyClient.gameServerPort; }
 	static object Private(object target, string field) { return target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target); }
 
-	public static void AddResource(string key) { resource = new TextResource(key, null); ResourceSystem.AddResource(resource); }
+	public static void AddResource(string key) { resource = new SharedText(key, null); ResourceSystem.AddResource(resource); }
 	public static string Resource() { return resource.value; }
 }
 

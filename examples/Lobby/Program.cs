@@ -113,21 +113,4 @@ public static class LobbyExample
 		void uLobby_OnFailedToConnect(LobbyConnectionError error) { heard = "failed: " + error; }
 		void uLobby_OnDisconnected() { Console.WriteLine("disconnected from the lobby"); }
 	}
-
-	/// <summary>A text the lobby shares: its value comes from the lobby once added (ResourceSystem.AddResource).</summary>
-	sealed class SharedText : ISynchronizedResource
-	{
-		public string value;
-
-		public SharedText(string name) { ID = new ResourceID(typeof(string), 0, name); }
-
-		public ResourceID ID { get; private set; }
-		public bool IsInSync { get { return value != null; } }
-		public bool IsDatabaseSyncEnabled { get { return false; } }
-		public object _GetCompleteSynchronization() { return value; }
-		public void _ReadCompleteSynchronization(uLink.BitStream stream) { value = stream == null ? null : (string)ObjectSerializer.Decode(stream); }
-		public void _ReadDeltaSynchronization(uLink.BitStream stream) { value += (string)ObjectSerializer.Decode(stream); }
-		public void _OnInitialSynchronization() { }
-		public void _OnLoadFromDatabaseFailed(uGameDB.RequestError err, string msg) { }
-	}
 }

@@ -85,20 +85,21 @@ public static class LobbyServerProgram
 	}
 }
 
-/// <summary>A text the lobby shares: a peer that adds a resource of the same ID gets the lobby's value.</summary>
-sealed class SharedText : ISynchronizedResource
+/// <summary>A text the lobby shares: the lobby holds its value, a peer that adds a resource of the same ID gets it.</summary>
+public sealed class SharedText : ISynchronizedResource
 {
 	public string value;
+	bool inSync;
 
-	public SharedText(string name) { ID = new ResourceID(typeof(string), 0, name); }
+	public SharedText(string name, string value = null) { ID = new ResourceID(typeof(string), 0, name); this.value = value; }
 
 	public ResourceID ID { get; private set; }
-	public bool IsInSync { get { return true; } }
+	public bool IsInSync { get { return inSync; } }
 	public bool IsDatabaseSyncEnabled { get { return false; } }
 	public object _GetCompleteSynchronization() { return value; }
 	public void _ReadCompleteSynchronization(uLink.BitStream stream) { value = stream == null ? null : (string)ObjectSerializer.Decode(stream); }
 	public void _ReadDeltaSynchronization(uLink.BitStream stream) { value += (string)ObjectSerializer.Decode(stream); }
-	public void _OnInitialSynchronization() { }
+	public void _OnInitialSynchronization() { inSync = true; }
 	public void _OnLoadFromDatabaseFailed(uGameDB.RequestError err, string msg) { }
 }
 
