@@ -1,5 +1,6 @@
 // The start: typed commands standing for the player's input, and what the screen would show.
-//   press NAME     press the UI button of that object name (a touch released over it)
+//   press NAME [N] press the UI button of that object name (a touch released over it); N: the N-th on screen of that name
+//   scroll NAME N  swipe the scroll list of that object name to its item N (0: the first)
 //   tap X Z        tap the ground at world point (X, 0, Z) (a touch pressed and released there)
 //   key KEY        press and release a key (a KeyCode name: Alpha1, Return, M, ...)
 //   type TEXT      type on the on-screen keyboard that is open (and close it), and into the chat line
@@ -26,6 +27,12 @@ public static class Commands
 		switch (cmd)
 		{
 			case "press": Press(arg); break;
+			case "scroll":
+				int at = arg.LastIndexOf(' ');
+				UIScrollList list = Objects<UIScrollList>().FirstOrDefault(x => x.name == arg.Substring(0, at) && Visible(x.transform));
+				if (list == null) Console.WriteLine("! no list " + arg.Substring(0, at) + " on screen");
+				else list.ScrollToItem(int.Parse(arg.Substring(at + 1)), 0.5f);
+				break;
 			case "tap":
 				string[] xz = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				Vector3 world = new Vector3(float.Parse(xz[0], System.Globalization.CultureInfo.InvariantCulture), 0, float.Parse(xz[1], System.Globalization.CultureInfo.InvariantCulture));
@@ -40,7 +47,7 @@ public static class Commands
 			case "show": Console.Write(Show()); break;
 			case "wait": waitUntil = DateTime.UtcNow.AddSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
 			case "quit": Application.Quit(); Host.exit = true; break;
-			default: Console.WriteLine("! unknown command " + cmd + " (press, tap, key, type, show, wait, quit)"); break;
+			default: Console.WriteLine("! unknown command " + cmd + " (press, scroll, tap, key, type, show, wait, quit)"); break;
 		}
 	}
 
@@ -54,7 +61,10 @@ public static class Commands
 
 	static void Press(string name)
 	{
-		UIButton b = Objects<UIButton>().Where(x => x.name == name).OrderBy(x => Visible(x.transform) ? 0 : 1).FirstOrDefault();
+		int n = 1, sp = name.LastIndexOf(' ');
+		if (sp > 0 && int.TryParse(name.Substring(sp + 1), out n)) name = name.Substring(0, sp);
+		else n = 1;
+		UIButton b = Objects<UIButton>().Where(x => x.name == name).OrderBy(x => Visible(x.transform) ? 0 : 1).Skip(n - 1).FirstOrDefault();
 		if (b == null) { Console.WriteLine("! no button " + name); return; }
 		Vector3 at = Camera.main != null ? Camera.main.WorldToScreenPoint(b.transform.position) : Vector3.zero;
 		Touch(at);
@@ -133,7 +143,9 @@ public static class Commands
 				s.AppendLine("text " + Path(t.transform) + ": " + t.Text.Replace("\n", " | "));
 		foreach (UIProgressBar b in Objects<UIProgressBar>())
 			if (screen && Visible(b.transform) && b.GetComponent<NetHealthBar>() == null) s.AppendLine("bar " + Path(b.transform) + ": " + b.Value.ToString("0.00"));
-		string buttons = string.Join(" ", Objects<UIButton>().Where(b => screen && Visible(b.transform) && b.controlState != UIButton.CONTROL_STATE.DISABLED).Select(b => b.name).Distinct());
+		// A name on screen more than once is listed with its count (press NAME N picks one).
+		string buttons = string.Join(" ", Objects<UIButton>().Where(b => screen && Visible(b.transform) && b.controlState != UIButton.CONTROL_STATE.DISABLED)
+			.GroupBy(b => b.name).Select(g => g.Count() > 1 ? g.Key + "×" + g.Count() : g.Key));
 		if (buttons.Length > 0) s.AppendLine("buttons: " + buttons);
 		int minions = 0;
 		foreach (NetAttributesController a in Objects<NetAttributesController>())

@@ -1,11 +1,12 @@
-// The start: the client's menu scene (MainMenu_02) with the multiplayer menus, and the pop-ups both sides use.
+// The start: the client's menu scene (MainMenu_02): the main menu, the options, the multiplayer menus, the store's
+// objects (billing, ads, offers), and the pop-ups both sides use; the single-player set-up and stores are in Store.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using static Build;
 
-public static class Menu
+public static partial class Menu
 {
 	public static int lobbyPort = 7183;
 
@@ -64,19 +65,54 @@ public static class Menu
 		return g;
 	}
 
-	// Each hero's skin card: one free skin.
+	// Each hero's skin cards: a free skin and one sold for 100 crystals.
 	static void Skins()
 	{
 		foreach (HeroStats hs in Match.stats)
 		{
 			if (hs.skinAttList.Count > 0) continue;
-			GameObject g = Prefab(hs.name + "Skin0", "Menu/" + hs.name + "Skin0");
-			g.AddComponent<UIListItemContainer>();
-			SkinTemplate s = g.AddComponent<SkinTemplate>();
-			s.myHeroStats = hs; s.intIndex = 0; s.isFree = true; s.skinID = hs.sName + "_skin0";
-			hs.skinList = g;
-			hs.skinAttList.Add(s);
+			for (int i = 0; i < 2; i++)
+			{
+				GameObject g = Prefab(hs.name + "Skin" + i, "Menu/" + hs.name + "Skin" + i);
+				g.AddComponent<UIListItemContainer>();
+				SkinTemplate s = g.AddComponent<SkinTemplate>();
+				s.myHeroStats = hs; s.intIndex = i; s.isFree = i == 0; s.price = 100; s.skinID = hs.sName + "_skin" + i;
+				s.priceText = Child(g, "Price", typeof(SpriteText)).GetComponent<SpriteText>();
+				hs.skinList = hs.skinList ?? g;
+				hs.skinAttList.Add(s);
+			}
+			hs.numberOfSkins = hs.skinAttList.Count;
 		}
+	}
+
+	// A button's label: a text on a child, so it shows with its button.
+	static SpriteText Label(UIButton b)
+	{
+		return Child(b.gameObject, "Text", typeof(SpriteText)).GetComponent<SpriteText>();
+	}
+
+	// The main menu's options entry and quit; the options screen (sound, music, notifications, about, website, more
+	// games, restore purchases, no ads, social, e-mail, Game Center, the reset button that Options removes at its start)
+	// and the about screen with its scroll list.
+	static void OptionsScreens(Options options, Transform main, Transform panel, Transform about)
+	{
+		options.optionsText = Label(PanelButton(main, "Options", "OptionsPanel", null, null));
+		options.websiteQuitText = Label(Button(main, "Quit", options, "Quit"));
+		options.soundText = Label(Button(panel, "SoundFX", options, "SetSoundFx"));
+		options.musicText = Label(Button(panel, "Music", options, "SetMusic"));
+		options.notificationText = Label(Button(panel, "Notifications", options, "ChangeNotification"));
+		options.aboutSpriteText = Label(PanelButton(panel, "About", "AboutPanel", options, "ReactivateAbout"));
+		options.moreGamesWebsiteText = Label(Button(panel, "Website", options, "Website"));
+		options.moreGames = Button(panel, "MoreGames", options, "MoreGames").gameObject;
+		options.noAdsText = Label(Button(panel, "RestorePurchases", options, "RestorePurchases"));
+		options.disableAds = Button(panel, "NoAds", options, "DisableBanner").gameObject;
+		foreach (string[] b in new[] { new[] { "Facebook", "Facebook" }, new[] { "Twitter", "Twitter" }, new[] { "Email", "Email" },
+			new[] { "Leaderboards", "GetLeaderBoards" }, new[] { "Achievements", "GetAchievements" } })
+			Button(panel, b[0], options, b[1]);
+		options.resetDataButton = Button(panel, "DeleteSave", options, "DeleteSave").gameObject;
+		options.backButton = PanelButton(panel, "OptionsBack", "MainMenu", null, null);
+		options.optionsBackText = Label(options.backButton);
+		options.backText = new[] { Label(PanelButton(about, "AboutBack", "OptionsPanel", options, "ScrollBackAbout")) };
 	}
 
 	public static void Scene()
@@ -84,7 +120,10 @@ public static class Menu
 		Skins();
 		GameObject msmGo = Sleeping("MultiplayerSetupMatch");
 		MultiplayerSetupMatch msm = msmGo.AddComponent<MultiplayerSetupMatch>();
-		Paths(null, "Profile:Profile", "TapjoyManager:TapJoy", "Etcetera:Etcetera", "Analytics:Analytics");
+		// The billing object (IAP), the offers (TapJoy) and the video ads with their reward callbacks on one object; these
+		// three stay across loads.
+		Paths(null, "Profile:Profile", "TapjoyManager:TapJoy", "Etcetera:Etcetera", "Analytics:Analytics", "TrialManager:TrialManager",
+			"DateTimeBinding:DateTimeBinding", "IABAndroidManager:IAP", "VirtualCurrencyAdsManager:VirtualCurrencyAds,VirtualCurrencyAdsManager");
 		if (AudioManager.instance == null) Paths(null, "AudioManager:AudioManager");
 		if (LoadingManager.instance == null) Paths(null, "LoadingManager:LoadingManager");
 		if (KeepOnSceneMultiplayer.instance == null) Paths(null, "KeepOnSceneMultiplayer:KeepOnSceneMultiplayer");
@@ -116,10 +155,16 @@ public static class Menu
 		MultiplayerSelectHero hero = heroGo.AddComponent<MultiplayerSelectHero>();
 		Wake(heroGo);
 
-		// The hero stats pop-up (a held hero icon) starts out of view.
+		// The hero stats pop-up (a held hero icon) starts out of view: stats, four skills, the skins and its buttons.
 		GameObject statsPopUp = Sleeping("HeroStatsPopUp").At(0, 0, -2000);
 		HeroStatsPopUp stats = statsPopUp.AddComponent<HeroStatsPopUp>();
+		stats.skillName = new SpriteText[4]; stats.skillDescription = new SpriteText[4]; stats.skillIcon = new SimpleSprite[4];
+		stats.buyBtn = Button(statsPopUp.transform, "HeroStatsBuy", stats, "BuyHero").transform;
+		stats.skinBuyBtn = Button(statsPopUp.transform, "HeroStatsSkinBuy", stats, "BuySkin").transform;
 		Wake(statsPopUp);
+		Button(statsPopUp.transform, "HeroStatsLeft", stats, "LeftArrow");
+		Button(statsPopUp.transform, "HeroStatsRight", stats, "RightArrow");
+		Button(statsPopUp.transform, "HeroStatsVideo", stats, "WatchVideo");
 		Button(statsPopUp.transform, "HeroStatsClose", stats, "Dismiss");
 
 		// The menus: panels under panel managers (a panel shown is active).
@@ -127,7 +172,9 @@ public static class Menu
 		UIPanelManager menu = menuGo.AddComponent<UIPanelManager>();
 		Transform main = Panel<UIPanel>(menuGo.transform, "MainMenu").transform;
 		Transform mp = Panel<UIPanel>(menuGo.transform, "MultiplayerSetupMatch").transform;
-		Panel<UIPanel>(menuGo.transform, "StorePanel");
+		Transform storePanel = Panel<UIPanel>(menuGo.transform, "StorePanel").transform;
+		Transform optionsPanel = Panel<UIPanel>(menuGo.transform, "OptionsPanel").transform;
+		Transform aboutPanel = Panel<UIPanel>(menuGo.transform, "AboutPanel").transform;
 		UIPanelManager mpPanels = Panel<UIPanelManager>(mp, "MultiplayerPanels");
 		Transform lobby = Panel<UIPanel>(mpPanels.transform, "01LobbyScreen").transform;
 		Transform select = Panel<UIPanel>(mpPanels.transform, "02SelectScreen").transform;
@@ -138,16 +185,27 @@ public static class Menu
 		Transform heroPanel = Panel<UIPanel>(setupHeroPanels.transform, "01SelectHeroPanel").transform;
 		Transform skinPanel = Panel<UIPanel>(setupHeroPanels.transform, "02SelectSkinPanel").transform;
 
-		GameObject optionsGo = Sleeping("Options");
+		// The options: the menu's Options sits out of view (the texts of its pause menu are blank there); its screens are
+		// the options and about panels, the login and language pop-ups.
+		GameObject optionsGo = Sleeping("OptionsAnchor").At(0, 0, -2000);
 		Options options = optionsGo.AddComponent<Options>();
-		Paths(optionsGo.transform, "LoginPopUp", "About:UIListItemContainer", "About/Text:SpriteText", "AboutList:UIScrollList");
+		Paths(optionsGo.transform, "LoginPopUp/Nickname:SpriteText");
 		options.loginPopUp = optionsGo.transform.Find("LoginPopUp");
-		options.aboutText = optionsGo.transform.Find("About/Text").GetComponent<SpriteText>();
-		options.aboutList = optionsGo.transform.Find("AboutList").GetComponent<UIScrollList>();
+		options.nicknameFieldText = options.loginPopUp.Find("Nickname").GetComponent<SpriteText>();
+		Paths(aboutPanel, "About:UIListItemContainer", "About/Text:SpriteText", "AboutList:UIScrollList", "AboutTitle:SpriteText");
+		options.aboutText = aboutPanel.Find("About/Text").GetComponent<SpriteText>();
+		options.aboutList = aboutPanel.Find("AboutList").GetComponent<UIScrollList>();
+		options.aboutThisGameText = aboutPanel.Find("AboutTitle").GetComponent<SpriteText>();
 		options.languagePopUp = Obj("LanguagePopUp", optionsGo.transform).At(0, 0, -2000).transform;
-		Wake(optionsGo);
+		OptionsScreens(options, main, optionsPanel, aboutPanel);
+		StoreScreen(storePanel, options);
+		GameObject itemList = SetUpScreen(menu, options, GameObject.Find("PopUpManager"), main);
 		// The language pop-up: an entry a language (LanguageOption), then OK loads the one picked.
-		Button(main, "Language", options, "AskChangeLanguage");
+		UIButton language = Button(main, "Language", options, "AskChangeLanguage");
+		options.languageButton = language.gameObject;
+		options.languageText = Label(language);
+		options.multiplayerText = Label(Button(main, "Multiplayer", options, "ShowLogin"));
+		Wake(optionsGo);
 		for (int i = 0; i <= (int)Constants.LANGUAGES.GERMAN; i++)
 		{
 			string n = ((Constants.LANGUAGES)i).ToString();
@@ -160,7 +218,6 @@ public static class Menu
 		}
 		Button(options.languagePopUp, "LanguageOK", options, "ChangeLanguage");
 		Button(options.languagePopUp, "LanguageBack", options, "BackFromLanguage");
-		Button(main, "Multiplayer", options, "ShowLogin");
 		Button(options.loginPopUp, "LoginConnect", options, "StartClientMultiplayer");
 		Button(options.loginPopUp, "LoginCancel", options, "DismissLogin");
 
@@ -169,9 +226,16 @@ public static class Menu
 		state.promotionList = Obj("PromotionList", lobby).AddComponent<UIScrollList>();
 		state.oneMonth = CardPrefab("OneMonth", MultiplayerPurchaseTemplate.KIND.ONE_MONTH, "BuyTime");
 		state.oneMatch = CardPrefab("OneMatch", MultiplayerPurchaseTemplate.KIND.SINGLE_MATCH, "PlayNow");
-		state.unlockAllHeroes = CardPrefab("UnlockAllHeroes", MultiplayerPurchaseTemplate.KIND.HERO_CARD, null);
+		// The unlock-all card (this build lists it) sells through the hero list, as the hero list's own card does.
+		state.unlockAllHeroes = UnlockCard("UnlockAllHeroes", false, GameObject.Find("HeroScrollList").GetComponent<HeroInformation>(), "UnlockAllHeroes", "BuyUnlockAllHeroes");
 		state.heroCardTemplate = CardPrefab("HeroCard", MultiplayerPurchaseTemplate.KIND.HERO_CARD, "BuyHero");
-		state.crystalsPackage = new[] { CardPrefab("CrystalPack1", MultiplayerPurchaseTemplate.KIND.CRYSTAL_PACK, "CrystalPalck1") };
+		// The crystal packs, of the catalogue's sizes.
+		state.crystalsPackage = new[] { 100, 300, 1000 }.Select((n, i) =>
+		{
+			GameObject g = CardPrefab("CrystalPack" + (i + 1), MultiplayerPurchaseTemplate.KIND.CRYSTAL_PACK, "CrystalPalck" + (i + 1));
+			g.GetComponent<MultiplayerPurchaseTemplate>().crystalQuantity = n;
+			return g;
+		}).ToArray();
 		state.playNowBtn = Button(lobby, "PlayNow", msm, "SetupMultiplayer").transform;
 		state.inviteBtn = Obj("Invite", lobby).transform;
 		Wake(stateGo);
@@ -220,12 +284,19 @@ public static class Menu
 		msm.heroStatList = new List<HeroStats>(Match.stats);
 		msm.singlePlayerheroStatList = new List<HeroStats>(Match.stats);
 		Wake(msmGo);
+		// The receiver of the store's paid answers, on Menu.
+		IAPReferences paid = menuGo.AddComponent<IAPReferences>();
+		paid.heroScrollList = GameObject.Find("HeroScrollList");
+		paid.itemScrollList = itemList;
+		paid.mapScrollList = GameObject.Find("MapScroller");
+		paid.optionsAnchor = optionsGo;
+		paid.multiplayerSetupMatch = msm;
 		// The hero list of the select screen (the icons named after their heroes, so a press names the hero).
 		msm.CreateList();
 		foreach (HeroStats hs in msm.heroStatList)
 			hs.myIconTemplate.button[hs.myIconTemplateIndex].name = "Hero" + hs.sName.Replace(" ", "");
 
-		// The scene's start-up shows the main menu: every script has started before the other panels go out.
+		// The scene's start-up shows the main menu.
 		Host.Later(() =>
 		{
 			setupHeroPanels.BringInImmediate("01SelectHeroPanel");

@@ -55,6 +55,7 @@ public static class Host
 	{
 		Match.Register();
 		EngineLoop.RegisterScene(Constants.LEVEL_MENU, Menu.Scene);
+		EngineLoop.RegisterScene(Constants.LEVEL_INITIAL_SCENE, Menu.InitialScene);
 		EngineLoop.RegisterScene("newServer", () => Match.Scene(true));
 		EngineLoop.RegisterScene("newClient", () => Match.Scene(false));
 		EngineLoop.RegisterScene("server", Match.Map);

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The build's settings. This is the free build for the Google Play store: everything sold is bought through that
-/// store's billing, and every purchase, trial and expiry check is in force.
+/// The build's settings: the Adobe content build (the one the single-player hero list is filled for, HeroInformation;
+/// it lists no item rows, which only the FULL and LITE builds list) for the Google Play store: everything sold is
+/// bought through that store's billing, and every purchase, trial and expiry check is in force.
 /// </summary>
 public static class Constants
 {
@@ -26,7 +27,7 @@ public static class Constants
 		BR = PORTUGUESE, RU = RUSSIAN, CN = CHINESE, ES = SPANISH, FR = FRENCH, JP = JAPANESE, KR = KOREAN, DE = GERMAN
 	}
 
-	public static readonly VERSIONS VERSION = VERSIONS.FREE;
+	public static readonly VERSIONS VERSION = VERSIONS.Adobe;
 	public static readonly IAP_VERSIONS IAP_VERSION = IAP_VERSIONS.GOOGLE_PLAY;
 	public static LANGUAGES LANGUAGE = LANGUAGES.ENGLISH;
 

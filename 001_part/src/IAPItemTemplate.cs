@@ -106,7 +106,7 @@ public class IAPItemTemplate : MonoBehaviour {
 					break;
 				case IAPItemInformation.Kind.VIDEOAD:
 					button1.methodToInvoke = "PlayVideo";
-					button1.scriptWithMethodToInvoke = this;
+					button1.scriptWithMethodToInvoke = (VirtualCurrencyAds)FindObjectOfType(typeof(VirtualCurrencyAds));
 					button1.transform.FindChild("Text").GetComponent<SpriteText>().Text = Strings.ADCOLONY_PLAYVIDEO;
 					break;
 				case IAPItemInformation.Kind.OFFERWALL:
@@ -136,7 +136,7 @@ public class IAPItemTemplate : MonoBehaviour {
 					break;
 				case IAPItemInformation.Kind.VIDEOAD:
 					button2.methodToInvoke = "PlayVideo";
-					button2.scriptWithMethodToInvoke = this;
+					button2.scriptWithMethodToInvoke = (VirtualCurrencyAds)FindObjectOfType(typeof(VirtualCurrencyAds));
 					button2.transform.FindChild("Text").GetComponent<SpriteText>().Text = Strings.ADCOLONY_PLAYVIDEO;
 					break;
 				case IAPItemInformation.Kind.OFFERWALL:

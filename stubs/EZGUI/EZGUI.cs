@@ -1,6 +1,6 @@
 // Stand-in for EZ GUI (sprite-based UI kit): widgets hold their text, values and state and draw nothing; a button
 // calls its method when the host presses it (UIButton.Press), scroll lists hold their items, panel managers bring
-// panels in and out (a panel shown = its GameObject active).
+// panels in and out (a panel shown = its GameObject active; a dismissed one inactive, or only out of view).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -88,16 +88,18 @@ public class UIButton : SpriteRoot
 	}
 }
 
-// A button that, when pressed, brings in the panel named `panel` on the panel manager that holds it.
+// A button that, when pressed, brings in the panel named `panel` on the panel manager that holds it, then calls its
+// method through Invoke (as EZ GUI calls a button's method), so the scripts of the panel brought in have started.
 public class UIBtnChangePanel : UIButton
 {
 	public string panel = "";
 
 	public override bool Press()
 	{
-		if (!base.Press()) return false;
+		if (controlState == CONTROL_STATE.DISABLED || !enabled || !gameObject.active) return false;
 		foreach (UIPanelManager m in FindObjectsOfType(typeof(UIPanelManager)))
 			if (m.FindPanel(panel) != null) { m.BringIn(panel); break; }
+		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke)) scriptWithMethodToInvoke.Invoke(methodToInvoke, 0f);
 		return true;
 	}
 }
@@ -228,11 +230,18 @@ public class UIScrollList : UnityEngine.MonoBehaviour
 	}
 }
 
-public class UIPanelBase : UnityEngine.MonoBehaviour { }
+// A panel comes in at the place it had in the scene. Dismissed, it is deactivated with its children, unless
+// deactivateAllOnDismiss is false: then it only goes out of view and its scripts keep running.
+public class UIPanelBase : UnityEngine.MonoBehaviour
+{
+	public bool deactivateAllOnDismiss = true;
+	internal Vector3 home;
+	void Awake() { home = transform.localPosition; }
+}
 
 public class UIPanel : UIPanelBase
 {
-	public void Dismiss() { gameObject.SetActiveRecursively(false); }
+	public void Dismiss() { if (deactivateAllOnDismiss) gameObject.SetActiveRecursively(false); }
 }
 
 // The panels are the manager's child panels (or any panel brought in); the panel shown is active, the others inactive.
@@ -276,8 +285,9 @@ public class UIPanelManager : UnityEngine.MonoBehaviour
 	{
 		UIPanelBase old = CurrentPanel;
 		touched = true;
-		if (old != null && old != panel) old.gameObject.SetActiveRecursively(false);
+		if (old != null && old != panel && old.deactivateAllOnDismiss) old.gameObject.SetActiveRecursively(false);
 		current = panel;
+		panel.transform.localPosition = panel.home;
 		panel.gameObject.SetActiveRecursively(true);
 	}
 
@@ -287,7 +297,7 @@ public class UIPanelManager : UnityEngine.MonoBehaviour
 	{
 		UIPanelBase old = CurrentPanel;
 		touched = true;
-		if (old != null) old.gameObject.SetActiveRecursively(false);
+		if (old != null && old.deactivateAllOnDismiss) old.gameObject.SetActiveRecursively(false);
 		current = null;
 	}
 
