@@ -245,8 +245,8 @@ public static partial class Menu
 		Button(teamPanel, "RedTeam", team, "PickUpRedTeam");
 		msm.readyButton = Button(select, "Ready", msm, "ReadyButton").gameObject;
 		Button(select, "QuitMatchAccess", msm, "BackToMenu");
-		Button(skinPanel, "SkinSelect", msm, "SkinBtnSelect");
-		Button(skinPanel, "SkinBuy", msm, "SkinBtnBuy");
+		msm.skinBtnAvailable = Button(skinPanel, "SkinSelect", msm, "SkinBtnSelect").transform;
+		msm.skinBtnBuy = Button(skinPanel, "SkinBuy", msm, "SkinBtnBuy").transform;
 
 		// A row of four hero icons: frames with a button (SelectHero(index) by its parameters), icon and overlays.
 		GameObject row = Prefab("HeroIconRow", "Menu/HeroIconRow");

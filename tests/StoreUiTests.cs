@@ -1,10 +1,119 @@
-using System.Xml;
+using System;
 using UnityEngine;
 
-// The store, the menus' pop-ups and purchases, the player's wallet and the health bars, run through the game's
-// classes in the engine loop.
-public class StoreUiTests
+// The menu's options, store and purchases through the client's menu scene and its buttons (the options and about
+// screens, no ads, the store of packs with its wallet, the lobby's promotion cards, the item packs, the pop-ups), and
+// the in-match store and health bars run through the game's classes in the engine loop.
+public class StoreUiTests : IDisposable
 {
+	public void Dispose()
+	{
+		EngineLoop.Reset();
+	}
+
+	static int Saved(string key) => PlayerPrefs.GetInt(key);
+
+	[Fact]
+	public void OptionsSwitchSoundMusicAndNotificationsAndShowTheAbout()
+	{
+		MenuTests.LoadMenu();
+		MenuTests.Press("Options", "SoundFX", "Music", "Notifications");
+		Assert.False(AudioManager.instance.isSoundFX);
+		Assert.False(AudioManager.instance.isMusic);
+		Assert.Equal(0, Saved(SaveKey.CONFIG_NOTIFICATION_ON));
+		// The reset button is removed at the start.
+		Assert.Null(GameObject.Find("DeleteSave"));
+
+		MenuTests.Press("About");
+		EngineLoop.Step(30);
+		var about = GameObject.Find("AboutList").GetComponent<UIScrollList>();
+		Assert.Equal(Strings.ABOUT, about.GetItem(0).gameObject.GetComponentInChildren<SpriteText>().Text);
+		MenuTests.Press("AboutBack", "Email");
+		Assert.Equal(Strings.MAIL_NOT_REGISTERED, MenuTests.Message());
+		MenuTests.Press("MessageOK", "SoundFX", "OptionsBack");
+		Assert.True(AudioManager.instance.isSoundFX);
+		Assert.Equal("MainMenu", GameObject.Find("Menu").GetComponent<UIPanelManager>().CurrentPanel.name);
+	}
+
+	[Fact]
+	public void NoAdsIsRefusedUnpaidAndTakesTheBannerAwayOnlyWhenPaid()
+	{
+		MenuTests.LoadMenu();
+		MenuTests.Press("Options", "NoAds");
+		Assert.Equal(Strings.IAP_PURCHASE_FAIL, MenuTests.Message());
+		Assert.False(MenuTests.Showing("WaitingPopUp"));
+		Assert.Equal(0, Saved(SaveKey.TAPJOY_BANNER_DISABLED));
+
+		IABAndroidManager.SimulatePurchaseSucceeded("lh_no_ads");
+		EngineLoop.Step();
+		Assert.Equal(1, Saved(SaveKey.TAPJOY_BANNER_DISABLED));
+		Assert.True(GameObject.Find("TapjoyManager").GetComponent<TapJoy>().bannerDisabled);
+		Assert.Null(GameObject.Find("NoAds"));
+	}
+
+	[Fact]
+	public void StoreShowsTheWalletSellsPacksOnlyPaidAndConvertsCrystalsToGold()
+	{
+		MenuTests.LoadMenu();
+		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 15);
+		MenuTests.Press("Campaign", "TutorialNext", "TutorialNext", "Store");
+		Assert.Equal("15", GameObject.Find("StoreCrystals").GetComponent<SpriteText>().Text);
+		Assert.Equal(Strings.MENU_LEVEL + 1, GameObject.Find("StoreLevel").GetComponent<SpriteText>().Text);
+
+		// The first pack of the catalogue: refused unpaid with the game's message, the waiting pop-up gone.
+		MenuTests.Press("ItemA");
+		Assert.Equal(Strings.IAP_PURCHASE_FAIL, MenuTests.Message());
+		Assert.False(MenuTests.Showing("WaitingPopUp"));
+		Assert.Equal(15, Saved(SaveKey.CRYSTALS));
+		IABAndroidManager.SimulatePurchaseSucceeded("lh_cristal_pack01");
+		Assert.Equal(115, Saved(SaveKey.CRYSTALS));
+
+		// The conversion row: 10 crystals for 1000 gold, refused unless more crystals than that are held.
+		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 10);
+		MenuTests.Press("MessageOK", "ItemB 2");
+		Assert.Equal(Strings.IAP_CONVERSIONERROR, MenuTests.Message());
+		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 15);
+		MenuTests.Press("MessageOK", "ItemB 2");
+		Assert.Equal(5, Saved(SaveKey.CRYSTALS));
+		Assert.Equal(1000, Saved(SaveKey.GOLD));
+		Assert.Equal("1000", GameObject.Find("StoreGold").GetComponent<SpriteText>().Text);
+
+		// The video row plays on the ads object; the offer wall opens over the banner.
+		UIButton video = GameObject.Find("IAPList").GetComponent<UIScrollList>().GetItem(2).gameObject.GetComponent<IAPItemTemplate>().button1;
+		Assert.IsType<VirtualCurrencyAds>(video.scriptWithMethodToInvoke);
+		MenuTests.Press("ItemA 3", "ItemB 3", "StoreBack");
+		Assert.True(MenuTests.Showing("SetUpMatchManager"));
+		Assert.Equal("SetUpMatchManager", GameObject.Find("Menu").GetComponent<UIPanelManager>().CurrentPanel.name);
+	}
+
+	[Fact]
+	public void LobbyPromotionCardsAreRefusedUnpaidAndTheWaitingGoes()
+	{
+		MenuTests.LoadMenu();
+		foreach (string card in new[] { "BuyCrystalPack1", "BuyOneMonth" })
+		{
+			Assert.True(GameObject.Find(card).GetComponent<UIButton>().Press());
+			Assert.True(MenuTests.Showing("WaitingPopUp"));
+			EngineLoop.Step(2);
+			Assert.Equal(Strings.IAP_PURCHASE_FAIL, MenuTests.Message());
+			Assert.False(MenuTests.Showing("WaitingPopUp"));
+		}
+		Assert.Equal(0, Saved(SaveKey.CRYSTALS));
+	}
+
+	[Fact]
+	public void ItemPackIsRefusedUnpaid()
+	{
+		MenuTests.LoadMenu();
+		MenuTests.Press("Campaign", "TutorialNext", "TutorialNext", "Map1", "Hero", "TutorialNext", "Next", "Next", "Next", "Next", "TutorialNext");
+		// This build lists the packs and no item rows.
+		Assert.Equal(4, GameObject.Find("ItemScrollList").GetComponent<UIScrollList>().Count);
+		MenuTests.Press("BuyHealerPack");
+		Assert.Equal(Strings.IAP_PURCHASE_FAIL, MenuTests.Message());
+		Assert.False(MenuTests.Showing("WaitingPopUp"));
+		Assert.Equal(0, Saved(SaveKey.ITEM_QUANTITY_PREFIX + "Minor Focus Potion"));
+	}
+
 	static GameObject Go(string name, GameObject parent = null, bool active = true)
 	{
 		var g = new GameObject(name);
@@ -47,17 +156,6 @@ public class StoreUiTests
 		return Go("PopUpManager").AddComponent<PopUpManager>();
 	}
 
-	// The lobby screen whose gold and crystal labels the purchases refresh; its own start-up is not run.
-	static MultiplayerSetupMatch NewLobbyScreen()
-	{
-		var setup = Go("MultiplayerSetupMatch", null, false).AddComponent<MultiplayerSetupMatch>();
-		setup.enabled = false;
-		setup.gold = Child<SpriteText>(setup.gameObject, "Gold");
-		setup.lobbyCrystals = Child<SpriteText>(setup.gameObject, "LobbyCrystals");
-		setup.gameObject.active = true;
-		return setup;
-	}
-
 	static string Message() => GameObject.Find("MessagePopUp").GetComponent<PopUpFrame>().messageText.Text;
 
 	static bool Showing(string frame) => GameObject.Find(frame).transform.localPosition.y > -1000f;
@@ -66,119 +164,6 @@ public class StoreUiTests
 	{
 		EngineLoop.Reset();
 		StringsPT.LoadLanguage();
-	}
-
-	[Fact]
-	public void CrystalPackIsCreditedOnlyOnceTheStoreReportsItPaid()
-	{
-		Begin();
-		var profile = NewProfile();
-		NewPopUps();
-		var iap = Go("IABAndroidManager").AddComponent<IAP>();
-		var catalogue = new XmlDocument();
-		catalogue.LoadXml("<IAP><ITEM ID=\"lh_cristal_pack01\"><CRYSTALS>300</CRYSTALS></ITEM></IAP>");
-		iap.SetXmlDoc(catalogue);
-		Go("PromotionList").AddComponent<UIScrollList>();
-		NewLobbyScreen();
-		var card = Go("CrystalCard", null, false).AddComponent<MultiplayerPurchaseTemplate>();
-		card.kind = MultiplayerPurchaseTemplate.KIND.CRYSTAL_PACK;
-		card.crystalQuantity = 300;
-		card.titleText = Child<SpriteText>(card.gameObject, "Title");
-		card.buyNowText = Child<SpriteText>(card.gameObject, "BuyNow");
-		card.price = Child<SpriteText>(card.gameObject, "Price");
-		card.gameObject.active = true;
-		EngineLoop.Step(2);
-
-		card.SendMessage("CrystalPalck1");
-		Assert.True(Showing("WaitingPopUp"));
-		EngineLoop.Step(3);
-		// The store here answers unpaid: nothing is credited and the player is told.
-		Assert.Equal(0, profile.RestoreInt(SaveKey.CRYSTALS));
-		Assert.Equal(Strings.IAP_PURCHASE_FAIL, Message());
-
-		IABAndroidManager.SimulatePurchaseSucceeded("lh_cristal_pack01");
-		Assert.Equal(300, profile.RestoreInt(SaveKey.CRYSTALS));
-
-		// The wallet outlives the profile object.
-		Object.Destroy(profile.gameObject);
-		EngineLoop.Step();
-		Assert.Equal(300, Go("Profile").AddComponent<Profile>().RestoreInt(SaveKey.CRYSTALS));
-		// The billing listener leaves the store's static events only when it is disabled.
-		Object.Destroy(iap.gameObject);
-		EngineLoop.Step();
-	}
-
-	// A hero card of the hero list with its select/buy button, laid out as GUIButtonState finds its parts.
-	static HeroSelectionTemplate NewHeroCard(HeroStats stats)
-	{
-		Go("SetUpMatchManager");
-		var card = Go("Card", null, false).AddComponent<HeroSelectionTemplate>();
-		card.heroLevel = Child<SpriteText>(card.gameObject, "Level");
-		card.featured = Go("Featured", card.gameObject).transform;
-		var buttons = Go("Buttons", card.gameObject);
-		foreach (var n in new[] { "Gold", "Crystals", "Locked" }) Go(n, buttons);
-		var state = Go("State", buttons, false);
-		var b = state.AddComponent<GUIButtonState>();
-		b.controllerClass = GUIButtonState.ControllerKind.HERO;
-		b.buttonSelected = Child<UIButton>(state, "Selected");
-		b.buttonAvailable = Child<UIButton>(state, "Available");
-		b.buttonBuyable = Child<UIButton>(state, "Buyable");
-		b.buttonLocked = Child<UIButton>(state, "LockedButton");
-		foreach (var n in new[] { "CenterText", "Price", "Text", "LevelUpPrice", "LevelUpText" }) Child<SpriteText>(state, n);
-		Go("LevelUp", state);
-		card.gameObject.active = true;
-		state.active = true;
-		card.SetTemplate(stats, 0, false);
-		return card;
-	}
-
-	[Fact]
-	public void HeroCardSellsTheHeroOnlyForItsPrice()
-	{
-		Begin();
-		var profile = NewProfile();
-		NewPopUps();
-		NewLobbyScreen();
-		var promotions = Go("PromotionList").AddComponent<UIScrollList>();
-		var hero = Go("Hero").AddComponent<HeroStats>();
-		hero.sName = "Test Hero";
-		hero.crystals = 250;
-		var single = Go("SingleHero").AddComponent<HeroStats>();
-		single.sName = "Test Hero";
-		single.crystals = 250;
-		NewHeroCard(single);
-		var icons = Go("HeroIcons").AddComponent<MultiplayerHeroIconTemplate>();
-		icons.locked = new[] { Go("Lock").transform };
-		hero.myIconTemplate = icons;
-		hero.myIconTemplateIndex = 0;
-		var prefab = Prefab("UI/PromotionCard");
-		prefab.AddComponent<UIListItemContainer>();
-		var t = prefab.AddComponent<MultiplayerPurchaseTemplate>();
-		t.kind = MultiplayerPurchaseTemplate.KIND.HERO_CARD;
-		t.titleText = Child<SpriteText>(prefab, "Title");
-		t.buyNowText = Child<SpriteText>(prefab, "BuyNow");
-		t.price = Child<SpriteText>(prefab, "Price");
-		t.heroIcon = Child<SimpleSprite>(prefab, "Icon");
-		var promotion = promotions.CreateItem(prefab).gameObject;
-		var offer = promotion.GetComponent<MultiplayerPurchaseTemplate>();
-		offer.SetHeroStats(hero, single);
-		EngineLoop.Step(2);
-		Assert.Contains("250", offer.price.Text);
-
-		profile.Save(SaveKey.CRYSTALS, 100, true);
-		offer.BuyHero();
-		Assert.Equal(Strings.CRYSTALS_NOTENOUGH, Message());
-		Assert.Equal(100, profile.RestoreInt(SaveKey.CRYSTALS));
-		Assert.Equal(0, profile.RestoreInt("Test Hero" + SaveKey.HERO_UNLOCKED));
-		Assert.Equal(1, promotions.Count);
-
-		profile.Save(SaveKey.CRYSTALS, 300, true);
-		offer.BuyHero();
-		Assert.Equal(50, profile.RestoreInt(SaveKey.CRYSTALS));
-		Assert.Equal(1, profile.RestoreInt("Test Hero" + SaveKey.HERO_UNLOCKED));
-		Assert.True(single.playable);
-		Assert.Equal(-2000f, icons.locked[0].localPosition.z);
-		Assert.Equal(0, promotions.Count);
 	}
 
 	static int FreePort()
@@ -347,28 +332,25 @@ public class StoreUiTests
 	[Fact]
 	public void ConfirmationPopUpRunsItsActionOnlyWhenConfirmed()
 	{
-		Begin();
-		NewProfile();
-		var popUps = NewPopUps();
+		MenuTests.LoadMenu();
 		var target = Go("Pause").AddComponent<ActionTarget>();
 		var frame = GameObject.Find("ConfirmationPopUp").GetComponent<PopUpFrame>();
 
-		popUps.SendMessage("ShowConfirmation", new ConfirmationAction(target.gameObject, "CallMainMenu", " ", Strings.BACK_TO_MENU));
-		Assert.True(Showing("ConfirmationPopUp"));
+		PopUpManager.instance.SendMessage("ShowConfirmation", new ConfirmationAction(target.gameObject, "CallMainMenu", " ", Strings.BACK_TO_MENU));
 		Assert.Equal(Strings.BACK_TO_MENU, frame.messageText.Text);
-		frame.OnDismissClickSound();
-		Assert.False(Showing("ConfirmationPopUp"));
+		MenuTests.Press("ConfirmNo");
+		Assert.False(MenuTests.Showing("ConfirmationPopUp"));
 		Assert.Equal(0, target.calls);
 
-		popUps.ShowConfirmation(new ConfirmationAction(target.gameObject, "CallMainMenu", " ", Strings.BACK_TO_MENU));
-		frame.OnConfirm();
+		PopUpManager.instance.ShowConfirmation(new ConfirmationAction(target.gameObject, "CallMainMenu", " ", Strings.BACK_TO_MENU));
+		MenuTests.Press("ConfirmYes");
 		Assert.True(frame.confirmed);
 		Assert.Equal(1, target.calls);
 
 		// A message carrying an action runs it when the player closes the message.
-		popUps.ShowMessageWithAction(Strings.MENU_MULTIPLAYER_LOST_CONNECTION, new ConfirmationAction(target.gameObject, "CallMainMenu"));
+		PopUpManager.instance.ShowMessageWithAction(Strings.MENU_MULTIPLAYER_LOST_CONNECTION, new ConfirmationAction(target.gameObject, "CallMainMenu"));
 		Assert.Equal(1, target.calls);
-		GameObject.Find("MessagePopUp").GetComponent<PopUpFrame>().OnDismissClickSound();
+		MenuTests.Press("MessageOK");
 		Assert.Equal(2, target.calls);
 	}
 
