@@ -165,7 +165,10 @@ public static partial class Menu
 		hero.heroLevel = Child(card, "Level", typeof(SpriteText)).GetComponent<SpriteText>();
 		hero.heroIcon = Child(card, "Icon", typeof(SimpleSprite)).GetComponent<SimpleSprite>();
 		hero.featured = Child(card, "Featured").transform;
+		// The card sells in gold (its button's isGold; the code sets it for items only): every hero sold here has a
+		// gold price, and a hero with none would cost its crystals, 0 for most.
 		hero.buttonState = StateButton(card, GUIButtonState.ControllerKind.HERO, "Hero");
+		hero.buttonState.isGold = true;
 		list.heroTemplate = card;
 		list.lastItem = Prefab("LastHero", "Menu/LastHero");
 		list.unlockAllHeroesTemplate = UnlockCard("UnlockHeroesTemplate", false, list, "UnlockAllHeroes", "UnlockAllHeroes");

@@ -176,23 +176,23 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void HeroCardSellsTheHeroForItsCrystalsOnceItsTrialIsOver()
+	public void HeroCardSellsTheHeroForItsGoldOnceItsTrialIsOver()
 	{
 		LoadMenu();
 		PlayerPrefs.SetInt("Demon_trial", -1);
 		Reload();
 		ToHeroes("Map1");
 		Press("Demon_icon");
-		Assert.Equal("250", GameObject.Find("Demon_card/Buttons/State/Price").GetComponent<SpriteText>().Text);
+		Assert.Equal("5000", GameObject.Find("Demon_card/Buttons/State/Price").GetComponent<SpriteText>().Text);
 		Press("HeroBuy");
 		Assert.True(Showing("NotEnoughCash"));
 		Assert.Equal(0, Saved("Demon" + SaveKey.HERO_UNLOCKED));
 
-		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 300);
+		PlayerPrefs.SetInt(SaveKey.GOLD, 6000);
 		Press("NotEnoughCashOK", "HeroBuy");
 		Assert.Equal(1, Saved("Demon" + SaveKey.HERO_UNLOCKED));
-		Assert.Equal(50, Saved(SaveKey.CRYSTALS));
-		Assert.Equal("50", GameObject.Find("SetUpMatchManager/crystals").GetComponent<SpriteText>().Text);
+		Assert.Equal(1000, Saved(SaveKey.GOLD));
+		Assert.Equal("1000", GameObject.Find("SetUpMatchManager/gold").GetComponent<SpriteText>().Text);
 		Assert.Equal(Strings.HUD_LV + 1, GameObject.Find("Demon_card/Level").GetComponent<SpriteText>().Text);
 	}
 
