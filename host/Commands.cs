@@ -1,9 +1,10 @@
 // The start: typed commands standing for the player's input, and what the screen would show.
 //   press NAME     press the UI button of that object name (a touch released over it)
-//   tap X Z        tap the ground at world point (X, 0, Z) (a touch pressed and released there)
+//   tap X Z        tap the ground at world point (X, 0, Z) (a touch pressed and released there), if on screen
 //   key KEY        press and release a key (a KeyCode name: Alpha1, Return, M, ...)
 //   type TEXT      type on the on-screen keyboard that is open (and close it), and into the chat line
-//   show           print what the screen would show: panels, pop-ups, texts, bars, buttons, the connections, units, pings
+//   show           print what the screen would show: panels, pop-ups, texts, chat lines, bars, buttons, the connections,
+//                  units (hurt minions one by one), shots in flight, pings
 //   wait SECONDS   run the game that long before the next command
 //   quit           quit the program
 using System;
@@ -29,7 +30,12 @@ public static class Commands
 			case "tap":
 				string[] xz = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 				Vector3 world = new Vector3(float.Parse(xz[0], System.Globalization.CultureInfo.InvariantCulture), 0, float.Parse(xz[1], System.Globalization.CultureInfo.InvariantCulture));
-				Touch(Camera.main != null ? Camera.main.WorldToScreenPoint(world) : world);
+				Vector3 screen = Camera.main != null ? Camera.main.WorldToScreenPoint(world) : world;
+				// A finger reaches only the ground the camera shows.
+				if (Camera.main != null && (screen.z <= 0 || screen.x < 0 || screen.y < 0 || screen.x > Screen.width || screen.y > Screen.height))
+					Console.WriteLine("! point " + arg + " is not on screen");
+				else
+					Touch(screen);
 				break;
 			case "key":
 				KeyCode k = (KeyCode)Enum.Parse(typeof(KeyCode), arg, true);
@@ -57,7 +63,8 @@ public static class Commands
 		UIButton b = Objects<UIButton>().Where(x => x.name == name).OrderBy(x => Visible(x.transform) ? 0 : 1).FirstOrDefault();
 		if (b == null) { Console.WriteLine("! no button " + name); return; }
 		Vector3 at = Camera.main != null ? Camera.main.WorldToScreenPoint(b.transform.position) : Vector3.zero;
-		Touch(at);
+		// In the match the HUD takes the touch (the input controller leaves touches over the GUI alone): no tap on the map.
+		if (NetInputController.instance == null) Touch(at);
 		if (!Visible(b.transform) || !b.Press()) Console.WriteLine("! button " + name + " is not on screen");
 	}
 
@@ -131,18 +138,27 @@ public static class Commands
 		foreach (SpriteText t in Objects<SpriteText>())
 			if (screen && Visible(t.transform) && t.Text.Trim().Length > 0 && t.GetComponent<UIButton>() == null && !InPopUp(t.transform))
 				s.AppendLine("text " + Path(t.transform) + ": " + t.Text.Replace("\n", " | "));
+		foreach (GUIText t in Objects<GUIText>())
+			if (screen && t.enabled && Visible(t.transform) && !string.IsNullOrWhiteSpace(t.text)) s.AppendLine("guitext " + Path(t.transform) + ": " + t.text.Trim().Replace("\n", " | "));
 		foreach (UIProgressBar b in Objects<UIProgressBar>())
 			if (screen && Visible(b.transform) && b.GetComponent<NetHealthBar>() == null) s.AppendLine("bar " + Path(b.transform) + ": " + b.Value.ToString("0.00"));
 		string buttons = string.Join(" ", Objects<UIButton>().Where(b => screen && Visible(b.transform) && b.controlState != UIButton.CONTROL_STATE.DISABLED).Select(b => b.name).Distinct());
 		if (buttons.Length > 0) s.AppendLine("buttons: " + buttons);
 		int minions = 0;
 		foreach (NetAttributesController a in Objects<NetAttributesController>())
-			if (a.gameObject.tag == "Minion") minions++;
+			if (a.gameObject.tag == "Minion")
+			{
+				minions++;
+				// The minions in a fight (hurt, not yet dead).
+				if (a.gameObject.layer != LayerMask.NameToLayer("Morto") && a.hpCurrent < a.hpMax) s.AppendLine("minion " + a.name + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " at " + a.transform.position);
+			}
 			else if (a.gameObject.tag == "Hero")
 				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position);
 			else
-				s.AppendLine(a.gameObject.tag.ToLower() + " " + a.name + " hp " + a.hpCurrent + "/" + a.hpMax);
+				s.AppendLine(a.gameObject.tag.ToLower() + " " + a.name + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent);
 		if (minions > 0) s.AppendLine("minions " + minions);
+		foreach (NetAmmunition a in Objects<NetAmmunition>())
+			if (a.gameObject.active && Visible(a.transform)) s.AppendLine("shot at " + a.transform.position);
 		foreach (PingObject p in Objects<PingObject>())
 			if (screen && p.target_3D != null && p.target_3D.renderer.enabled) s.AppendLine("ping " + p.name + " at " + p.transform.position);
 		return s.ToString();

@@ -14,14 +14,21 @@ static partial class Match
 	// Events the code fires on a unit's FSM (NetFSMWrapper sends them by index, so every peer holds the same list).
 	static readonly string[] fsmEvents = { "SetChase", "Target Set", "OnTapSkill", "FinishAnticipation", "OnFailSkill", "OnSkillCancel",
 		"OnFinishedSkill", "OutOfSkillRange", "OnSkillRange", "ZeroHP", "EndDead", "ToStun", "FinishStun", "ToDisconnected", "InvalidOpponent",
-		"OnAttackRange", "OutOfAttackRange", "OnViewRange", "OutOfChaseRange", "OnNavigationRequestSucceeded", "OnNavigationRequestFailed" };
+		"OnAttackRange", "OutOfAttackRange", "OnViewRange", "OutOfChaseRange", "OnNavigationRequestSucceeded", "OnNavigationRequestFailed",
+		"OnPlayerAttackRange" };
 
 	public static GameObject[] proxies, owners, creators;
-	static GameObject blueMinion, redMinion, blueMinionProxy, redMinionProxy;
+	static GameObject blueMinion, redMinion, blueMinionProxy, redMinionProxy, ammunition;
+	// The heroes whose basic attack is a shot (NetAttributesController.isRanged), from farther off.
+	static readonly HeroType[] ranged = { HeroType.SandQueen, HeroType.MindEater, HeroType.Phoenix, HeroType.DarkElf };
 
 	// A unit's state machine as the asset starts it (state Idle, valid), with the steps the code makes evident: a
 	// target set sends the unit moving (the chase moves it), arrival, death, stun and a lost player stop it, and
 	// a skill whose anticipation finished is activated: ActivateSkill(indexSkill) sent to currentSkill.
+	// Fighting: SetChase and a unit in view range chase the opponent, one in attack range is attacked (FsmSteps hits
+	// it), and an opponent that is lost, dead or out of reach ends that. A death counts for the other side
+	// (NetAIStats.SetDeadHero / SetDeadMinion / SetDeadTower; a tower falls: DestroyTower; a minion goes), and a hero's
+	// isDead starts its respawn countdown, whose end (EndDead) respawns it (RespawnHero).
 	static PlayMakerFSM Fsm(GameObject g, string name)
 	{
 		PlayMakerFSM fsm = g.AddComponent<PlayMakerFSM>();
@@ -35,11 +42,57 @@ static partial class Match
 		fsm.SetState("Idle");
 		fsm.FsmVariables.GetFsmBool("isValid").Value = true;
 		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => f.SetState(state));
-		to("Target Set", "Move To Target"); to("SetChase", "Move To Target"); to("OnNavigationRequestSucceeded", "Idle");
+		// Only a unit free to act (not casting, stunned, dead or gone) moves or fights; the chase that moves it runs on the
+		// server, whose units the peers follow.
+		string[] free = { "Idle", "Move To Target", "Chase", "Attack" };
+		Func<PlayMakerFSM, string, GameObject> get = (f, v) => f.FsmVariables.GetFsmGameObject(v).Value;
+		Action<string, string, Action<PlayMakerFSM, NetInteraction_Chase>> step = (e, state, act) => fsm.OnEvent(e, f =>
+		{
+			if (!free.Contains(f.ActiveStateName)) return;
+			f.SetState(state);
+			NetInteraction_Chase chase = f.GetComponent<NetInteraction_Chase>();
+			if (uLink.Network.isServer && chase != null) act(f, chase);
+		});
+		step("Target Set", "Move To Target", (f, c) => { f.FsmVariables.GetFsmGameObject("Opponent").Value = null; c.SetChaseTarget(get(f, "target")); });
+		foreach (string e in new[] { "SetChase", "OnViewRange" }) step(e, "Chase", (f, c) => c.SetChaseTarget(get(f, "Opponent") ?? get(f, "target")));
+		foreach (string e in new[] { "OnAttackRange", "OnPlayerAttackRange" }) step(e, "Attack", (f, c) => c.ClearChaseTarget());
+		fsm.OnEvent("OutOfAttackRange", f => { if (f.ActiveStateName == "Attack") f.Fsm.Event(get(f, "Opponent") != null ? "SetChase" : "InvalidOpponent"); });
+		fsm.OnEvent("OutOfChaseRange", f => { if (f.ActiveStateName == "Chase") f.Fsm.Event("InvalidOpponent"); });
+		fsm.OnEvent("InvalidOpponent", f => f.FsmVariables.GetFsmGameObject("Opponent").Value = null);
+		foreach (string e in new[] { "InvalidOpponent", "ZeroHP", "ToStun", "ToDisconnected" })
+			fsm.OnEvent(e, f =>
+			{
+				if (e == "InvalidOpponent" && f.ActiveStateName != "Attack" && f.ActiveStateName != "Chase") return;
+				if (e == "InvalidOpponent") f.SetState("Idle");
+				if (uLink.Network.isServer && f.GetComponent<NetInteraction_Chase>() != null) f.GetComponent<NetInteraction_Chase>().ClearChaseTarget();
+			});
+		to("OnNavigationRequestSucceeded", "Idle");
 		to("OnTapSkill", "Skill Anticipation"); to("OnFinishedSkill", "Idle"); to("OnFailSkill", "Idle"); to("OnSkillCancel", "Idle");
-		to("ZeroHP", "Dead"); to("EndDead", "Idle"); to("ToStun", "Stun"); to("FinishStun", "Idle"); to("ToDisconnected", "Disconnected");
+		to("ZeroHP", "Dead"); to("ToStun", "Stun"); to("FinishStun", "Idle"); to("ToDisconnected", "Disconnected");
 		fsm.OnEvent("ZeroHP", f => f.FsmVariables.GetFsmBool("isValid").Value = false);
-		fsm.OnEvent("EndDead", f => f.FsmVariables.GetFsmBool("isValid").Value = true);
+		fsm.OnEvent("ZeroHP", f =>
+		{
+			f.FsmVariables.GetFsmGameObject("Opponent").Value = null;
+			string tag = f.gameObject.tag;
+			f.FsmVariables.GetFsmBool("isDead").Value = tag == "Hero";
+			if (tag == "Tower") f.BroadcastMessage("DestroyTower", SendMessageOptions.DontRequireReceiver);
+			// A dead minion is done once it has left the field (MoveFarAway, 2 s): no wave takes it again.
+			if (tag == "Minion") f.GetComponent<FsmSteps>().Invoke("Leave", 3);
+			if (!uLink.Network.isServer) return;
+			NetAIStats ai = get(f, "statistics").GetComponent<NetAIStats>();
+			if (tag == "Hero") ai.SetDeadHero(f.gameObject);
+			else if (tag == "Minion") ai.SetDeadMinion(f.gameObject);
+			else if (tag == "Tower") ai.SetDeadTower(f.gameObject);
+		});
+		fsm.OnEvent("EndDead", f =>
+		{
+			// On the server a death ends when its own countdown does (another peer's copy may ask a moment early).
+			if (uLink.Network.isServer && f.GetComponent<NetAttributesController>().respawnHero > 0) return;
+			f.SetState("Idle");
+			f.FsmVariables.GetFsmBool("isValid").Value = true;
+			f.FsmVariables.GetFsmBool("isDead").Value = false;
+			if (uLink.Network.isServer && f.gameObject.tag == "Hero") f.SendMessage("RespawnHero");
+		});
 		fsm.OnEvent("FinishAnticipation", f =>
 		{
 			f.SetState("Skill");
@@ -65,6 +118,10 @@ static partial class Match
 		bar.namelLabel = Child(healthBar, "Name", typeof(SpriteText)).GetComponent<SpriteText>();
 		healthBar.AddComponent<UIProgressBar>();
 		Items();
+		// The shot that ranged units and towers fire (their pools copy it).
+		ammunition = Prefab("Ammunition");
+		ammunition.AddComponent<MeshRenderer>();
+		ammunition.AddComponent<NetAmmunition>();
 		blueMinion = Minion("BlueMinion", false); redMinion = Minion("RedMinion", false);
 		blueMinionProxy = Minion("BlueMinionProxy", true); redMinionProxy = Minion("RedMinionProxy", true);
 		for (int i = 0; i < n; i++)
@@ -76,7 +133,7 @@ static partial class Match
 			// The first four heroes are free to play; the others are sold (gold, then crystals).
 			hs.playable = i < 4; hs.gold = i < 4 ? 0 : 5000; hs.crystals = i < 8 ? 0 : 250;
 			hs.hpMax = hs.hpCurrent = 500 + 20 * i; hs.hpMaxIncreasePerLevel = 40; hs.damage = 30; hs.damageIncreasePerLevel = 3;
-			hs.movement = 350; hs.armor = 2; hs.attackRange = 2; hs.viewRange = 8; hs.chaseRange = 10; hs.abilityRegeneration = 1;
+			hs.movement = 350; hs.armor = 2; hs.attackRange = ranged.Contains(type) ? 6 : 2; hs.viewRange = 8; hs.chaseRange = 10; hs.abilityRegeneration = 1;
 			hs.skinAttList = new List<SkinTemplate>();
 			stats.Add(hs);
 			GameObject[] skills = Skills(type);
@@ -86,30 +143,42 @@ static partial class Match
 		}
 	}
 
-	// A lane minion: the server's copy, or the proxy the clients get (MinionProxy takes its side from the initial data).
+	// A lane minion of a side: the server's copy, whose range triggers pick its opponents, or the proxy the clients get
+	// (MinionProxy takes its side from the initial data), whose view range shows it on the minimap.
 	static GameObject Minion(string name, bool proxy)
 	{
+		string side = name.StartsWith("Blue") ? "Blue" : "Red";
 		GameObject g = Prefab(name, null, "Minion");
+		g.layer = LayerMask.NameToLayer(side + "Side");
 		Child(g, "Graphics", typeof(Animation));
-		Child(g, "x_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
+		Child(g, "plane_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
 		Child(g, "SoundEffect", typeof(AudioSource));
 		Child(g, "AttackMinion", typeof(AudioSource));
-		Child(g, "AttackRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
-		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
+		foreach (string range in new[] { "AttackRange", "ViewRange" })
+		{
+			GameObject r = Child(g, range, typeof(SphereCollider));
+			r.layer = LayerMask.NameToLayer("Trigger" + side);
+			r.GetComponent<SphereCollider>().isTrigger = true;
+			if (proxy && range == "ViewRange") r.AddComponent<MinimapController>();
+			else if (!proxy) r.AddComponent<NetTriggerControllers>().range = range == "ViewRange" ? NetTriggerControllers.tipo.View : NetTriggerControllers.tipo.Attack;
+		}
 		Child(g, "target");
 		g.AddComponent<SphereCollider>();
+		g.AddComponent<Rigidbody>().isKinematic = true;
 		g.AddComponent<uLinkNetworkView>();
 		Fsm(g, "Minion");
 		g.AddComponent<NetHealthManager>().healthBarPrefab = healthBar;
 		NetAttributesController nac = g.AddComponent<NetAttributesController>();
 		nac.hpMax = nac.hpCurrent = 300; nac.damage = 10; nac.movement = 200; nac.attackRange = 1.5f; nac.viewRange = 6; nac.chaseRange = 8;
+		nac.hpMaxIncreasePerLevel = 20; nac.damageIncreasePerLevel = 1;
 		nac.cooldownSkills = new float[0]; nac.cooldownToCast = new float[0];
 		nac.heroRenderer = new List<Renderer>();
-		g.AddComponent<NetFSMWrapper>();
+		nac.Wrapper = g.AddComponent<NetFSMWrapper>();
 		g.AddComponent<SteeringAgentComponent>();
 		g.AddComponent<PathAgentComponent>();
 		g.AddComponent<NetInteraction_Chase>();
 		g.AddComponent<NetSmoothRigidbody>();
+		g.AddComponent<FsmSteps>();
 		if (proxy) g.AddComponent<MinionProxy>();
 		return g;
 	}
@@ -120,11 +189,17 @@ static partial class Match
 		Child(g, "Graphics", typeof(Animation));
 		Child(g, "x_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
 		Child(g, "SoundEffect", typeof(AudioSource));
+		// The server's attack range picks the opponent (NetTriggerPlayer); on the clients the view range shows the hero on
+		// the minimap.
 		Child(g, "AttackRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
 		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
+		if (role == "Creator") g.transform.Find("AttackRange").gameObject.AddComponent<NetTriggerPlayer>();
+		else g.transform.Find("ViewRange").gameObject.AddComponent<MinimapController>();
 		Child(g, "target");
 		Child(g, "CameraTarget", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraTarget;
 		Art(g, type);
+		// The level-up and altar effects the hero's own scripts switch on.
+		foreach (string fx in new[] { "levelup", "altarEffect" }) Effect(Child(g.transform.Find("Graphics").gameObject, fx));
 		Child(g, "Head", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.head;
 		Child(g, "CameraPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraPivot;
 		Child(g, "OffsetPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.offsetPivot;
@@ -149,11 +224,14 @@ static partial class Match
 		nac.LoadHeroStats();
 		nac.cooldownSkills = new float[4]; nac.cooldownToCast = new float[4];
 		nac.heroRenderer = new List<Renderer>();
-		g.AddComponent<NetFSMWrapper>();
+		nac.isRanged = ranged.Contains(type);
+		nac.lstAmmunition.Add(ammunition.GetComponent<NetAmmunition>());
+		nac.Wrapper = g.AddComponent<NetFSMWrapper>();
 		g.AddComponent<SteeringAgentComponent>();
 		g.AddComponent<PathAgentComponent>();
 		NetInteraction_Chase chase = g.AddComponent<NetInteraction_Chase>();
 		g.AddComponent<NetSmoothRigidbody>();
+		g.AddComponent<FsmSteps>();
 		if (role == "Creator") { PlayerCreator c = g.AddComponent<PlayerCreator>(); c.Fsm = fsm; c.interaction_Chase = chase; }
 		else if (role == "Owner") g.AddComponent<PlayerOwner>().Fsm = fsm;
 		else g.AddComponent<PlayerProxy>().Fsm = fsm;
@@ -197,7 +275,12 @@ static partial class Match
 
 		GameObject ai = Sleeping("AIStats");
 		Child(ai, "Timer", typeof(SpriteText));
-		ai.AddComponent<NetAIStats>();
+		// The experience a kill gives (times the killer's level, NetAIStats.SetBonus).
+		NetAIStats aiStats = ai.AddComponent<NetAIStats>();
+		aiStats.xpPerMinion = 2; aiStats.xpPerTower = 10; aiStats.xpPerHero = 10;
+		// The lanes' minions (the spawner fills the server's).
+		aiStats.blueMinionsInLaneA = new List<NetAttributesController>(); aiStats.blueMinionsInLaneB = new List<NetAttributesController>();
+		aiStats.redMinionsInLaneA = new List<NetAttributesController>(); aiStats.redMinionsInLaneB = new List<NetAttributesController>();
 		Wake(ai, false);
 
 		GameObject init = Sleeping("SceneInitializer");
@@ -224,9 +307,10 @@ static partial class Match
 
 		GameObject input = Sleeping("InputManager");
 		NetInputController nic = input.AddComponent<NetInputController>();
-		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = ~0;
+		// A tap picks units and the ground, not the range triggers around the units.
+		nic.all = ~(1 << LayerMask.NameToLayer("TriggerBlue") | 1 << LayerMask.NameToLayer("TriggerRed")); nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = ~0;
 		// The follow camera's zoom range: above and behind the hero.
-		nic.minHeight = 15; nic.maxHeight = 30; nic.minDistance = 10; nic.maxDistance = 20; nic.currentZoom = 0.5f;
+		nic.minHeight = 20; nic.maxHeight = 40; nic.minDistance = 12; nic.maxDistance = 24; nic.currentZoom = 0.5f;
 		// Its other references are the scene's own objects, which it looks up itself (the follow camera, the HUD camera,
 		// setas) or that the match sets (the heroes, the opponent): no placeholders.
 		Wake(input, false);
@@ -240,7 +324,10 @@ static partial class Match
 		Wake(pause);
 		UIButton pauseButton = GameObject.Find("GUICamera/HUDPanel/PauseButton").GetComponent<UIButton>();
 		pauseButton.scriptWithMethodToInvoke = options; pauseButton.methodToInvoke = "Pause";
-		Menu.Button(pause.transform, "Resume", options, "Resume");
+		// Resume is the pause toggle's second press: it resumes and brings the HUD back.
+		Menu.Button(pause.transform, "Resume", options, "Pause");
+		Menu.Button(pause.transform, "Characters", options, "ShowCharacterStats");
+		PauseCharacter();
 		GameObject.Find("GUICamera/HUDPanel/BtnStore").GetComponent<UIButton>().methodToInvoke = "OpenStore";
 		GameObject store = Sleeping("Store");
 		store.AddComponent<UIPanelManager>();
@@ -290,9 +377,9 @@ static partial class Match
 		}
 		else
 		{
+			// The line being typed, and under it the list of lines the server sent.
 			chat.AddComponent<GUIText>();
-			chat.AddComponent<MessageList>();
-			chat.AddComponent<ChatClient>().messageList = chat.GetComponent<MessageList>();
+			chat.AddComponent<ChatClient>().messageList = Child(chat, "ChatList", typeof(GUIText), typeof(MessageList)).GetComponent<MessageList>();
 			Wake(chat, false);
 			GameObject go = Sleeping("GameClient");
 			go.AddComponent<uLinkNetworkView>();
@@ -301,17 +388,55 @@ static partial class Match
 		}
 	}
 
-	// The map the match scene loads additively (NetSceneInitializer): spawn points, lanes, towers and the nexus of each side.
+	// The pause screen's hero page (PauseCharacterStats): the heroes' stats and their skills' levels and stats, with
+	// buttons to pick a hero (1-3) or a skill (1-4), spend a skill point, and go back to the game stats or the game.
+	static void PauseCharacter()
+	{
+		GameObject page = Sleeping("PauseCharacter").At(0, -2000, 22);
+		PauseCharacterStats pcs = page.AddComponent<PauseCharacterStats>();
+		pcs.heroIcons = new SimpleSprite[3]; pcs.heroBorders = new Transform[3]; pcs.skillIcons = new SimpleSprite[4]; pcs.skillBorders = new Transform[4];
+		// Rows for a skill's stats (five at most in the strings).
+		pcs.heroNextLevelArrows = new Renderer[5]; pcs.skillNextLevelArrows = new Renderer[5];
+		pcs.skillAttributesNames = new SpriteText[5]; pcs.skillLevelCurrentAttributes = new SpriteText[5]; pcs.skillLevelNextAttributes = new SpriteText[5];
+		pcs.skillLevelUp = Menu.Button(page.transform, "PauseSkillLevelUp", pcs, "IncreaseSkillLevel");
+		pcs.skillLevelUp.gameObject.AddComponent<MeshRenderer>();
+		Menu.Button(page.transform, "PauseStats", pcs, "ShowGameStats");
+		Menu.Button(page.transform, "PauseBack", pcs, "HideCharacterStats");
+		for (int i = 1; i <= 4; i++)
+			foreach (string pick in i < 4 ? new[] { "Hero", "Skill" } : new[] { "Skill" })
+			{
+				EZButtonParameters p = Menu.Button(page.transform, "Pause" + pick + i, null, null).gameObject.AddComponent<EZButtonParameters>();
+				p.Target = page; p.Method = "Select" + pick; p.Parameter = pick == "Hero" ? i - 1 : i;
+			}
+		Wake(page);
+	}
+
+	// The map the match scene loads additively (NetSceneInitializer): its attributes (the red side levels up over time),
+	// spawn points with each side's altar, lanes, towers and the nexus of each side.
 	public static void Map()
 	{
+		new MapsAttributesController { stageName = MapInfoLoader.stageName, unityMap = MapInfoLoader.unityMap,
+			enemyLevelUpTimeSource = 180, enemyLevelUpTimeTower = 120, enemyLevelUpTimeMinion = 60 }.LoadMap();
 		Transform root = Obj("NexusETorres").transform;
 		GameObject ground = Obj("Ground");
 		ground.layer = LayerMask.NameToLayer("Ground");
 		ground.AddComponent<BoxCollider>().size = new Vector3(200, 0.1f, 200);
+		// Spawn points face the other side's base (a hero and the camera behind it start so).
 		for (int i = 1; i <= 3; i++)
 		{
-			Obj("BlueSpawn" + i).At(-40, 0, -40 + 2 * i);
-			Obj("RedSpawn" + i).At(40, 0, 40 - 2 * i);
+			Obj("BlueSpawn" + i).At(-40, 0, -40 + 2 * i).transform.rotation = Quaternion.Euler(0, 45, 0);
+			Obj("RedSpawn" + i).At(40, 0, 40 - 2 * i).transform.rotation = Quaternion.Euler(0, 225, 0);
+		}
+		// The altar heals its side's heroes standing by their spawn points.
+		foreach (string side in new[] { "Blue", "Red" })
+		{
+			GameObject altar = Sleeping(side + "Altar").At(side == "Blue" ? -40 : 40, 0, side == "Blue" ? -36 : 36);
+			SphereCollider area = altar.AddComponent<SphereCollider>();
+			area.isTrigger = true; area.radius = 5;
+			NetAltarRegeneration regeneration = altar.AddComponent<NetAltarRegeneration>();
+			regeneration.altarTeam = side == "Blue" ? NetAltarRegeneration.AltarSide.Blue : NetAltarRegeneration.AltarSide.Red;
+			regeneration.effectFrequency = 1; regeneration.effectHP = 2;
+			Wake(altar, false);
 		}
 		foreach (string lane in new[] { "LaneA", "LaneB" })
 		{
@@ -333,33 +458,94 @@ static partial class Match
 		}
 	}
 
-	// A tower (which shoots through the trigger range of its child) or a side's nexus.
+	// A tower (which shoots through the trigger range of its child: a pool of shots fired from the shooter, a radial
+	// flash; the child's own network view sends the shots to the clients) or a side's nexus.
 	static NetAttributesController Structure(Transform root, string name, string tag, string side, float at)
 	{
 		GameObject g = Sleeping(name, root, tag).At(at, 0, at);
 		g.layer = LayerMask.NameToLayer(side + "Structures");
 		Child(g, "Graphics", typeof(Animation));
-		Child(g, "x_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
+		Child(g, "plane_minimap", typeof(MeshRenderer), typeof(ConstantRotation));
 		g.AddComponent<uLinkNetworkView>();
 		g.AddComponent<BoxCollider>();
 		Fsm(g, "Structure");
 		g.AddComponent<NetHealthManager>().healthBarPrefab = healthBar;
 		NetAttributesController nac = g.AddComponent<NetAttributesController>();
-		nac.hpMax = nac.hpCurrent = tag == "Tower" ? 1500 : 3000;
+		nac.hpMax = nac.hpCurrent = tag == "Tower" ? 1500 : 1200;
 		nac.damage = tag == "Tower" ? 40 : 0;
+		if (tag == "Tower") { nac.hpMaxIncreasePerLevel = 100; nac.damageIncreasePerLevel = 4; }
 		nac.heroRenderer = new List<Renderer>();
 		nac.cooldownSkills = new float[0]; nac.cooldownToCast = new float[0];
+		nac.Wrapper = g.AddComponent<NetFSMWrapper>();
 		if (tag == "Tower")
 		{
-			GameObject range = Child(g, "Range", typeof(SphereCollider), typeof(AudioSource));
+			GameObject range = Child(g, name + "Range", typeof(SphereCollider), typeof(AudioSource), typeof(uLinkNetworkView));
 			range.layer = LayerMask.NameToLayer("Trigger" + side);
 			range.GetComponent<SphereCollider>().isTrigger = true;
 			range.GetComponent<SphereCollider>().radius = 6;
-			range.AddComponent<NetTowerBehaviour>();
+			NetTowerBehaviour tb = range.AddComponent<NetTowerBehaviour>();
+			tb.lstAmmunition.Add(ammunition.GetComponent<NetAmmunition>());
+			tb.Shooter = Child(range, "Shooter").transform;
+			tb.radial = Effect(Child(range, "radial"));
+			// The standing model, and the falling one shown once the tower is destroyed.
+			tb.towerStatic = g.transform.Find("Graphics").gameObject;
+			tb.towerAnim = Effect(Child(range, "destroyed"));
 		}
 		else
 			g.AddComponent<NetNexus>();
 		Wake(g, false);
 		return nac;
+	}
+}
+
+// The steps of a unit's FSM states that last, on the server (whose units the peers follow): Attack hits the opponent
+// once an attack's length (the attack animation's event calls NetAttributesController.Attack); the steering's arrival
+// (OnSteeringRequestSucceeded) ends Move To Target; an idle minion walks on to its lane's next waypoint; a dead minion
+// leaves the scene.
+public class FsmSteps : MonoBehaviour
+{
+	public float attackTime = 1;
+	float wait;
+	PlayMakerFSM fsm;
+	NetAttributesController unit;
+
+	void Start()
+	{
+		fsm = GetComponent<PlayMakerFSM>();
+		unit = GetComponent<NetAttributesController>();
+	}
+
+	void Update()
+	{
+		if (!uLink.Network.isServer || !unit.bAwakened) return;
+		wait -= Time.deltaTime;
+		if (fsm.ActiveStateName == "Attack" && wait <= 0)
+		{
+			wait = attackTime;
+			unit.Attack(0, unit.isRanged);
+		}
+		else if (fsm.ActiveStateName == "Idle" && unit.tag == "Minion" && unit.LaneNumber > 0)
+		{
+			NetLaneWaypointController lane = GameObject.Find(unit.LaneNumber == 1 ? "LaneA" : "LaneB").GetComponent<NetLaneWaypointController>();
+			GameObject[] way = unit.myLayer == LayerMask.NameToLayer("BlueSide") ? lane.blueWaypoints : lane.redWaypoints;
+			Vector3 next = way[unit.laneWayPoint].transform.position;
+			if (Vector3.Distance(transform.position, next) > 0.5f)
+			{
+				unit.target.transform.position = next;
+				fsm.Fsm.Event("Target Set");
+			}
+			else if (unit.laneWayPoint < way.Length - 1)
+				unit.laneWayPoint++;
+		}
+	}
+
+	void Leave()
+	{
+		gameObject.active = false;
+	}
+
+	void OnSteeringRequestSucceeded()
+	{
+		if (uLink.Network.isServer && fsm.ActiveStateName == "Move To Target") unit.Wrapper.NetEvent("OnNavigationRequestSucceeded");
 	}
 }
