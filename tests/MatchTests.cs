@@ -1,7 +1,8 @@
-// The match's own jobs, in this process: on the game server (listening on a free loopback port) damage and death of a
-// unit, minion waves along the lanes, the map's enemy level-up timers, a fallen nexus ending the match, a leaver; on a
-// client the way back to the menu when the match can't be joined; map pings between the server and two client peers;
-// the end of the tutorial match; and the sound options. The scenes hold only what those classes look up.
+// The match's own jobs as the programs run them: the game server's match scene (newServer, with its map) in this
+// process and, where a job needs players, two clients' scenes (newClient) in peers: fighting (a hero's chase and
+// shot, a tower's shot, death, kill credit and respawn), minion waves, level-up, the pause screen, the map's altar,
+// minimap and level-up timers, chat lines, map pings, a nexus destroyed, a leaver, the tutorial's end; the way back to
+// the menu when the match can't be joined; and the sound options.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,7 @@ public class MatchTests : IDisposable
 		uLink.Network.Disconnect();
 		uLobby.Lobby.Disconnect();
 		new MapsAttributesController().LoadMap();
+		LobbyClient.gameServerHostName = string.Empty;
 	}
 
 	static GameObject Obj(string name, Transform parent = null)
@@ -33,203 +35,376 @@ public class MatchTests : IDisposable
 		return go;
 	}
 
-	static void Lane(string name, float z)
+	// The game server's match scene as the program loads it, here in no lobby (the test gives what the lobby would).
+	static GameServer Server()
 	{
-		var lane = Obj(name).AddComponent<NetLaneWaypointController>();
-		lane.blueWaypoints = new[] { Obj(name + "B0"), Obj(name + "B1") };
-		lane.redWaypoints = new[] { Obj(name + "R0"), Obj(name + "R1") };
-		for (int i = 0; i < 2; i++)
+		global::Host.Setup();
+		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(6, 0));
+		Application.LoadLevel("newServer");
+		((LobbyGameServer)UnityEngine.Object.FindObjectOfType(typeof(LobbyGameServer))).enabled = false;
+		return (GameServer)UnityEngine.Object.FindObjectOfType(typeof(GameServer));
+	}
+
+	// The match started with no player in it (one counted on each side, so that no side is left empty).
+	static NetAIStats StartedWithoutPlayers(GameServer server)
+	{
+		server.connectedBluePlayers = server.connectedRedPlayers = 1;
+		server.CheckTotalPlayers(0, 0);
+		EngineLoop.Step(110);
+		return (NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats));
+	}
+
+	// This process's copy of a unit, by the start of its name (PaladinCreator, RedTower1, BlueMinion, ...).
+	static NetAttributesController Unit(string name)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(NetAttributesController)).Cast<NetAttributesController>().First(u => u.name.StartsWith(name));
+	}
+
+	// ---- the two players: their client scenes in peers (NetworkTests.Peer), each joined with the side and hero the
+	// lobby hands it, after picking Portuguese; the server is told two players come, and starts when both are in ----
+
+	static void PeerJoin(int port, string name, bool blue, int hero)
+	{
+		EngineLoop.Reset();
+		global::Host.Setup();
+		Application.LoadLevel(Constants.LEVEL_MENU);
+		StringsPT.LoadLanguage();
+		EngineLoop.Step();
+		LobbyClient.gameServerHostName = "127.0.0.1";
+		LobbyClient.gameServerPort = port;
+		LobbyClient.playerName = name;
+		LobbyClient.team = blue ? LobbyClient.TeamMember.Blue : LobbyClient.TeamMember.Red;
+		LobbyClient.selectedHero = (HeroType)hero;
+		Application.LoadLevel("newClient");
+	}
+	static void PeerStep(int frames) { EngineLoop.Step(frames); }
+	static void PeerType(string line) { global::Host.Type(line); }
+	static string PeerShow() { return Commands.Show(); }
+	static bool PeerMinimapShows(string hero) { return Unit(hero).transform.Find("x_minimap").renderer.enabled; }
+
+	sealed class Game : IDisposable
+	{
+		public readonly GameServer server = Server();
+		public readonly NetworkTests.Peer alice = new NetworkTests.Peer(typeof(MatchTests)), bob = new NetworkTests.Peer(typeof(MatchTests));
+
+		public Game(HeroType aliceHero = HeroType.Paladin)
 		{
-			lane.blueWaypoints[i].transform.position = new Vector3(-10 + 5 * i, 0, z);
-			lane.redWaypoints[i].transform.position = new Vector3(10 - 5 * i, 0, z);
+			server.SetTotalPlayers(2, 1000, 1000);
+			alice.Call("PeerJoin", uLink.Network.listenPort, "Alice", true, (int)aliceHero);
+			bob.Call("PeerJoin", uLink.Network.listenPort, "Bob", false, (int)HeroType.Orc);
+			Assert.True(Run(() => Show(alice).Contains("Timer: @00:01") && Show(bob).Contains("Timer: @00:01"), 1000), Show(alice));
+		}
+
+		public static string Show(NetworkTests.Peer p) { return (string)p.Call("PeerShow"); }
+		public void Type(NetworkTests.Peer p, params string[] lines) { foreach (string l in lines) p.Call("PeerType", l); }
+
+		// Runs the server and both clients a frame at a time until done (asked every few frames).
+		public bool Run(Func<bool> done, int frames, int every = 10)
+		{
+			for (int i = 0; i < frames; i++)
+			{
+				if (i % every == 0 && done()) return true;
+				EngineLoop.Step();
+				alice.Call("PeerStep", 1);
+				bob.Call("PeerStep", 1);
+			}
+			return done();
+		}
+
+		// Puts a hero somewhere on the server (the peers follow), and lets the cameras catch up.
+		public NetAttributesController Put(string hero, float x, float z)
+		{
+			NetAttributesController unit = Unit(hero);
+			unit.transform.position = new Vector3(x, 0, z);
+			Run(() => false, 100);
+			return unit;
+		}
+
+		public void Dispose()
+		{
+			alice.Call("PeerLeave");
+			bob.Call("PeerLeave");
 		}
 	}
 
-	// The server's match scene as far as these jobs look it up; its initializer loads the map "server" additively and
-	// wakes the units present one frame later.
-	static void MatchScene()
+	[Fact]
+	public void ATappedEnemyHeroIsChasedAndShotTillItDiesForItsKillerAndComesBackAtItsSpawnPoint()
 	{
-		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(6, 0));
-		var cam = Obj("Main Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		Obj("GUICamera").AddComponent<Camera>();
-		Obj("Targets");
-		Obj("AIStats").AddComponent<NetAIStats>();
-		Lane("LaneA", 0);
-		Lane("LaneB", 20);
-		Obj("PostMatch").AddComponent<PostMatchMP>();
-		Obj("Audio").AddComponent<AudioManager>();
-		Obj("Analytics").AddComponent<Analytics>();
-		EngineLoop.RegisterScene("server", () => { });
-		Obj("SpawnController").AddComponent<NetSpawnMinion>();
-		var label = Obj("FeedbackMessages").AddComponent<SpriteText>();
-		Obj("SceneInitializer").AddComponent<NetSceneInitializer>().feedbackMessagesLabel = label;
+		using (var game = new Game(HeroType.Phoenix))
+		{
+			NetAttributesController alice = game.Put("PhoenixCreator", 0, 0), bob = game.Put("OrcCreator", 10, 10);
+			bob.SetCurrentHealth(-420, -1, true, true);
+			float orbs = alice.currOrbs;
+			game.Type(game.alice, "tap 10 10");
+
+			// Alice runs into range and shoots: each shot flies to Bob and takes her damage less his armor.
+			Assert.True(game.Run(() => Commands.Show().Contains("shot at"), 200, 1));
+			Assert.Equal("Attack", alice.behavior.ActiveStateName);
+			Assert.True(Vector3.Distance(alice.transform.position, bob.transform.position) < 7);
+			Assert.True(game.Run(() => bob.hpCurrent < 80, 100));
+			Assert.Equal(80 - 28, bob.hpCurrent);
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("hero OrcProxy(Clone) Bob RedSide hp 52/500")
+				&& Game.Show(game.bob).Contains("HeroHUDHP: 52/500"), 40));
+
+			// Bob falls: the kill is Alice's, with its experience and orbs; Bob comes back at his spawn point.
+			Assert.True(game.Run(() => bob.isDead, 200));
+			Assert.Equal("Dead", bob.behavior.ActiveStateName);
+			Assert.Equal(1, PostMatchMP.instance.kills[alice.matchIndex]);
+			Assert.Equal(1, PostMatchMP.instance.deaths[bob.matchIndex]);
+			Assert.True(alice.xpCurrent >= 70);
+			Assert.Equal(orbs + 3, alice.currOrbs, 0);
+			Assert.True(game.Run(() => Game.Show(game.bob).Contains("hero OrcOwner(Clone) Bob RedSide hp 500/500 level 1 at (40.0, 0.0, 38.0)"), 700));
+			Assert.Equal(new Vector3(40, 0, 38), bob.transform.position);
+			Assert.Equal("Idle", bob.behavior.ActiveStateName);
+		}
 	}
 
-	// A unit as its prefab holds it: network view, FSM, health bar, attributes. A prefab is registered before its
-	// components are added, so nothing wakes on it.
-	static NetAttributesController Unit(string name, string tag, string layer, int hp, bool prefab = false)
+	[Fact]
+	public void ATowerShootsAnEnemyHeroInItsRange()
 	{
-		var go = Obj(name);
-		if (prefab)
-			Resources.Register(name, go);
-		go.tag = tag;
-		go.layer = LayerMask.NameToLayer(layer);
-		var graphics = Obj("Graphics", go.transform);
-		var sound = Obj("SoundEffect", go.transform);
-		var map = Obj("x_minimap", go.transform);
-		var target = Obj("target", go.transform);
-		var bar = Obj("HealthBar", go.transform);
-		graphics.AddComponent<Animation>();
-		sound.AddComponent<AudioSource>();
-		map.AddComponent<MeshRenderer>();
-		bar.AddComponent<MeshRenderer>();
-		bar.AddComponent<NetHealthBar>();
-		go.AddComponent<uLinkNetworkView>();
-		go.AddComponent<PlayMakerFSM>();
-		var health = go.AddComponent<NetHealthManager>();
-		health.healthBar = bar.AddComponent<UIProgressBar>();
-		health.mapX = map.transform;
-		health.barRenderer = new Renderer[] { bar.renderer };
-		var unit = go.AddComponent<NetAttributesController>();
-		unit.hpMax = hp;
-		unit.target = target;
-		return unit;
+		using (var game = new Game())
+		{
+			NetAttributesController alice = Unit("PaladinCreator");
+			alice.transform.position = new Vector3(27, 0, 27);
+			Assert.True(game.Run(() => alice.hpCurrent < 520, 100, 1));
+			Assert.Equal(520 - 38, alice.hpCurrent); // the tower's 40 less her armor
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("shot at"), 100, 1));
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDHP: 406/520"), 100));
+		}
 	}
+
+	[Fact]
+	public void ExperienceOverTimeLevelsAHeroUpOnItsHudAndItsPausePageAndGoesOn()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = Unit("PaladinCreator");
+			alice.xpCurrent = alice.xpNextLevel - 1;
+			((NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats))).matchTimer = 60; // 2 xp a second from the first minute on
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroLevel: Nv.2"), 100));
+			Assert.Equal(2, alice.levelCurrent);
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDXP: 3/260"), 100));
+			game.Type(game.alice, "press PauseButton", "press Characters");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("PauseCharacter/heroLevelCurrent: Nível 2"), 10));
+			Assert.Contains("PauseCharacter/heroLevelCurrentHealth: 560", Game.Show(game.alice));
+		}
+	}
+
+	[Fact]
+	public void ThePauseScreenHidesTheHudAndResumeBringsItBack()
+	{
+		using (var game = new Game())
+		{
+			game.Type(game.alice, "press PauseButton");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("Pause/minionsKilled"), 10));
+			Assert.DoesNotContain("HeroHUDName", Game.Show(game.alice));
+			game.Type(game.alice, "press Resume");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDName: PALADIN"), 10));
+			Assert.Contains("PauseButton", Game.Show(game.alice));
+			Assert.DoesNotContain("Pause/minionsKilled", Game.Show(game.alice));
+		}
+	}
+
+	[Fact]
+	public void TheServersChatLinesShowInTheChatList()
+	{
+		using (var game = new Game())
+		{
+			Assert.Matches("guitext Chat/ChatList: .*Alice has joined", Game.Show(game.alice));
+			Assert.Matches("guitext Chat/ChatList: .*Bob has joined", Game.Show(game.bob));
+		}
+	}
+
+	[Fact]
+	public void TheAltarHealsItsSideAndTheMinimapShowsEnemiesOnlyInSight()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = Unit("PaladinCreator");
+			alice.SetCurrentHealth(-300, -1, true, true);
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDHP: 240/520"), 100)); // twice 2% of her hp a second
+			Assert.True((bool)game.alice.Call("PeerMinimapShows", "PaladinOwner"));
+			Assert.False((bool)game.alice.Call("PeerMinimapShows", "OrcProxy"));
+			game.Put("OrcCreator", -38, -34);
+			Assert.True((bool)game.alice.Call("PeerMinimapShows", "OrcProxy"));
+		}
+	}
+
+	[Fact]
+	public void ANexusDestroyedByAttacksEndsTheMatchForBothSidesWithItsTally()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController nexus = Unit("RedNexus");
+			nexus.SetCurrentHealth(-(nexus.hpCurrent - 60), -1, true, true);
+			game.Put("PaladinCreator", 43.5f, 43.5f); // idle by the nexus: she hits it
+			Assert.True(game.Run(() => PostMatchMP.instance.MatchEnded(), 200));
+			Assert.True(PostMatchMP.instance.blueWon);
+			Assert.Equal(0, nexus.hpCurrent);
+			Assert.Contains("_#$POST$#_BlueSide_###_1\n0_###_0", game.server.Match_Info);
+			PostMatchMP.instance.AddKill(3, 0);
+			Assert.Equal(1, PostMatchMP.instance.kills[0]); // nothing counts once the match is over
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("scene MainMenu_02") && Game.Show(game.bob).Contains("scene MainMenu_02"), 600));
+		}
+	}
+
+	[Fact]
+	public void ALeaverIsCountedAndASideLeftEmptyLosesItsNexus()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController bob = Unit("OrcCreator");
+			game.bob.Call("PeerLeave");
+			Assert.True(game.Run(() => PostMatchMP.instance.MatchEnded(), 100));
+			Assert.Equal(NetAttributesController.Connection_Status.LOST_CONNECTION, bob.connection_status);
+			Assert.Equal(0, game.server.connectedRedPlayers);
+			Assert.True(PostMatchMP.instance.blueWon);
+			Assert.Equal(0, Unit("RedNexus").hpCurrent);
+
+			// After the end of the match a player leaving is no leaver.
+			game.alice.Call("PeerLeave");
+			game.Run(() => false, 100);
+			Assert.Equal(1, game.server.connectedBluePlayers);
+		}
+	}
+
+	// The markers shown: slot and the hero followed, or the point on the map.
+	static string PeerPings()
+	{
+		var shown = new List<string>();
+		foreach (PingManager m in UnityEngine.Object.FindObjectsOfType(typeof(PingManager)))
+			for (int i = 0; i < m.pingObjects.Length; i++)
+			{
+				Transform t = m.pingObjects[i].transform;
+				if (m.pingObjects[i].target_3D.renderer.enabled && m.pingObjects[i].target_mini_map.renderer.enabled)
+					shown.Add(i + ":" + (t.parent != null && t.parent.GetComponent<NetAttributesController>() != null ? t.parent.name : Mathf.RoundToInt(t.position.x) + "," + Mathf.RoundToInt(t.position.z)));
+			}
+		return string.Join(" ", shown);
+	}
+	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
+
+	[Fact]
+	public void AMapPingSnapsToANearbyHeroOrStructureAndShowsToTheSameTeamOnly()
+	{
+		using (var game = new Game())
+		{
+			game.Put("OrcCreator", -30, -20);
+			Func<NetworkTests.Peer, string> pings = p => (string)p.Call("PeerPings");
+			game.Type(game.alice, "press PingButton", "tap -34 -30"); // no unit there: the point itself
+			Assert.True(game.Run(() => pings(game.alice) != "", 20, 1));
+			Assert.Equal("0:-34,-30", pings(game.alice));
+			game.Type(game.alice, "press PingButton", "tap -30 -20"); // the red hero: the marker follows it
+			Assert.True(game.Run(() => pings(game.alice) == "0:OrcProxy(Clone)", 20, 1));
+			Assert.Equal("", pings(game.bob)); // the other team sees none of them
+			game.Type(game.bob, "press PingButton", "tap -30 -30"); // the blue tower: its own place
+			Assert.True(game.Run(() => pings(game.bob) != "", 20, 1));
+			Assert.Equal("3:-30,-30", pings(game.bob));
+			Assert.Equal("0:OrcProxy(Clone)", pings(game.alice));
+
+			game.Run(() => false, 250); // the hero ping lasts 10 s
+			Assert.Equal("0:OrcProxy(Clone)", pings(game.alice));
+			game.Run(() => false, 260);
+			Assert.Equal("", pings(game.alice));
+		}
+	}
+
+	// ---- the server's scene alone ----
 
 	[Fact]
 	public void ArmorSoftensDamageAndADeathIsCreditedToTheKiller()
 	{
-		MatchScene();
-		var minion = Unit("Minion1", "Minion", "RedSide", 50);
+		StartedWithoutPlayers(Server());
+		var minion = Unit("RedMinion");
 		minion.armor = 3;
-		minion.AwakeCharacter();
-		Assert.Equal(50, minion.hpCurrent);
+		Assert.Equal(300, minion.hpCurrent);
 
 		minion.SetCurrentHealth(-10, 2, false, false);
-		Assert.Equal(43, minion.hpCurrent);
+		Assert.Equal(293, minion.hpCurrent);
 		minion.SetCurrentHealth(-2, 2, false, false); // armour never takes a hit below 1
-		Assert.Equal(42, minion.hpCurrent);
+		Assert.Equal(292, minion.hpCurrent);
 		minion.SetCurrentHealth(-10, 2, true, false);
-		Assert.Equal(32, minion.hpCurrent);
+		Assert.Equal(282, minion.hpCurrent);
 		minion.SetCurrentHealth(100, -1, false, false);
-		Assert.Equal(50, minion.hpCurrent);
+		Assert.Equal(300, minion.hpCurrent);
 		minion.isInvincible = true;
 		minion.SetCurrentHealth(-20, 2, true, false);
-		Assert.Equal(50, minion.hpCurrent);
+		Assert.Equal(300, minion.hpCurrent);
 
-		minion.SetCurrentHealth(-80, 2, true, true);
+		minion.SetCurrentHealth(-400, 2, true, true);
 		Assert.Equal(0, minion.hpCurrent);
 		Assert.True(minion.isDead);
+		Assert.Equal("Dead", minion.behavior.ActiveStateName);
+		Assert.Equal(LayerMask.NameToLayer("Morto"), minion.gameObject.layer);
 		Assert.Equal(1, PostMatchMP.instance.kills[2]);
 		EngineLoop.Step(110);
-		Assert.Equal(-6000f, minion.transform.position.x); // a dead minion leaves the field after 2 s
+		Assert.True(minion.transform.position.magnitude > 5000); // a dead minion leaves the field after 2 s, the scene after 3
+		EngineLoop.Step(50);
+		Assert.False(minion.gameObject.active);
 	}
 
 	[Fact]
-	public void MinionWavesWalkBothLanesUpToTheLaneCap()
+	public void MinionWavesWalkTheirLanesUpToTheLaneCapAndFightTheOtherSide()
 	{
-		MatchScene();
+		GameServer server = Server();
 		var spawner = (NetSpawnMinion)UnityEngine.Object.FindObjectOfType(typeof(NetSpawnMinion));
 		EngineLoop.Step(3);
 		Assert.Equal(6, spawner.maxMinions); // half the scene's 12 minions a team
-		spawner.blueMinion = Unit("BlueMinion", "Minion", "BlueSide", 30, true).gameObject;
-		spawner.redMinion = Unit("RedMinion", "Minion", "RedSide", 30, true).gameObject;
 		spawner.waveInterval = 1f;
-		spawner.minionsPerWave = 3;
 		spawner.maxMinions = 4;
-		var stats = (NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats));
+		NetAIStats stats = StartedWithoutPlayers(server);
 
-		spawner.OnStartMatch();
-		EngineLoop.Step();
-		Assert.Equal(3, stats.blueMinionsInLaneA.Count);
-		Assert.Equal(3, stats.redMinionsInLaneB.Count);
+		var lane = GameObject.Find("LaneA").GetComponent<NetLaneWaypointController>();
 		var first = stats.blueMinionsInLaneA[0];
 		Assert.Equal(1, first.LaneNumber);
-		Assert.Equal(LayerMask.NameToLayer("BlueSide"), first.myLayer);
-		Assert.Equal(new Vector3(-10, 0, 0), first.transform.position);
-		Assert.Equal(new Vector3(-10, 0, 0), first.target.transform.position);
-		Assert.Equal(LayerMask.NameToLayer("RedSide"), stats.redMinionsInLaneA[0].myLayer);
-		Assert.Equal(new Vector3(10, 0, 20), stats.redMinionsInLaneB[0].target.transform.position);
-
+		Assert.Equal(LayerMask.NameToLayer("BlueSide"), first.gameObject.layer);
+		Assert.Equal(LayerMask.NameToLayer("RedSide"), stats.redMinionsInLaneA[0].gameObject.layer);
+		Assert.Equal(1, first.laneWayPoint); // on its way from the first waypoint to the next
+		Assert.True(Vector3.Distance(first.transform.position, lane.blueWaypoints[1].transform.position)
+			< Vector3.Distance(lane.blueWaypoints[0].transform.position, lane.blueWaypoints[1].transform.position));
 		EngineLoop.Step(50);
 		Assert.Equal(4, stats.blueMinionsInLaneA.Count);
-		stats.blueMinionsInLaneA[0].SetCurrentHealth(-100, -1, true, true);
+		Assert.Equal(4, stats.redMinionsInLaneB.Count);
+		first.SetCurrentHealth(-1000, -1, true, true);
 		EngineLoop.Step(50);
 		Assert.Equal(4, stats.blueMinionsInLaneA.Count);
 		Assert.DoesNotContain(first, stats.blueMinionsInLaneA);
+
+		// The two sides' minions meet half way and fight.
+		Func<List<NetAttributesController>, bool> hurt = l => l.Any(m => !m.isDead && m.hpCurrent < m.hpMax
+			&& Vector3.Distance(m.transform.position, lane.blueWaypoints[1].transform.position) < 8);
+		Assert.True(EngineLoop.RunUntil(() => hurt(stats.blueMinionsInLaneA) && hurt(stats.redMinionsInLaneA), 1500));
 	}
 
 	[Fact]
-	public void AFallenNexusEndsTheMatchForTheOtherSide()
+	public void TheMapsTimersLevelUpTheRedSideUntilTheMatchIsOver()
 	{
-		MatchScene();
-		var server = Obj("server").AddComponent<GameServer>();
-		server.SetMatchStart("start");
-		var nexus = Unit("RedNexus", "Nexus", "RedStructures", 100);
-		nexus.gameObject.AddComponent<NetNexus>();
-		EngineLoop.Step(5);
-		Assert.True(nexus.bAwakened);
-		Assert.False(PostMatchMP.instance.MatchEnded());
-
-		nexus.SetCurrentHealth(-60, 4, true, false);
-		EngineLoop.Step(5);
-		Assert.False(PostMatchMP.instance.MatchEnded());
-		nexus.SetCurrentHealth(-60, 4, true, false);
-		EngineLoop.Step(5);
-		Assert.True(PostMatchMP.instance.MatchEnded());
-		Assert.True(PostMatchMP.instance.blueWon);
-		Assert.True(NetSceneInitializer.instance.matchOver);
-		Assert.StartsWith("start_#$POST$#_BlueSide_###_0\n0_###_0\n0_###_0\n0_###_0\n0_###_1\n0", server.Match_Info);
-		var analytics = (Analytics)UnityEngine.Object.FindObjectOfType(typeof(Analytics));
-		Assert.Equal(SaveKey.FLURRY_TIME, analytics.events.Single().Key); // a blue win is recorded here, sent nowhere
-
-		nexus.SetCurrentHealth(100, -1, true, true);
-		PostMatchMP.instance.AddKill(0, 4);
-		Assert.Equal(1, PostMatchMP.instance.kills[4]); // nothing counts once the match is over
-	}
-
-	[Fact]
-	public void ALeaverIsCountedAndATeamLeftEmptyLosesItsNexus()
-	{
-		MatchScene();
-		var gameServer = Obj("server").AddComponent<GameServer>();
-		var blueNexus = Unit("BlueNexus", "Nexus", "BlueStructures", 100);
-		blueNexus.gameObject.AddComponent<NetNexus>();
-		var redNexus = Unit("RedNexus", "Nexus", "RedStructures", 100);
-		redNexus.gameObject.AddComponent<NetNexus>();
-		var heroPrefab = Unit("Hero", "Hero", "BlueSide", 200, true).gameObject;
+		Server();
 		EngineLoop.Step(3);
-		Assert.True(blueNexus.bAwakened);
-		Assert.Same(blueNexus.GetComponent<NetNexus>(), NetSceneInitializer.instance.blueNexus);
+		Assert.NotEqual(0f, MapInfoLoader.enemyLevelUpTimeTower); // the map's own timers
+		var tower = Unit("RedTower1");
+		new MapsAttributesController { id = 3, enemyLevelUpTimeTower = 1f }.LoadMap();
+		Assert.Equal(1, tower.levelCurrent);
+		EngineLoop.Step(50);
+		Assert.Equal(2, tower.levelCurrent);
+		Assert.Equal(1600, tower.hpMax);
+		Assert.Equal(1, Unit("BlueTower1").levelCurrent);
+		NetSceneInitializer.instance.OnMatchOver();
+		EngineLoop.Step(60);
+		Assert.Equal(2, tower.levelCurrent);
+	}
 
-		// Two players' heroes, as GameServer spawns them: the blue one owned by player 1, the red one by player 2.
-		var stats = (NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats));
-		var blue = uLink.Network.Instantiate(new uLink.NetworkPlayer(1), heroPrefab, heroPrefab, heroPrefab, Vector3.zero, Quaternion.identity, 0)
-			.GetComponent<NetAttributesController>();
-		var red = uLink.Network.Instantiate(new uLink.NetworkPlayer(2), heroPrefab, heroPrefab, heroPrefab, Vector3.zero, Quaternion.identity, 0)
-			.GetComponent<NetAttributesController>();
-		red.gameObject.layer = LayerMask.NameToLayer("RedSide");
-		blue.myLayer = blue.gameObject.layer;
-		red.myLayer = red.gameObject.layer;
-		stats.SetHero(blue);
-		stats.SetHero(red);
-		Assert.Equal(0, blue.matchIndex);
-		Assert.Equal(3, red.matchIndex);
-		gameServer.connectedBluePlayers = 1;
-		gameServer.connectedRedPlayers = 1;
+	[Fact]
+	public void InTheTutorialAFallenNexusEndsTheTutorialMatch()
+	{
+		Server();
+		var tutorial = Obj("Tutorial").AddComponent<TutorialManager>();
+		EngineLoop.Step(3);
+		new MapsAttributesController { id = 1, primaryObjective = MapInfoLoader.PrimaryObjective.TUTORIAL }.LoadMap();
+		Assert.False(NetSceneInitializer.instance.matchOver);
 
-		gameServer.SendMessage("uLink_OnPlayerDisconnected", new uLink.NetworkPlayer(1));
-		Assert.Equal(NetAttributesController.Connection_Status.LOST_CONNECTION, blue.connection_status);
-		Assert.Equal(0, gameServer.connectedBluePlayers);
-		Assert.True(PostMatchMP.instance.MatchEnded());
-		Assert.False(PostMatchMP.instance.blueWon);
-		Assert.Equal(0, blueNexus.hpCurrent);
-
-		// After the end of the match a player leaving is no leaver.
-		gameServer.SendMessage("uLink_OnPlayerDisconnected", new uLink.NetworkPlayer(2));
-		Assert.Equal(1, gameServer.connectedRedPlayers);
+		NetSceneInitializer.instance.OnDestroyNexus(LayerMask.NameToLayer("RedStructures"));
+		Assert.True(tutorial.finished);
+		Assert.True(NetSceneInitializer.instance.matchOver);
 	}
 
 	[Fact]
@@ -290,25 +465,6 @@ public class MatchTests : IDisposable
 	}
 
 	[Fact]
-	public void TheMapsTimersLevelUpTheRedSideUntilTheMatchIsOver()
-	{
-		MatchScene();
-		var tower = Unit("RedTower", "Tower", "RedStructures", 300);
-		tower.hpMaxIncreasePerLevel = 20;
-		var stats = (NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats));
-		stats.redTowers = new List<NetAttributesController> { tower };
-		new MapsAttributesController { id = 3, enemyLevelUpTimeTower = 1f }.LoadMap();
-		EngineLoop.Step(3);
-		Assert.Equal(1, tower.levelCurrent);
-		EngineLoop.Step(50);
-		Assert.Equal(2, tower.levelCurrent);
-		Assert.Equal(320, tower.hpMax);
-		NetSceneInitializer.instance.OnMatchOver();
-		EngineLoop.Step(60);
-		Assert.Equal(2, tower.levelCurrent);
-	}
-
-	[Fact]
 	public void AClientThatCannotReachTheMatchServerGoesBackToTheMenu()
 	{
 		var socket = new TcpListener(IPAddress.Loopback, 0);
@@ -349,158 +505,5 @@ public class MatchTests : IDisposable
 		Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Menu") != null, 10));
 		Assert.Equal(uLink.NetworkStatus.Disconnected, uLink.Network.status); // it never tried to join
 		Assert.False(KeepOnSceneMultiplayer.instance.GameBackgrounded);
-	}
-
-	// ---- map pings: the server and two client peers (NetworkTests.Peer), blue player 0 and red player 3 ----
-
-	// An object at the end of a slash path, made where missing, with the given components.
-	static GameObject At(string path, params Type[] components)
-	{
-		Transform t = null;
-		foreach (string n in path.Split('/'))
-		{
-			Transform c = t == null ? GameObject.Find(n)?.transform : t.FindChild(n);
-			t = c != null ? c : Obj(n, t).transform;
-		}
-		foreach (Type c in components)
-			t.gameObject.AddComponent(c);
-		return t.gameObject;
-	}
-
-	static NetAttributesController PingTarget(string name, string tag, int matchIndex, float x, float z)
-	{
-		var go = Obj(name);
-		go.tag = tag;
-		go.transform.position = new Vector3(x, 0, z);
-		go.AddComponent<SphereCollider>();
-		var unit = go.AddComponent<NetAttributesController>();
-		unit.matchIndex = matchIndex;
-		return unit;
-	}
-
-	// What server and clients share: the pinging scene object (its view pairs by name) and the units near the pings.
-	static void PingScene()
-	{
-		var pings = Obj("Pings");
-		pings.AddComponent<uLinkNetworkView>();
-		pings.AddComponent<PingManager>().pingObjects = new PingObject[6];
-		PingTarget("Hero0", "Hero", 0, 0, -10);
-		PingTarget("Hero3", "Hero", 3, 10, 0);
-		PingTarget("Tower", "Tower", -2, -10, 0);
-		PingTarget("Grunt", "Minion", -1, 0, 10);
-	}
-
-	// A client: the HUD its input controller looks up, a marker per player slot, its own hero and the other as a proxy.
-	static void PeerPingClient(int port, int matchIndex)
-	{
-		EngineLoop.Reset();
-		PingScene();
-		var manager = (PingManager)UnityEngine.Object.FindObjectOfType(typeof(PingManager));
-		for (int i = 0; i < 6; i++)
-		{
-			var ping = Obj("Ping" + i).AddComponent<PingObject>();
-			ping.target_3D = At("Ping" + i + "/3D", typeof(MeshRenderer)).transform;
-			ping.target_mini_map = At("Ping" + i + "/Minimap", typeof(MeshRenderer)).transform;
-			manager.pingObjects[i] = ping;
-		}
-		At("Main Camera", typeof(Camera)).tag = "MainCamera";
-		At("GUICamera", typeof(Camera));
-		At("AIStats");
-		At("AudioListener");
-		for (int i = 1; i <= 4; i++)
-			At("HUDPanel/Skill0" + i + "Slot/Cooldown", typeof(UIProgressBar));
-		At("HUDPanel/FeedbackDeath_Player", typeof(MeshRenderer));
-		At("HUDPanel/FeedbackNearDeath_Player", typeof(MeshRenderer));
-		for (int i = 1; i <= 3; i++)
-		{
-			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/FeedbackNearDeath", typeof(MeshRenderer));
-			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/BackgroundLevel/HeroLevel", typeof(SpriteText));
-			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/RespawnHero", typeof(SpriteText));
-			At("HUDPanel/HeroSlots/_PlayerSlot" + i + "/RespawnBlackScreen", typeof(MeshRenderer));
-		}
-		var input = Obj("InputManager").AddComponent<NetInputController>();
-		input.heroInfo = GameObject.Find("Hero" + matchIndex).GetComponent<NetAttributesController>();
-		input.SetProxy(GameObject.Find("Hero" + (3 - matchIndex)).GetComponent<NetAttributesController>());
-		uLink.Network.Connect("localhost", port, "");
-	}
-
-	static void PeerPing(float x, float z) { NetInputController.instance.SendMessage("ShowPing", new Vector3(x, 0, z)); }
-	static void PeerStep(int frames) { EngineLoop.Step(frames); }
-	static bool PeerConnected() { return uLink.Network.isClient; }
-	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
-
-	// The markers shown: slot and the hero followed, or the point on the map.
-	static string PeerPings()
-	{
-		var shown = new List<string>();
-		foreach (PingManager m in UnityEngine.Object.FindObjectsOfType(typeof(PingManager)))
-			for (int i = 0; i < m.pingObjects.Length; i++)
-			{
-				Transform t = m.pingObjects[i].transform;
-				if (m.pingObjects[i].target_3D.renderer.enabled && m.pingObjects[i].target_mini_map.renderer.enabled)
-					shown.Add(i + ":" + (t.parent != null ? t.parent.name : t.position.x + "," + t.position.z));
-			}
-		return string.Join(" ", shown);
-	}
-
-	[Fact]
-	public void AMapPingSnapsToANearbyHeroOrStructureAndShowsToTheSameTeamOnly()
-	{
-		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(6, 0));
-		PingScene();
-		var blue = new NetworkTests.Peer(typeof(MatchTests));
-		var red = new NetworkTests.Peer(typeof(MatchTests));
-		blue.Call("PeerPingClient", uLink.Network.listenPort, 0);
-		red.Call("PeerPingClient", uLink.Network.listenPort, 3);
-		Func<Func<bool>, bool> run = done =>
-		{
-			for (int i = 0; i < 300 && !done(); i++)
-			{
-				EngineLoop.Step();
-				blue.Call("PeerStep", 1);
-				red.Call("PeerStep", 1);
-				System.Threading.Thread.Sleep(1);
-			}
-			return done();
-		};
-		Func<NetworkTests.Peer, string> pings = p => (string)p.Call("PeerPings");
-		try
-		{
-			Assert.True(run(() => (bool)blue.Call("PeerConnected") && (bool)red.Call("PeerConnected")));
-
-			blue.Call("PeerPing", 0.5f, 10.5f); // a minion is no ping target: the point itself
-			Assert.True(run(() => pings(blue) != ""));
-			Assert.Equal("0:0.5,10.5", pings(blue));
-			blue.Call("PeerPing", 10.5f, 0.5f); // the red hero: the marker follows it
-			Assert.True(run(() => pings(blue) == "0:Hero3"));
-			Assert.Equal("", pings(red)); // the other team sees none of them
-			red.Call("PeerPing", -9.5f, 0.5f); // the tower: its own place
-			Assert.True(run(() => pings(red) != ""));
-			Assert.Equal("3:-10,0", pings(red));
-
-			blue.Call("PeerStep", 250); // the hero ping lasts 10 s, the plain one before it 4 s
-			Assert.Equal("0:Hero3", pings(blue));
-			blue.Call("PeerStep", 260);
-			Assert.Equal("", pings(blue));
-		}
-		finally
-		{
-			blue.Call("PeerLeave");
-			red.Call("PeerLeave");
-		}
-	}
-
-	[Fact]
-	public void InTheTutorialAFallenNexusEndsTheTutorialMatch()
-	{
-		MatchScene();
-		var tutorial = Obj("Tutorial").AddComponent<TutorialManager>();
-		new MapsAttributesController { id = 1, primaryObjective = MapInfoLoader.PrimaryObjective.TUTORIAL }.LoadMap();
-		EngineLoop.Step(3);
-		Assert.False(NetSceneInitializer.instance.matchOver);
-
-		NetSceneInitializer.instance.OnDestroyNexus(LayerMask.NameToLayer("RedStructures"));
-		Assert.True(tutorial.finished);
-		Assert.True(NetSceneInitializer.instance.matchOver);
 	}
 }

@@ -229,15 +229,24 @@ namespace UnityEngine
 			foreach (var c in Engine.colliders) if (c.Live) live.Add(c);
 			var shapes = new Shape[live.Count];
 			for (int i = 0; i < live.Count; i++) shapes[i] = live[i].GetShape();
+			// Pairs whose boxes meet, found along x (sorted by the boxes' left edge), then taken in the collider order.
+			var boxes = new Bounds[live.Count];
+			var order = new int[live.Count];
+			for (int i = 0; i < live.Count; i++) { boxes[i] = shapes[i].Box; order[i] = i; }
+			Array.Sort(order, (x, y) => boxes[x].min.x.CompareTo(boxes[y].min.x));
+			var near = new List<(int, int)>();
+			for (int p = 0; p < order.Length; p++)
+				for (int q = p + 1; q < order.Length && boxes[order[q]].min.x <= boxes[order[p]].max.x; q++)
+					if (boxes[order[p]].Intersects(boxes[order[q]])) near.Add((Math.Min(order[p], order[q]), Math.Max(order[p], order[q])));
+			near.Sort();
 			var now = new HashSet<(Collider, Collider)>();
-			for (int i = 0; i < live.Count; i++)
-				for (int j = i + 1; j < live.Count; j++)
-				{
-					Collider a = live[i], b = live[j];
-					if (!a.isTrigger && !b.isTrigger && !Moving(a) && !Moving(b)) continue;
-					if (Related(a.go, b.go) || !shapes[i].Overlaps(shapes[j])) continue;
-					now.Add(a.id < b.id ? (a, b) : (b, a));
-				}
+			foreach (var (i, j) in near)
+			{
+				Collider a = live[i], b = live[j];
+				if (!a.isTrigger && !b.isTrigger && !Moving(a) && !Moving(b)) continue;
+				if (Related(a.go, b.go) || !shapes[i].Overlaps(shapes[j])) continue;
+				now.Add(a.id < b.id ? (a, b) : (b, a));
+			}
 			var old = new List<(Collider, Collider)>(pairs);
 			pairs.Clear();
 			foreach (var p in now) pairs.Add(p);
