@@ -107,6 +107,10 @@ static partial class Match
 	public static void Register()
 	{
 		stats.Clear();
+		// The project's layer collision matrix: the units' range triggers meet units, not one another or the ground.
+		foreach (string a in new[] { "TriggerBlue", "TriggerRed" })
+			foreach (string b in new[] { "TriggerBlue", "TriggerRed", "Ground" })
+				Physics.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b));
 		Array types = Enum.GetValues(typeof(HeroType));
 		int n = types.Length - 1;
 		proxies = new GameObject[n]; owners = new GameObject[n]; creators = new GameObject[n];

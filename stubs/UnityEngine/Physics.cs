@@ -2,7 +2,7 @@
 // collider shapes at their world positions, plus trigger/collision messages. Bodies move by their velocity when not
 // kinematic (no gravity, no contact response). Each fixed step, any two enabled colliders on active objects that
 // overlap, one of them a trigger, get OnTriggerEnter/Stay/Exit(Collider other); two solid ones of which one has a
-// non-kinematic Rigidbody get OnCollisionEnter/Stay/Exit(Collision).
+// non-kinematic Rigidbody get OnCollisionEnter/Stay/Exit(Collision); layers set apart by IgnoreLayerCollision never meet.
 using System;
 using System.Collections.Generic;
 
@@ -183,6 +183,16 @@ namespace UnityEngine
 	{
 		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~IgnoreRaycastLayer, AllLayers = -1;
 		internal static readonly HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
+		// The layer collision matrix (a project setting, kept across scenes): pairs of layers that never meet.
+		static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+
+		public static void IgnoreLayerCollision(int layer1, int layer2) => IgnoreLayerCollision(layer1, layer2, true);
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
+		{
+			var k = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
+			if (ignore) ignoredLayers.Add(k); else ignoredLayers.Remove(k);
+		}
+		public static bool GetIgnoreLayerCollision(int layer1, int layer2) => ignoredLayers.Contains((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
 
 		static bool InMask(Collider c, int mask) => (mask & (1 << c.go.layer)) != 0;
 
@@ -237,7 +247,8 @@ namespace UnityEngine
 			var near = new List<(int, int)>();
 			for (int p = 0; p < order.Length; p++)
 				for (int q = p + 1; q < order.Length && boxes[order[q]].min.x <= boxes[order[p]].max.x; q++)
-					if (boxes[order[p]].Intersects(boxes[order[q]])) near.Add((Math.Min(order[p], order[q]), Math.Max(order[p], order[q])));
+					if (boxes[order[p]].Intersects(boxes[order[q]]) && !GetIgnoreLayerCollision(live[order[p]].go.layer, live[order[q]].go.layer))
+						near.Add((Math.Min(order[p], order[q]), Math.Max(order[p], order[q])));
 			near.Sort();
 			var now = new HashSet<(Collider, Collider)>();
 			foreach (var (i, j) in near)
