@@ -145,7 +145,7 @@ static class Build
 	public static GameObject Effect(GameObject g)
 	{
 		foreach (Type t in new[] { typeof(MeshRenderer), typeof(Animation), typeof(ParticleEmitter), typeof(AudioSource), typeof(EffectPlaceholder) })
-			if (g.GetComponent(t) == null) g.AddComponent(t);
+			if (g.GetComponent(t == typeof(MeshRenderer) ? typeof(Renderer) : t) == null) g.AddComponent(t);
 		return g;
 	}
 

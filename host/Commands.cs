@@ -16,6 +16,8 @@ using UnityEngine;
 public static class Commands
 {
 	public static DateTime waitUntil;
+	// Where a press touches the screen: on the UI, which the GUI camera sees there (the match scenes' TouchPad).
+	public static readonly Vector3 uiTouch = new Vector3(8, 8, 0);
 
 	public static void Run(string line)
 	{
@@ -54,10 +56,12 @@ public static class Commands
 
 	static void Press(string name)
 	{
-		UIButton b = Objects<UIButton>().Where(x => x.name == name).OrderBy(x => Visible(x.transform) ? 0 : 1).FirstOrDefault();
+		// One of several buttons of a name: the end of its path (Skill02Slot/LevelUp), or NAME#N, the Nth on screen (Buy#3).
+		int n = name.Contains('#') ? int.Parse(name.Substring(name.IndexOf('#') + 1)) : 1;
+		name = name.Split('#')[0];
+		UIButton b = Objects<UIButton>().Where(x => x.name == name || Path(x.transform).EndsWith("/" + name)).OrderBy(x => Visible(x.transform) ? 0 : 1).Skip(n - 1).FirstOrDefault();
 		if (b == null) { Console.WriteLine("! no button " + name); return; }
-		Vector3 at = Camera.main != null ? Camera.main.WorldToScreenPoint(b.transform.position) : Vector3.zero;
-		Touch(at);
+		Touch(uiTouch);
 		if (!Visible(b.transform) || !b.Press()) Console.WriteLine("! button " + name + " is not on screen");
 	}
 
@@ -139,7 +143,9 @@ public static class Commands
 		foreach (NetAttributesController a in Objects<NetAttributesController>())
 			if (a.gameObject.tag == "Minion") minions++;
 			else if (a.gameObject.tag == "Hero")
-				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position);
+				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position
+					+ (a.behavior != null ? " state " + a.behavior.ActiveStateName : "") + (a.hpMaxBuff != 0 ? " hp buff " + a.hpMaxBuff : "") + (a.isInvincible ? " invincible" : "") + (a.isInvisible ? " invisible" : "")
+					+ string.Concat(a.listBuffAttributes.Select(x => " " + x.buffType + " " + x.buffValue)));
 			else
 				s.AppendLine(a.gameObject.tag.ToLower() + " " + a.name + " hp " + a.hpCurrent + "/" + a.hpMax);
 		if (minions > 0) s.AppendLine("minions " + minions);

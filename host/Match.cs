@@ -35,18 +35,38 @@ static partial class Match
 		fsm.SetState("Idle");
 		fsm.FsmVariables.GetFsmBool("isValid").Value = true;
 		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => f.SetState(state));
-		to("Target Set", "Move To Target"); to("SetChase", "Move To Target"); to("OnNavigationRequestSucceeded", "Idle");
+		// A target or chase set while a skill is aimed or cast leaves the skill be (PlayerCreator.SetChase spares Skill too).
+		foreach (string e in new[] { "Target Set", "SetChase" }) fsm.OnEvent(e, f => { if (!f.ActiveStateName.StartsWith("Skill")) f.SetState("Move To Target"); });
+		to("OnNavigationRequestSucceeded", "Idle");
 		to("OnTapSkill", "Skill Anticipation"); to("OnFinishedSkill", "Idle"); to("OnFailSkill", "Idle"); to("OnSkillCancel", "Idle");
-		to("ZeroHP", "Dead"); to("EndDead", "Idle"); to("ToStun", "Stun"); to("FinishStun", "Idle"); to("ToDisconnected", "Disconnected");
+		to("ZeroHP", "Dead"); to("EndDead", "Idle"); to("FinishStun", "Idle"); to("ToDisconnected", "Disconnected");
 		fsm.OnEvent("ZeroHP", f => f.FsmVariables.GetFsmBool("isValid").Value = false);
 		fsm.OnEvent("EndDead", f => f.FsmVariables.GetFsmBool("isValid").Value = true);
+		// A stun lasts the stunTime its cause sets, timed on the server, which tells every peer its start and end.
+		fsm.OnEvent("ToStun", f =>
+		{
+			if (f.ActiveStateName == "Stun") return;
+			f.SetState("Stun");
+			if (uLink.Network.isServer) { f.GetComponent<NetFSMWrapper>().NetEvent("ToStun"); f.StartCoroutine(Stunned(f)); }
+		});
+		// A skill aimed out of reach: the hero goes to its target, and in reach casts it on every peer.
+		to("OutOfSkillRange", "ChaseSkill");
+		fsm.OnEvent("OutOfSkillRange", f => { if (uLink.Network.isServer) f.GetComponent<NetInteraction_Chase>().SetChaseTarget(f.FsmVariables.GetFsmGameObject("target").Value); });
+		fsm.OnEvent("OnSkillRange", f => f.GetComponent<NetFSMWrapper>().NetEvent("FinishAnticipation"));
 		fsm.OnEvent("FinishAnticipation", f =>
 		{
+			// Told again through NetFSMWrapper (RPC to all, the server too): a skill already cast takes it once.
+			if (f.ActiveStateName == "Skill") return;
 			f.SetState("Skill");
 			GameObject skill = f.FsmVariables.GetFsmGameObject("currentSkill").Value;
 			if (skill != null) skill.SendMessage("ActivateSkill", f.FsmVariables.GetFsmInt("indexSkill").Value, SendMessageOptions.DontRequireReceiver);
 		});
 		return fsm;
+	}
+	static System.Collections.IEnumerator Stunned(PlayMakerFSM fsm)
+	{
+		yield return new WaitForSeconds(fsm.FsmVariables.GetFsmFloat("stunTime").Value);
+		fsm.GetComponent<NetFSMWrapper>().NetEvent("FinishStun");
 	}
 	static GameObject healthBar;
 	public static readonly List<HeroStats> stats = new List<HeroStats>();
@@ -98,6 +118,8 @@ static partial class Match
 		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
 		Child(g, "target");
 		g.AddComponent<SphereCollider>();
+		g.AddComponent<Rigidbody>().isKinematic = true; // a body skills push and pull, as a hero's
+		g.GetComponent<Rigidbody>().drag = 10;
 		g.AddComponent<uLinkNetworkView>();
 		Fsm(g, "Minion");
 		g.AddComponent<NetHealthManager>().healthBarPrefab = healthBar;
@@ -124,7 +146,7 @@ static partial class Match
 		Child(g, "ViewRange", typeof(SphereCollider)).GetComponent<SphereCollider>().isTrigger = true;
 		Child(g, "target");
 		Child(g, "CameraTarget", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraTarget;
-		Art(g, type);
+		HeroArt(g, type, skills);
 		Child(g, "Head", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.head;
 		Child(g, "CameraPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.cameraPivot;
 		Child(g, "OffsetPivot", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.offsetPivot;
@@ -135,6 +157,7 @@ static partial class Match
 				Child(feedback, "Selection" + side + of, typeof(MeshRenderer));
 		g.AddComponent<SphereCollider>();
 		g.AddComponent<Rigidbody>().isKinematic = true;
+		g.GetComponent<Rigidbody>().drag = 10; // a hero a skill pushes or pulls comes to rest
 		g.AddComponent<AudioSource>();
 		g.AddComponent<uLinkNetworkView>();
 		PlayMakerFSM fsm = Fsm(g, "Player");
@@ -173,7 +196,7 @@ static partial class Match
 			"GUICamera/HUDPanel/HeroSlots/_PlayerSlot{1-3}/RespawnBlackScreen:MeshRenderer",
 			"GUICamera/HUDPanel/FeedbackDeath_Player:MeshRenderer", "GUICamera/HUDPanel/FeedbackNearDeath_Player:MeshRenderer",
 			"GUICamera/HUDPanel/Skill0{1-4}Slot:UIButton,EZButtonParameters", "GUICamera/HUDPanel/Skill0{1-4}Slot/Cooldown:UIProgressBar",
-			"GUICamera/HUDPanel/Skill0{1-4}Slot/LevelUp:UIButton", "GUICamera/HUDPanel/Skill0{1-4}Slot/SkillLevelBar:UIProgressBar",
+			"GUICamera/HUDPanel/Skill0{1-4}Slot/LevelUp:UIButton,EZButtonParameters", "GUICamera/HUDPanel/Skill0{1-4}Slot/SkillLevelBar:UIProgressBar",
 			"GUICamera/HUDPanel/Skill0{1-4}Slot/Icon:SimpleSprite", "GUICamera/HUDPanel/Skill0{1-4}Slot/Cancel:MeshRenderer",
 			"GUICamera/HUDPanel/Item0{1-5}Slot:UIButton,EZButtonParameters", "GUICamera/HUDPanel/Item0{1-5}Slot/Cooldown:UIProgressBar",
 			"GUICamera/HUDPanel/Item0{1-5}Slot/Icon:SimpleSprite", "GUICamera/HUDPanel/Item0{1-5}Slot/Cancel:MeshRenderer",
@@ -185,8 +208,14 @@ static partial class Match
 		for (int i = 1; i <= 5; i++)
 		{
 			if (i <= 4) { EZButtonParameters p = GameObject.Find("Skill0" + i + "Slot").GetComponent<EZButtonParameters>(); p.Method = "UseSkill"; p.Parameter = i; }
+			// A slot's level-up button spends a skill point on it: IncreaseSkillLevel(1-4) (its target is set below).
+			if (i <= 4) { EZButtonParameters p = GameObject.Find("Skill0" + i + "Slot/LevelUp").GetComponent<EZButtonParameters>(); p.Method = "IncreaseSkillLevel"; p.Parameter = i; }
 			EZButtonParameters q = GameObject.Find("Item0" + i + "Slot").GetComponent<EZButtonParameters>(); q.Method = "UseItem"; q.Parameter = i;
 		}
+		// A press on the UI reaches the game's input as a touch on the GUI layer, which its code leaves to the UI.
+		GameObject pad = Child(GameObject.Find("GUICamera"), "TouchPad", typeof(BoxCollider));
+		pad.layer = LayerMask.NameToLayer("GUI");
+		pad.transform.position = GameObject.Find("GUICamera").GetComponent<Camera>().ScreenPointToRay(Commands.uiTouch).GetPoint(5);
 		GameObject cam = GameObject.Find("Main Camera");
 		cam.tag = "MainCamera";
 		cam.transform.position = new Vector3(0, 30, -20);
@@ -224,12 +253,13 @@ static partial class Match
 
 		GameObject input = Sleeping("InputManager");
 		NetInputController nic = input.AddComponent<NetInputController>();
-		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = ~0;
+		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = nic.movementMask | 1 << pad.layer;
 		// The follow camera's zoom range: above and behind the hero.
 		nic.minHeight = 15; nic.maxHeight = 30; nic.minDistance = 10; nic.maxDistance = 20; nic.currentZoom = 0.5f;
 		// Its other references are the scene's own objects, which it looks up itself (the follow camera, the HUD camera,
 		// setas) or that the match sets (the heroes, the opponent): no placeholders.
 		Wake(input, false);
+		for (int i = 1; i <= 4; i++) GameObject.Find("Skill0" + i + "Slot/LevelUp").GetComponent<EZButtonParameters>().Target = input;
 		// The HUD's ping button: the next tap on the map is a ping.
 		UIButton pingButton = GameObject.Find("GUICamera/HUDPanel/PingButton").GetComponent<UIButton>();
 		pingButton.scriptWithMethodToInvoke = nic; pingButton.methodToInvoke = "SelectPing";
@@ -244,9 +274,8 @@ static partial class Match
 		GameObject.Find("GUICamera/HUDPanel/BtnStore").GetComponent<UIButton>().methodToInvoke = "OpenStore";
 		GameObject store = Sleeping("Store");
 		store.AddComponent<UIPanelManager>();
-		// The server's store registers the item prefabs, in the store's order (a client's store lists its own copies).
-		uLinkRegisterPrefabs items = store.AddComponent<uLinkRegisterPrefabs>();
-		if (server) items.prefabs.AddRange(Constants.IN_GAME_STORE_ITEMS.Select(n => (GameObject)Resources.Load("Items/" + n, typeof(GameObject))));
+		// The store registers the item prefabs, in the store's order, on every peer (the network finds them by name).
+		store.AddComponent<uLinkRegisterPrefabs>().prefabs.AddRange(Match.items);
 		Paths(store.transform, "Frame/Background:SimpleSprite", "Frame/UpperFrame:SimpleSprite", "Frame/BottomFrame:SimpleSprite",
 			"Frame/UpperFrameDetail", "Frame/BottomFrameDetail", "Frame/LeftShadow", "Frame/RightShadow", "Slot{1-5}/QuantityText:SpriteText", "Slot{1-5}/Icon:SimpleSprite");
 		GameObject row = Prefab("StoreItemRow", "Match/StoreItemRow");
@@ -262,6 +291,7 @@ static partial class Match
 		ItemInformationInGame iig = info.AddComponent<ItemInformationInGame>();
 		iig.lstStoreItems = info.GetComponent<UIScrollList>(); iig.itemTemplate = row; iig.emptySpace = empty;
 		MultiPlayerStoreManager msm = store.AddComponent<MultiPlayerStoreManager>();
+		StoreInfo(msm, row);
 		Func<string, Transform> at = n => store.transform.Find(n);
 		msm.background = at("Frame/Background"); msm.upperFrame = at("Frame/UpperFrame"); msm.bottomFrame = at("Frame/BottomFrame");
 		msm.upperFrameDetail = at("Frame/UpperFrameDetail"); msm.bottomFrameDetail = at("Frame/BottomFrameDetail");

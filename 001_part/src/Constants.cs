@@ -51,5 +51,5 @@ public static class Constants
 	public static string[] WIN_RANDOM_ITEMS = { "Fine Armor", "Fine Weapon", "Fine Boots" };
 	public static string[] LOSE_RANDOM_ITEMS = { "Minor Healing", "Minor Focus Potion", "Towngate" };
 	/// <summary>The two items (Resources "Items/" names) the in-match store offers besides the ones taken into the match.</summary>
-	public static string[] IN_GAME_STORE_ITEMS = { "Minor Healing", "Minor Focus Potion" };
+	public static string[] IN_GAME_STORE_ITEMS = { "Minor Healing", "Healing" };
 }

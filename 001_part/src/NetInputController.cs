@@ -780,7 +780,7 @@ public class NetInputController : uLink.MonoBehaviour
 
     public void IncreaseSkillLevel(int IndexSkill) {
         if (EnableInputs && heroInfo.isPlayer) {
-            uLinkExtensions.uLinkNetworkView(heroInfo).RPC(LEVELUP_SKILL, uLink.RPCMode.Server, IndexSkill - 1, heroInfo.matchIndex);
+            uLinkExtensions.uLinkNetworkView(heroInfo).RPC(LEVELUP_SKILL, uLink.RPCMode.Server, IndexSkill - 1);
         }
     }
 

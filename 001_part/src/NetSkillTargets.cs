@@ -2,11 +2,13 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The skill's trigger volume, on the skill-position child beside NetSkillPosition. While armed by
-/// SetCanUseSkill it collects the units inside it where effects are decided (the server, or a game
-/// with no network): it keeps NetSkill.redTeam/blueTeam, which the skill's NetSkillEffects read,
-/// tells the skill object SetTarget/UnsetTarget(Transform) and SetArmyTarget/UnsetArmyTarget(Collider),
-/// and for Stay skills brings each unit in and out of the effects' radius.
+/// The skill's trigger volume, on the skill-position child beside NetSkillPosition. Where effects
+/// are decided (the server, or a game with no network) it knows the units inside it, and while
+/// armed by SetCanUseSkill it takes them (those already inside at once, as a skill may arm it and
+/// apply its effects in one step): it keeps NetSkill.redTeam/blueTeam, which the skill's
+/// NetSkillEffects read, tells the skill object SetTarget/UnsetTarget(Transform) and
+/// SetArmyTarget/UnsetArmyTarget(Collider), and for Stay skills brings each unit in and out of the
+/// effects' radius.
 /// </summary>
 public class NetSkillTargets : MonoBehaviour {
 
@@ -14,6 +16,7 @@ public class NetSkillTargets : MonoBehaviour {
 	private NetSkill.typeSkill skillType;
 	private bool canUseSkill = false;
 	private List<GameObject> inside = new List<GameObject>();
+	private List<GameObject> taken = new List<GameObject>();
 	private int blueSideLayer, redSideLayer;
 
 	void Awake() {
@@ -42,18 +45,22 @@ public class NetSkillTargets : MonoBehaviour {
 
 	public void SetCanUseSkill(bool canUse) {
 		canUseSkill = canUse;
+		if(canUse) {
+			foreach(GameObject unit in inside.ToArray())
+				Take(unit);
+		}
 	}
 
 	public void ResetScript() {
 		canUseSkill = false;
 		FindSkill();
 		if(skillType == NetSkill.typeSkill.Stay) {
-			foreach(GameObject unit in inside) {
+			foreach(GameObject unit in taken) {
 				if(unit != null)
 					skill.OutOfRadius(unit);
 			}
 		}
-		inside.Clear();
+		taken.Clear();
 	}
 
 	public List<GameObject> GetEnemyTargets(int heroLayer) {
@@ -67,7 +74,7 @@ public class NetSkillTargets : MonoBehaviour {
 	// A copy, so callers may sort or empty it.
 	private List<GameObject> Units(int layer) {
 		List<GameObject> units = new List<GameObject>();
-		foreach(GameObject unit in inside) {
+		foreach(GameObject unit in taken) {
 			if(unit != null && unit.layer == layer)
 				units.Add(unit);
 		}
@@ -85,7 +92,8 @@ public class NetSkillTargets : MonoBehaviour {
 
 	void OnTriggerExit(Collider other) {
 		GameObject unit = other.gameObject;
-		if(!inside.Remove(unit))
+		inside.Remove(unit);
+		if(!taken.Remove(unit))
 			return;
 		FindSkill();
 		skill.redTeam.Remove(unit);
@@ -97,22 +105,28 @@ public class NetSkillTargets : MonoBehaviour {
 	}
 
 	private void Enter(Collider other) {
-		if(!canUseSkill || uLink.Network.isClient)
+		if(uLink.Network.isClient)
 			return;
 		GameObject unit = other.gameObject;
-		if(inside.Contains(unit) || unit.GetComponent<NetAttributesController>() == null)
+		if(inside.Contains(unit) || unit.GetComponent<NetAttributesController>() == null || (unit.layer != redSideLayer && unit.layer != blueSideLayer))
+			return;
+		inside.Add(unit);
+		if(canUseSkill)
+			Take(unit);
+	}
+
+	private void Take(GameObject unit) {
+		if(unit == null || taken.Contains(unit))
 			return;
 		FindSkill();
 		if(unit.layer == redSideLayer)
 			skill.redTeam.Add(unit);
-		else if(unit.layer == blueSideLayer)
-			skill.blueTeam.Add(unit);
 		else
-			return;
-		inside.Add(unit);
+			skill.blueTeam.Add(unit);
+		taken.Add(unit);
 		if(skillType == NetSkill.typeSkill.Stay)
 			skill.InsideRadius(unit);
 		skill.gameObject.SendMessage("SetTarget", unit.transform, SendMessageOptions.DontRequireReceiver);
-		skill.gameObject.SendMessage("SetArmyTarget", other, SendMessageOptions.DontRequireReceiver);
+		skill.gameObject.SendMessage("SetArmyTarget", unit.collider, SendMessageOptions.DontRequireReceiver);
 	}
 }

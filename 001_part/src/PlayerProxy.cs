@@ -68,6 +68,7 @@ public class PlayerProxy : MonoBehaviour
 		else
 		{
 			this.skill[i] = componentInChildren.gameObject;
+			base.GetComponent<NetSkillController>().skill[i] = this.skill[i];
 			this.skill[i].transform.position = base.gameObject.transform.position;
 		}
 		go.BroadcastMessage("StartMe", SendMessageOptions.DontRequireReceiver);
@@ -78,6 +79,7 @@ public class PlayerProxy : MonoBehaviour
 		this.items[i] = go;
 		NetSkill component = this.items[i].GetComponentInChildren<NetSkill>();
 		this.items[i] = component.gameObject;
+		base.GetComponent<NetSkillController>().items[i] = this.items[i];
 		this.items[i].GetComponentInChildren<NetSkill>().hero = base.gameObject;
 		this.items[i].transform.position = base.gameObject.transform.position;
 		go.BroadcastMessage("StartMe", SendMessageOptions.DontRequireReceiver);
