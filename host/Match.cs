@@ -57,8 +57,9 @@ static partial class Match
 		{
 			// Told again through NetFSMWrapper (RPC to all, the server too): a skill already cast takes it once.
 			if (f.ActiveStateName == "Skill") return;
-			f.SetState("Skill");
 			GameObject skill = f.FsmVariables.GetFsmGameObject("currentSkill").Value;
+			// An item holds the hero no longer than its activation: its script works on after it sets exitSkillState.
+			f.SetState(skill != null && skill.GetComponent<NetSkill>().isItem ? "Idle" : "Skill");
 			if (skill != null) skill.SendMessage("ActivateSkill", f.FsmVariables.GetFsmInt("indexSkill").Value, SendMessageOptions.DontRequireReceiver);
 		});
 		return fsm;
@@ -253,7 +254,7 @@ static partial class Match
 
 		GameObject input = Sleeping("InputManager");
 		NetInputController nic = input.AddComponent<NetInputController>();
-		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground"); nic.skillMask = nic.movementMask | 1 << pad.layer;
+		nic.all = ~0; nic.movementMask = 1 << LayerMask.NameToLayer("Ground") | 1 << pad.layer; nic.skillMask = nic.movementMask;
 		// The follow camera's zoom range: above and behind the hero.
 		nic.minHeight = 15; nic.maxHeight = 30; nic.minDistance = 10; nic.maxDistance = 20; nic.currentZoom = 0.5f;
 		// Its other references are the scene's own objects, which it looks up itself (the follow camera, the HUD camera,
