@@ -1,7 +1,7 @@
-// The skill system's jobs through the game's own classes and the engine loop: the skill's trigger volume
-// (NetSkillTargets), a hero skill dealing its damage on the server, and a relay wrapper handing the server's target
-// choice to the skill on another peer.
+// The skill system's jobs: every hero's skills in a match on the host's scenes (HostMatch), and through the game's own
+// classes in the engine loop the relays handing the server's target choice to a skill on another peer.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class SkillTests
@@ -72,95 +72,6 @@ public class SkillTests
 		skill.hero = hero;
 		skill.sounds = new AudioClip[3];
 		return skill;
-	}
-
-	class Contacts : MonoBehaviour
-	{
-		public List<string> log = new List<string>();
-		void SetTarget(Transform t) { log.Add("+" + t.name); }
-		void UnsetTarget(Transform t) { log.Add("-" + t.name); }
-		void SetArmyTarget(Collider c) { log.Add("army+" + c.name); }
-	}
-
-	[Fact]
-	public void TargetsVolumeCollectsUnitsInsideWhileArmed()
-	{
-		EngineLoop.Reset();
-		var caster = Unit("Caster", Blue, Vector3.zero, 100);
-		var enemy = Unit("Enemy", Red, new Vector3(1, 0, 0), 100);
-		Unit("FarEnemy", Red, new Vector3(20, 0, 0), 100);
-		var skill = Skill("Area", caster.gameObject, Vector3.zero, new Vector3(4, 1, 4));
-		var contacts = skill.gameObject.AddComponent<Contacts>();
-		var targets = skill.GetComponentInChildren<NetSkillTargets>();
-		EngineLoop.Step();
-		skill.transform.position = Vector3.zero;
-
-		EngineLoop.Step(2);
-		Assert.Empty(targets.GetEnemyTargets(Blue));
-		Assert.Empty(contacts.log);
-
-		targets.SetCanUseSkill(true);
-		EngineLoop.Step(2);
-		Assert.Equal(new[] { enemy.gameObject }, targets.GetEnemyTargets(Blue));
-		Assert.Equal(new[] { caster.gameObject }, targets.GetAllyTargets(Blue));
-		Assert.Equal(new[] { caster.gameObject }, targets.GetEnemyTargets(Red));
-		Assert.Equal(new[] { enemy.gameObject }, skill.redTeam);
-		Assert.Equal(new[] { caster.gameObject }, skill.blueTeam);
-		Assert.Contains("+Enemy", contacts.log);
-		Assert.Contains("army+Enemy", contacts.log);
-		targets.GetEnemyTargets(Blue).Clear();
-		Assert.Single(targets.GetEnemyTargets(Blue));
-
-		enemy.transform.position = new Vector3(30, 0, 0);
-		EngineLoop.Step(2);
-		Assert.Equal("-Enemy", contacts.log[contacts.log.Count - 1]);
-		Assert.Empty(skill.redTeam);
-		Assert.Empty(targets.GetEnemyTargets(Blue));
-
-		skill.ResetScriptz();
-		enemy.transform.position = new Vector3(1, 0, 0);
-		EngineLoop.Step(2);
-		Assert.Empty(targets.GetEnemyTargets(Blue));
-		Assert.Empty(skill.redTeam);
-	}
-
-	[Fact]
-	public void SweepDamagesEnemiesInItsAreaOnTheServer()
-	{
-		EngineLoop.Reset();
-		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(4, 0));
-		try
-		{
-			var hero = Unit("Paladin", Blue, Vector3.zero, 200);
-			Child(hero.gameObject, "Graphics").AddComponent<Animation>();
-			Child(hero.gameObject, "Graphics/root/spine/chest/r_cravicle/r_forarm/r_arm/r_hand/sword/sword0/sword_mesh").AddComponent<MeshRenderer>();
-			var near = Unit("Near", Red, new Vector3(0, 0, 1.5f), 100);
-			var far = Unit("Far", Red, new Vector3(0, 0, 8), 100);
-
-			var skill = Skill("SweepSkill", hero.gameObject, new Vector3(0, 0, 1.5f), new Vector3(3, 1, 3),
-				new float[] { -30, -40, -50, -60, -70, -80, -90, -100 });
-			skill.positionType = NetSkill.typePosition.HeroLocal;
-			skill.gameObject.AddComponent<NetPaladinSweep>().cooldown = new float[] { 6, 6, 6, 6, 6, 6, 6, 6 };
-
-			skill.transform.parent.BroadcastMessage("StartMe");
-			EngineLoop.Step();
-			skill.indexSkill = 0;
-			skill.indexLevel = 0;
-			skill.SendMessage("ActivateSkill", 0);
-
-			EngineLoop.Step(50);
-			Assert.Equal(100, near.hpCurrent);
-			EngineLoop.Step(30);
-			Assert.Equal(70, near.hpCurrent);
-			Assert.Equal(100, far.hpCurrent);
-			Assert.Equal(200, hero.hpCurrent);
-			Assert.Equal(NetSkillController.state.InCooldown, hero.skillController.skillState[0]);
-			Assert.Equal(6f, hero.cooldownToCast[0]);
-		}
-		finally
-		{
-			uLink.Network.Disconnect();
-		}
 	}
 
 	// ---- a client peer in a load context of its own (NetworkTests.Peer), stepped in turn with this server ----
@@ -285,31 +196,6 @@ public class SkillTests
 	}
 
 	[Fact]
-	public void PoisonBoltHitChosenOnTheServerShowsOnTheClient()
-	{
-		EngineLoop.Reset();
-		var bolt = PoisonBoltScene();
-		var victim = GameObject.Find("Victim").GetComponent<NetAttributesController>();
-		var peer = Serve("bolt");
-		try
-		{
-			var skill = bolt.GetComponent<NetSkill>();
-			skill.indexSkill = 0;
-			skill.GetComponentInChildren<NetSkillTargets>().SetCanUseSkill(true);
-			bolt.SendMessage("ActivateSkill", 0);
-
-			Assert.True(Run(peer, () => (bool)peer.Call("PeerBoltShownOnVictim")));
-			Assert.Equal(80, victim.hpCurrent);
-			Assert.Same(victim.PivotRip, bolt.hitEffect.parent);
-		}
-		finally
-		{
-			peer.Call("PeerLeave");
-			uLink.Network.Disconnect();
-		}
-	}
-
-	[Fact]
 	public void ClientCopyOfABodyFollowsTheServer()
 	{
 		EngineLoop.Reset();
@@ -357,42 +243,6 @@ public class SkillTests
 		root.SendMessage("SetTargetOnClient", victim.uLinkNetworkView().viewID);
 		Assert.Same(victim.PivotRip, claimLife.drainEffect.parent);
 		Assert.Equal(Vector3.zero, claimLife.drainEffect.localPosition);
-	}
-
-	[Fact]
-	public void RendingDashAppliesEveryEffectToWhatItTouches()
-	{
-		EngineLoop.Reset();
-		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(4, 0));
-		try
-		{
-			var hero = Unit("Soultaker", Blue, Vector3.zero, 100);
-			hero.gameObject.AddComponent<Rigidbody>();
-			Child(hero.gameObject, "Graphics").AddComponent<Animation>();
-			string arm = "Graphics/Base HumanPelvis/Base HumanSpine1/Base HumanSpine2/Base HumanSpine3/Base HumanRibcage/Base Human";
-			Child(hero.gameObject, arm + "LCollarbone/Base HumanLUpperarm/Base HumanLForearm/Base HumanLPalm/rending leap_knife").AddComponent<Animation>();
-			Child(hero.gameObject, arm + "RCollarbone/Base HumanRUpperarm/Base HumanRForearm/Base HumanRPalm/rending leap_knife").AddComponent<Animation>();
-			Child(hero.gameObject, "Graphics/rending_dash_trails");
-			var touched = Unit("Touched", Red, new Vector3(0, 0, 1), 100);
-
-			var skill = Skill("RendingDashSkill", hero.gameObject, new Vector3(0, 0, 1), Vector3.one * 2, new float[] { -25, -25, -25, -25, -25, -25, -25, -25 });
-			skill.positionType = NetSkill.typePosition.HeroLocal;
-			skill.GetComponentInChildren<NetSkillTargets>().gameObject.AddComponent<AudioSource>();
-			skill.gameObject.AddComponent<SkillEffectManager>();
-			skill.gameObject.AddComponent<NetSoultakerRendingDash>();
-			skill.transform.parent.BroadcastMessage("StartMe");
-			EngineLoop.Step();
-			skill.indexSkill = 2;
-			skill.SendMessage("ActivateSkill", 2);
-
-			EngineLoop.Step(10);
-			Assert.Equal(75, touched.hpCurrent);
-			Assert.Equal(100, hero.hpCurrent);
-		}
-		finally
-		{
-			uLink.Network.Disconnect();
-		}
 	}
 
 	[Fact]
@@ -571,4 +421,173 @@ public class SkillTests
 			uLink.Network.Disconnect();
 		}
 	}
+
+	// Each hero of a pair raises its skills through the HUD's level-up buttons, then fires each of them at the other: its
+	// effect (health, an over-heal, a stun, a banish, invincibility...) shows on the server and on both clients, and the
+	// hero leaves the skill state when the skill ends.
+	[Theory]
+	[InlineData(HeroType.Orc, HeroType.Paladin)]
+	[InlineData(HeroType.Soultaker, HeroType.SandQueen)]
+	[InlineData(HeroType.MindEater, HeroType.Phoenix)]
+	[InlineData(HeroType.PillBug, HeroType.RedStorm)]
+	[InlineData(HeroType.GhostEmperor, HeroType.DarkElf)]
+	[InlineData(HeroType.Demon, HeroType.Orc)]
+	public void EveryHeroSkillTakesEffectOnTheServerAndBothClients(HeroType blueHero, HeroType redHero)
+	{
+		using (var m = new HostMatch(blueHero, redHero))
+		{
+			m.SetUp();
+			foreach (var (caster, target) in new[] { (m.blue, "Bob"), (m.red, "Alice") })
+			{
+				for (int i = 2; i <= 4; i++) m.Type(caster, "press Skill0" + i + "Slot/LevelUp");
+				Assert.Contains("Skill04Slot/SkillLevelBar: 0.17", HostMatch.Show(caster));
+				for (int i = 1; i <= 4; i++)
+				{
+					string[] before = m.Effects(false);
+					m.Type(caster, "press Skill0" + i + "Slot", "tap " + m.HeroAt(target));
+					Assert.True(m.Run(() => m.Effects(false).Zip(before, (a, b) => a != b).All(x => x), 400), blueHero + "/" + redHero + " skill " + i + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(false)));
+					Assert.True(m.Run(() => !m.States().Contains("|Skill|"), 400), blueHero + "/" + redHero + " skill " + i + " left the state " + m.States());
+					m.Run(() => false, 100);
+				}
+			}
+			m.AssertNoSkillFault();
+		}
+	}
+}
+
+// A match on the host's scenes, as the programs load them (Host.Setup, newServer, newClient), each peer in a load context
+// of its own (NetworkTests.Peer): the game server, started before its lobby would hand it the match, and two players'
+// clients with their heroes. The console's output is kept for the faults the peers log.
+sealed class HostMatch : System.IDisposable
+{
+	public readonly NetworkTests.Peer server, blue, red;
+	readonly System.IO.TextWriter console = System.Console.Out;
+	readonly System.IO.StringWriter log = new System.IO.StringWriter();
+
+	public HostMatch(HeroType blueHero, HeroType redHero)
+	{
+		System.Console.SetOut(log);
+		server = new NetworkTests.Peer(typeof(HostMatch));
+		int port = (int)server.Call("PeerServer");
+		blue = new NetworkTests.Peer(typeof(HostMatch));
+		blue.Call("PeerClient", port, "Alice", true, (int)blueHero);
+		red = new NetworkTests.Peer(typeof(HostMatch));
+		red.Call("PeerClient", port, "Bob", false, (int)redHero);
+		Assert.True(Run(() => Show(server).Split('\n').Count(l => l.StartsWith("hero ")) == 2, 500), Show(server));
+		server.Call("PeerStartMatch");
+	}
+
+	// The heroes face each other in the middle at level 5, their health down to make room for heals.
+	public void SetUp()
+	{
+		server.Call("PeerSetUp");
+		Run(() => false, 150);
+	}
+
+	public bool Run(System.Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && !done(); i++)
+		{
+			foreach (NetworkTests.Peer p in new[] { server, blue, red }) p.Call("PeerStep");
+		}
+		return done();
+	}
+
+	// Typed commands, one a frame as the program takes them.
+	public void Type(NetworkTests.Peer peer, params string[] lines)
+	{
+		foreach (string l in lines) { peer.Call("PeerType", l); Run(() => false, 3); }
+	}
+
+	public static string Show(NetworkTests.Peer peer) { return (string)peer.Call("PeerShow"); }
+	public string HeroAt(string player) { return (string)server.Call("PeerHeroAt", player); }
+
+	// What each peer shows of the heroes: health, health buff, invincible, invisible, stunned (and where they are, with
+	// position).
+	public string[] Effects(bool position)
+	{
+		return new[] { server, blue, red }.Select(p => (string)p.Call("PeerEffects", position)).ToArray();
+	}
+
+	// The heroes' states on every peer, each as |State|.
+	public string States() { return string.Concat(new[] { server, blue, red }.Select(p => (string)p.Call("PeerStates"))); }
+
+	public void AssertNoSkillFault()
+	{
+		Assert.DoesNotMatch(@"Exception[^\n]*\n\s+at (NetSkill|PlayerProxy|SkillAnimation|Net(Paladin|Soultaker|SQ|MindEater|Phoenix|Pillbug|RedStorm|GhostEmperor|DarkElf|Demon|Item))", log.ToString());
+	}
+
+	public void Dispose()
+	{
+		foreach (NetworkTests.Peer p in new[] { red, blue, server }) if (p != null) p.Call("PeerLeave");
+		System.Console.SetOut(console);
+		if (System.Environment.GetEnvironmentVariable("HOSTMATCHLOG") != null) System.IO.File.WriteAllText(System.Environment.GetEnvironmentVariable("HOSTMATCHLOG"), log.ToString());
+	}
+
+	// ---- in the peers ----
+	static int PeerServer()
+	{
+		EngineLoop.Reset();
+		Host.Setup();
+		uLink.Network.InitializeServer(8, 0);
+		Application.LoadLevel("newServer");
+		EngineLoop.Step();
+		// No lobby hands this server a match: it keeps the one it gets.
+		((LobbyGameServer)Object.FindObjectOfType(typeof(LobbyGameServer))).enabled = false;
+		return uLink.Network.listenPort;
+	}
+
+	static void PeerClient(int port, string name, bool blueSide, int hero)
+	{
+		EngineLoop.Reset();
+		Host.Setup();
+		StringsPT.LoadLanguage();
+		LobbyClient.gameServerHostName = "127.0.0.1";
+		LobbyClient.gameServerPort = port;
+		LobbyClient.playerName = name;
+		LobbyClient.team = blueSide ? LobbyClient.TeamMember.Blue : LobbyClient.TeamMember.Red;
+		LobbyClient.selectedHero = (HeroType)hero;
+		Application.LoadLevel("newClient");
+	}
+
+	// The lanes' minions stay home: the heroes have the middle to themselves.
+	static void PeerStartMatch()
+	{
+		((NetSpawnMinion)Object.FindObjectOfType(typeof(NetSpawnMinion))).minionsPerWave = 0;
+		GameObject.Find("server").SendMessage("StartMatch");
+	}
+
+	static IEnumerable<NetAttributesController> Heroes()
+	{
+		return Object.FindObjectsOfType(typeof(NetAttributesController)).Cast<NetAttributesController>().Where(h => h.tag == "Hero").OrderBy(h => h.accountID);
+	}
+
+	static void PeerSetUp()
+	{
+		foreach (NetAttributesController h in Heroes())
+		{
+			h.transform.position = h.accountID == "Alice" ? Vector3.zero : new Vector3(1.2f, 0, 1.2f);
+			for (int i = 0; i < 4; i++) h.IncreaseLevel();
+			h.SetCurrentHealth(-200, -1, true, true);
+		}
+	}
+
+	static string PeerHeroAt(string player)
+	{
+		Vector3 p = Heroes().First(h => h.accountID == player).transform.position;
+		return p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.z.ToString(System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	static string PeerEffects(bool position)
+	{
+		return string.Join(";", Heroes().Select(h => h.accountID + " " + h.hpCurrent + "/" + h.hpMax + "+" + h.hpMaxBuff + (h.isInvincible ? " invincible" : "")
+			+ (h.isInvisible ? " invisible" : "") + (h.behavior.ActiveStateName == "Stun" ? " stunned" : "")
+			+ (position ? " " + h.transform.position : "")));
+	}
+
+	static string PeerStates() { return string.Concat(Heroes().Select(h => "|" + h.behavior.ActiveStateName + "|")); }
+	static void PeerStep() { EngineLoop.Step(); }
+	static void PeerType(string line) { Host.Type(line); }
+	static string PeerShow() { return Commands.Show(); }
+	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
 }

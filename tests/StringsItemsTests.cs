@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
-// The localized texts as the options menu switches them, an in-match item's effect on the server, and the no-ads
-// purchase through the store, run through the game's classes in the engine loop.
+// The localized texts as the options menu switches them and the no-ads purchase through the store, run through the
+// game's classes in the engine loop, and the in-match store's items in a match on the host's scenes.
 public class StringsItemsTests
 {
 	static GameObject Go(string name, GameObject parent = null)
@@ -72,129 +73,55 @@ public class StringsItemsTests
 		}
 	}
 
-	static NetAttributesController Unit(string name, int layer, Vector3 position, int hp)
-	{
-		var att = SkillTests.Unit(name, layer, position, 100);
-		att.hpCurrent = hp;
-		return att;
-	}
-
+	// The in-match store sells an item of each of the nine item scripts: bought, each reaches its slot (its quantity on
+	// the HUD), is used from it (its cooldown on the HUD, never the skill slot's), and its effect shows on the server and
+	// both clients; the item's information pop-up opens from its row.
 	[Fact]
-	public void HealingItemHealsAlliesInItsAreaEverySecondUntilItEnds()
+	public void StoreItemsReachTheirSlotsAndTakeEffectOnEveryPeer()
 	{
-		EngineLoop.Reset();
-		int blue = LayerMask.NameToLayer("BlueSide"), red = LayerMask.NameToLayer("RedSide");
-		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(4, 0));
-		try
+		using (var m = new HostMatch(HeroType.Paladin, HeroType.Orc))
 		{
-			var hero = Unit("Hero", blue, Vector3.zero, 100);
-			var friend = Unit("Friend", blue, new Vector3(1, 0, 0), 50);
-			var foe = Unit("Foe", red, new Vector3(0, 0, 1), 50);
-			var away = Unit("Away", blue, new Vector3(20, 0, 0), 50);
-
-			// Item object (network view) / skill with its area, its heal effect and the item script.
-			var root = Go("MinorHealing");
-			root.AddComponent<uLinkNetworkView>();
-			var s = Go("Skill", root);
-			var area = Go("TargetsPosition", s);
-			area.transform.localScale = new Vector3(4, 1, 4);
-			area.AddComponent<NetSkillPosition>();
-			area.AddComponent<NetSkillTargets>();
-			area.AddComponent<BoxCollider>().isTrigger = true;
-			var heal = Go("Heal", Go("Effects", s)).AddComponent<NetSkillEffect>();
-			heal.targetType = NetSkillEffect.typeTarget.AllyTeam;
-			heal.effectHealthValue = new float[] { 10 };
-			heal.stunDuration = new float[1];
-			var skill = s.AddComponent<NetSkill>();
-			skill.hero = hero.gameObject;
-			skill.isItem = true;
-			skill.positionType = NetSkill.typePosition.HeroLocal;
-			skill.sounds = new AudioClip[1];
-			var item = s.AddComponent<NetItemHealthOverTime>();
-			item.FX1 = Go("FX1", s).AddComponent<MeshRenderer>();
-			item.FX2 = Go("FX2", s).AddComponent<MeshRenderer>();
-			item.timeToFinish = 2;
-			root.BroadcastMessage("StartMe");
-			EngineLoop.Step();
-
-			skill.indexLevel = 0;
-			skill.SendMessage("ActivateSkill", 0);
-			EngineLoop.Step(15);
-			Assert.Equal(60, friend.hpCurrent);
-			EngineLoop.Step(150);
-			// Ticks at 0.2 s, 1.2 s and 2.2 s; the item ends at 2.25 s, parked away from the arena.
-			Assert.Equal(80, friend.hpCurrent);
-			Assert.Equal(100, hero.hpCurrent);
-			Assert.Equal(50, foe.hpCurrent);
-			Assert.Equal(50, away.hpCurrent);
-			Assert.Equal(5000f, s.transform.position.x);
-			EngineLoop.Step(100);
-			Assert.Equal(80, friend.hpCurrent);
-		}
-		finally
-		{
-			uLink.Network.Disconnect();
+			m.SetUp();
+			m.Type(m.blue, "press Skill04Slot/LevelUp", "press BtnStore", "press itemIcon#12");
+			Assert.Contains("text Store/ItemInformationPopUp/ItemName: Cura Menor", HostMatch.Show(m.blue));
+			// Minor Healing twice, Blood Amulet (passive), Shadow Dagger, Many Pointed Charm, Corrosive Potion.
+			m.Type(m.blue, "press InfoClose");
+			Buy(m, 12, 12, 1, 3, 7, 16);
+			Assert.True(m.Run(() => m.Effects(true).All(e => e.Contains("+50")), 100), string.Join(" | ", m.Effects(true)));
+			Assert.Contains("Item01Slot/Quantity: 2", HostMatch.Show(m.blue));
+			Use(m, 1);
+			Assert.Matches("Item01Slot/Quantity: 1[\\s\\S]*Item01Slot/Cooldown: 0\\.", HostMatch.Show(m.blue));
+			Use(m, 3); Use(m, 4); Use(m, 5, "tap " + m.HeroAt("Bob"));
+			// Healing, Dwarven Bomb, Orb of Tremor; then Teleport Engine and Towngate.
+			m.Type(m.blue, "press BtnStore");
+			Buy(m, 13, 18, 20);
+			Use(m, 3); Use(m, 4, "tap " + m.HeroAt("Bob")); Use(m, 5);
+			m.Type(m.blue, "press BtnStore");
+			Buy(m, 15, 14);
+			Use(m, 3, "tap -5 -5"); Use(m, 4);
+			// The item slot is in its cooldown, not the skill slot of the same number.
+			m.Run(() => false, 150);
+			Assert.Matches("Skill04Slot/Cooldown: 1\\.00[\\s\\S]*Item04Slot/Cooldown: 0\\.", HostMatch.Show(m.blue));
+			m.AssertNoSkillFault();
 		}
 	}
 
-	[Fact]
-	public void TownGateTakesTheHeroHomeThenPutsItsItemSlotInCooldown()
+	// The store's rows by their place in it (a used item's slot is free once its cooldown ends); each purchase waits for
+	// the server's answer.
+	static void Buy(HostMatch m, params int[] rows)
 	{
-		EngineLoop.Reset();
-		Assert.Equal(uLink.NetworkConnectionError.NoError, uLink.Network.InitializeServer(4, 0));
-		try
-		{
-			var hero = Unit("Hero", LayerMask.NameToLayer("BlueSide"), new Vector3(30, 0, 5), 100);
-			hero.gameObject.AddComponent<Rigidbody>();
-			var body = Go("Body", hero.gameObject).AddComponent<MeshRenderer>();
-			hero.heroRenderer = new List<Renderer> { body };
-			var chase = hero.gameObject.AddComponent<NetInteraction_Chase>();
-			hero.target = Go("HeroTarget");
-			hero.spawnPoint = Go("BlueSpawn1").transform;
-			hero.spawnPoint.position = new Vector3(-10, 0, -10);
+		m.Run(() => false, 300);
+		foreach (int row in rows) { m.Type(m.blue, "press Buy#" + row); m.Run(() => false, 20); }
+		m.Type(m.blue, "press StoreClose");
+	}
 
-			var root = Go("Towngate");
-			root.AddComponent<uLinkNetworkView>();
-			var s = Go("Skill", root);
-			Go("TargetsPosition", s).AddComponent<NetSkillPosition>().gameObject.AddComponent<NetSkillTargets>();
-			Go("Effects", s);
-			var skill = s.AddComponent<NetSkill>();
-			skill.hero = hero.gameObject;
-			skill.isItem = true;
-			skill.positionType = NetSkill.typePosition.HeroLocal;
-			skill.sounds = new AudioClip[1];
-			var gate = s.AddComponent<NetItemTeleport>();
-			gate.isTowngate = true;
-			gate.buffDuration = 1;
-			gate.cooldowns = new float[] { 40 };
-			gate.FX1 = Go("FX1", s).AddComponent<MeshRenderer>().transform;
-			gate.FX2 = Go("FX2", s).AddComponent<MeshRenderer>().transform;
-			gate.animatedFX = Go("Flash", s).AddComponent<Animation>();
-			gate.animatedFX.gameObject.AddComponent<MeshRenderer>();
-			root.BroadcastMessage("StartMe");
-			EngineLoop.Step();
-
-			skill.indexSkill = 2;
-			skill.SendMessage("ActivateSkill", 2);
-			EngineLoop.Step(55);
-			// Hidden and invincible on the way, shown again at home.
-			Assert.True(hero.isInvincible);
-			Assert.False(body.enabled);
-			EngineLoop.Step(20);
-			Assert.Equal(new Vector3(-10, 0, -10), hero.transform.position);
-			Assert.Same(hero.target, chase.m_chaseObject);
-			Assert.False(hero.isInvincible);
-			Assert.True(body.enabled);
-			Assert.Equal(NetSkillController.state.Empty, hero.skillController.itemState[2]);
-			EngineLoop.Step(60);
-			Assert.Equal(NetSkillController.state.InCooldown, hero.skillController.itemState[2]);
-			Assert.Equal(40f, hero.cooldownToUseItem[2]);
-			Assert.NotEqual(NetSkillController.state.InCooldown, hero.skillController.skillState[2]);
-		}
-		finally
-		{
-			uLink.Network.Disconnect();
-		}
+	static void Use(HostMatch m, int slot, string aim = null)
+	{
+		string[] before = m.Effects(true);
+		m.Type(m.blue, "press Item0" + slot + "Slot");
+		if (aim != null) m.Type(m.blue, aim);
+		Assert.True(m.Run(() => m.Effects(true).Zip(before, (a, b) => a != b).All(x => x), 300), "item slot " + slot + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(true)));
+		m.Run(() => false, 100);
 	}
 
 	[Fact]

@@ -685,7 +685,8 @@ public class NetSkillController : uLink.MonoBehaviour
 
     public void StartMe()
     {        
-        for (int i = 0; i < itemSlots.Length; i++)
+        // The HUD's item slots are the player's own hero's (another player's hero must not hide them).
+        for (int i = 0; attributes.isPlayer && i < itemSlots.Length; i++)
         {
             itemSlots[i] = GameObject.Find("Item0" + (i + 1).ToString() + "Slot").transform;
             itemQuantityTexts[i] = itemSlots[i].FindChild("Quantity").GetComponent<SpriteText>();
