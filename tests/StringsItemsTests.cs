@@ -96,6 +96,8 @@ public class StringsItemsTests
 			m.Type(m.blue, "press BtnStore");
 			Buy(m, 13, 18, 20);
 			Use(m, 3); Use(m, 4, "tap " + m.HeroAt("Bob")); Use(m, 5);
+			// The passive amulet's buff outlasts the others that ended meanwhile.
+			Assert.All(m.Effects(true), e => Assert.StartsWith("Alice", e.Split(';').First(x => x.Contains("+50"))));
 			m.Type(m.blue, "press BtnStore");
 			Buy(m, 15, 14);
 			Use(m, 3, "tap -5 -5"); Use(m, 4);

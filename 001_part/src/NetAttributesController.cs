@@ -2348,7 +2348,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 	}
 	
 	private void RefreshBuffList () {
-		tmpListBuffAttributes.Clear();
+		tmpListBuffAttributes = new List<BuffAttributes>(); // a fresh list: the last one became listBuffAttributes
 		for (int i = 0; i < listBuffAttributes.Count; i++) {
 			if (!listBuffAttributes[i].expired) {
 				tmpListBuffAttributes.Add(listBuffAttributes[i]);
@@ -2539,7 +2539,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 	}
 	
 	private void RefreshHealthOverTimeList () {
-		tmpListHealthOverTime.Clear();
+		tmpListHealthOverTime = new List<EffectHealthOverTime>(); // a fresh list: the last one became listHealthOverTime
 		for (int i = 0; i < listHealthOverTime.Count; i++) {
 			if (!listHealthOverTime[i].expired) {
 				tmpListHealthOverTime.Add(listHealthOverTime[i]);
