@@ -64,11 +64,14 @@ static partial class Match
 		});
 		return fsm;
 	}
+
+	// The Stun state's wait: its end, told to every peer.
 	static System.Collections.IEnumerator Stunned(PlayMakerFSM fsm)
 	{
 		yield return new WaitForSeconds(fsm.FsmVariables.GetFsmFloat("stunTime").Value);
 		fsm.GetComponent<NetFSMWrapper>().NetEvent("FinishStun");
 	}
+
 	static GameObject healthBar;
 	public static readonly List<HeroStats> stats = new List<HeroStats>();
 

@@ -83,7 +83,7 @@ static partial class Match
 		{ "NetSoultakerRendingDash", "Local 3 3 0|E h=-50" },
 		{ "NetSoultakerSacrificialDagger", "Opponent 2 2 0 effectDuration=4 minDistance=0.5|E h=-15 hot t=4 i=1 b=ArmorBuff:-2:4;C h=15 hot t=4 i=1" },
 		{ "NetSQCurse", "Opponent 3 3 0 timeToEffect1=0.6 timeToEffect2=1 timeToFinish=5|E h=-10 hot t=5 i=1 b=ArmorBuff:-3:5" },
-		{ "NetSQStorm", "Local 5 5 0 timeToFinish=4|E h=-15" },
+		{ "NetSQStorm", "Local 5 5 0 timeToFinish=4|A h=20" },
 		{ "NetSQSummoning", "Opponent 2 2 0|E h=-40 s=2" },
 		{ "NetMindEaterBlackHole", "HeroLocal 6 6 1.5|E h=-70" },
 		{ "NetPhoenixFlameOfHope", "HeroStay 8 8 0 Stay buffDuration=5|A h=100 b=HealthBuff:100:5" },
