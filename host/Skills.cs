@@ -69,9 +69,10 @@ static partial class Match
 			+ "RCollarbone/Eletric DemonRUpperarm/Eletric DemonRForearm/Eletric DemonRPalm/skill3_start|" },
 	};
 	// Each skill's inspector data as its script reads it: how it is aimed (NetSkill.typePosition), its area (width, depth,
-	// offset ahead; a sphere, or a Box), Stay where its effects take hold on whoever enters the area, then its effects: who they reach
-	// (Enemies, Allies, the Caster), h= health, s= stun seconds, b= buff type:value:seconds, hot= health over time t= times
-	// i= interval. A slot with no script is a plain skill, whose hero's animation events apply its effect (a broadcast,
+	// offset ahead; a sphere, or a Box), Stay where its effects take hold on whoever enters the area, field=value for a
+	// setting of its script (a per-level table holds it at every level), then its effects: who they reach (Enemies, Allies,
+	// the Caster), h= health, s= stun seconds, b= buff type:value:seconds, hot= health over time t= times i= interval,
+	// Permanent. A slot with no script is a plain skill, whose hero's animation events apply its effect (a broadcast,
 	// which reaches NetSkill and each of its effects, so a plain skill's effect lands twice).
 	static readonly Dictionary<string, string> kinds = new Dictionary<string, string>
 	{
