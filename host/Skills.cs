@@ -94,7 +94,7 @@ static partial class Match
 		{ "NetPillbugDFirebomb", "Local 4 4 0|E h=-30;E h=-60" },
 		{ "NetPillbugFlashBomb", "Local 4 4 0|E h=-30 s=2" },
 		{ "NetRedStormCaladbolg", "WaveRotation 2 2 0|E h=-60" },
-		{ "NetRedStormCharge", "Opponent 2 2 0|E h=-60 s=1;E h=-20" },
+		{ "NetRedStormCharge", "WaveOpponent 2 2 0|E h=-60 s=1;E h=-20" },
 		{ "NetRedStormPushThrough", "HeroStay 3 3 1 Stay duration=2|E h=-10 hot t=2 i=1 b=MovementBuff:-150:2" },
 		{ "NetRedStormShatterBlow", "HeroLocal 6 6 0|E h=-80 b=MovementBuff:-100:3" },
 		{ "NetGhostEmperorChiBlast", "Rotation 2 8 4 Box Stay|E h=-60 hot t=1 i=1" },
@@ -230,7 +230,7 @@ static partial class Match
 		ns.positionType = (NetSkill.typePosition)Enum.Parse(typeof(NetSkill.typePosition), area[0]);
 		ns.skillType = area.Contains("Stay") ? NetSkill.typeSkill.Stay : NetSkill.typeSkill.Start;
 		// A skill aimed at a point or an enemy reaches a little past the default 4.
-		ns.customRange = ns.positionType == NetSkill.typePosition.Local || ns.positionType == NetSkill.typePosition.Opponent;
+		ns.customRange = ns.positionType == NetSkill.typePosition.Local || ns.positionType == NetSkill.typePosition.Opponent || ns.positionType == NetSkill.typePosition.WaveOpponent;
 		ns.skillRange = ns.customRange ? 6 : 0;
 		return ns;
 	}
