@@ -289,7 +289,7 @@ public class StoreUiTests
 		uLink.Network.InitializeServer(4, FreePort());
 		try
 		{
-			var store = NewStore(NewItemPrefab("Minor Healing", 100), NewItemPrefab("Minor Focus Potion", 50));
+			var store = NewStore(NewItemPrefab("Minor Healing", 100), NewItemPrefab("Healing", 50));
 			// The player's hero as the server holds it.
 			var heroGo = Go("Hero", null, false);
 			heroGo.AddComponent<uLinkNetworkView>();
