@@ -67,10 +67,11 @@ public static class Commands
 
 	static void Press(string name)
 	{
+		// One of several buttons of a name: the end of its path (Skill02Slot/LevelUp), or NAME N, the N-th on screen (Buy 3).
 		int n = 1, sp = name.LastIndexOf(' ');
 		if (sp > 0 && int.TryParse(name.Substring(sp + 1), out n)) name = name.Substring(0, sp);
 		else n = 1;
-		UIButton b = Objects<UIButton>().Where(x => x.name == name).OrderBy(x => Visible(x.transform) ? 0 : 1).Skip(n - 1).FirstOrDefault();
+		UIButton b = Objects<UIButton>().Where(x => x.name == name || Path(x.transform).EndsWith("/" + name)).OrderBy(x => Visible(x.transform) ? 0 : 1).Skip(n - 1).FirstOrDefault();
 		if (b == null) { Console.WriteLine("! no button " + name); return; }
 		Vector3 at = Camera.main != null ? Camera.main.WorldToScreenPoint(b.transform.position) : Vector3.zero;
 		// In the match the HUD takes the touch (the input controller leaves touches over the GUI alone): no tap on the map.
@@ -165,7 +166,9 @@ public static class Commands
 				if (a.gameObject.layer != LayerMask.NameToLayer("Morto") && a.hpCurrent < a.hpMax) s.AppendLine("minion " + a.name + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " at " + a.transform.position);
 			}
 			else if (a.gameObject.tag == "Hero")
-				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position);
+				s.AppendLine("hero " + a.name + " " + a.accountID + " " + LayerMask.LayerToName(a.gameObject.layer) + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent + " at " + a.transform.position
+					+ (a.behavior != null ? " state " + a.behavior.ActiveStateName : "") + (a.hpMaxBuff != 0 ? " hp buff " + a.hpMaxBuff : "") + (a.isInvincible ? " invincible" : "") + (a.isInvisible ? " invisible" : "")
+					+ string.Concat(a.listBuffAttributes.Select(x => " " + x.buffType + " " + x.buffValue)));
 			else
 				s.AppendLine(a.gameObject.tag.ToLower() + " " + a.name + " hp " + a.hpCurrent + "/" + a.hpMax + " level " + a.levelCurrent);
 		if (minions > 0) s.AppendLine("minions " + minions);
