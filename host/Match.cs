@@ -68,6 +68,9 @@ static partial class Match
 			});
 		to("OnNavigationRequestSucceeded", "Idle");
 		to("OnTapSkill", "Skill Anticipation"); to("OnFinishedSkill", "Idle"); to("OnFailSkill", "Idle"); to("OnSkillCancel", "Idle");
+		// A unit tapped while a skill was aimed is its opponent (PlayerCreator.SetOpponent): once the skill ends it is chased.
+		foreach (string e in new[] { "OnFinishedSkill", "OnFailSkill", "OnSkillCancel" })
+			fsm.OnEvent(e, f => { if (get(f, "Opponent") != null) f.Fsm.Event("SetChase"); });
 		to("ZeroHP", "Dead"); to("FinishStun", "Idle"); to("ToDisconnected", "Disconnected");
 		fsm.OnEvent("ZeroHP", f => f.FsmVariables.GetFsmBool("isValid").Value = false);
 		fsm.OnEvent("ZeroHP", f =>

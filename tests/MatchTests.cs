@@ -159,6 +159,20 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// The enemy hero a skill was aimed at is the hero's opponent: once the skill ends the hero goes on to attack it.
+	[Fact]
+	public void AHeroAttacksTheEnemyItsSkillWasAimedAtOnceTheSkillEnds()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = game.Put("PaladinCreator", -2.4f, -2.4f), bob = game.Put("OrcCreator", 2.4f, 2.4f);
+			game.Type(game.alice, "press Skill01Slot", "tap 2.4 2.4");
+			Assert.True(game.Run(() => bob.hpCurrent < 500, 200, 1));
+			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Attack", 300), alice.behavior.ActiveStateName);
+			Assert.Same(bob.gameObject, alice.behavior.FsmVariables.GetFsmGameObject("Opponent").Value);
+		}
+	}
+
 	[Fact]
 	public void ATowerShootsAnEnemyHeroInItsRange()
 	{
