@@ -292,15 +292,18 @@ static partial class Match
 			: new Type[0];
 	}
 
-	// The hero's own nodes its skill scripts look up (the stun mark any hero's skill puts on it too), its skin that they
-	// swap, the pivot they put effects on, and the events of its plain skills' animations (SkillAnimation).
+	// The hero's own nodes its skill scripts look up (the stun mark any hero's skill puts on it too), its skins (the two the
+	// menu offers, Menu.Skins) that its body mesh wears and they swap, the pivot they put effects on, and the events of its
+	// plain skills' animations (SkillAnimation).
 	static void HeroArt(GameObject hero, HeroType type, GameObject[] skills)
 	{
 		Type[] scripts = Scripts(type);
 		Art(hero, "Graphics/stun;Graphics/levelup");
 		foreach (Type script in scripts)
 			Art(hero, ArtOf(script.Name)[0]);
-		Child(Child(hero, "Skins"), "Skin0", typeof(SkinAttributes)).GetComponent<SkinAttributes>().skinMaterial = new Material { name = type + "Skin0" };
+		Child(hero.transform.Find("Graphics").gameObject, "body", typeof(SkinnedMeshRenderer));
+		GameObject skins = Child(hero, "Skins");
+		for (int i = 0; i < 2; i++) Child(skins, "Skin" + i, typeof(SkinAttributes)).GetComponent<SkinAttributes>().skinMaterial = new Material { name = type + "Skin" + i };
 		Child(hero, "Rip", typeof(AnchorPivot)).GetComponent<AnchorPivot>().pivotPosition = AnchorPivot.PivotPosition.rip;
 		NetAnimationSkillEvent events = hero.transform.Find("Graphics").gameObject.AddComponent<NetAnimationSkillEvent>();
 		events.functionToActivate = new string[4]; events.functionToDeactivate = new string[4]; events.fxEvent1 = new string[4];

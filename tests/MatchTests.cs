@@ -1,8 +1,9 @@
 // The match's own jobs as the programs run them: the game server's match scene (newServer, with its map) in this
 // process and, where a job needs players, two clients' scenes (newClient) in peers: fighting (a hero's chase and
-// shot, a tower's shot, death, kill credit and respawn), minion waves, level-up, the pause screen, the map's altar,
-// minimap and level-up timers, chat lines, map pings, a nexus destroyed, a leaver, the tutorial's end; the way back to
-// the menu when the match can't be joined; and the sound options.
+// shot, a tower's shot, death, kill credit and respawn, the Eternal Army's next target), health bars, the in-match
+// store's orb check, minion waves, level-up, the pause screen, the map's altar, minimap and level-up timers, chat lines,
+// map pings, a nexus destroyed, a leaver, the tutorial's end; the way back to the menu when the match can't be joined;
+// and the sound options.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,6 +81,8 @@ public class MatchTests : IDisposable
 	static void PeerStep(int frames) { EngineLoop.Step(frames); }
 	static void PeerType(string line) { global::Host.Type(line); }
 	static string PeerShow() { return Commands.Show(); }
+	// A unit's health bar: its value, and where it is on the x axis.
+	static float[] PeerBar(string unit) { UIProgressBar b = Unit(unit).GetComponent<NetHealthManager>().healthBar; return new[] { b.Value, b.transform.position.x }; }
 	static bool PeerMinimapShows(string hero) { return Unit(hero).transform.Find("x_minimap").renderer.enabled; }
 
 	sealed class Game : IDisposable
@@ -170,6 +173,64 @@ public class MatchTests : IDisposable
 			Assert.True(game.Run(() => bob.hpCurrent < 500, 200, 1));
 			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Attack", 300), alice.behavior.ActiveStateName);
 			Assert.Same(bob.gameObject, alice.behavior.FsmVariables.GetFsmGameObject("Opponent").Value);
+		}
+	}
+
+	// Once its target dies the Eternal Army goes on to the next unit in its area, and keeps after it.
+	[Fact]
+	public void TheEternalArmyGoesOnToItsNextTargetOnceItsTargetDiesAndKeepsAfterIt()
+	{
+		using (var game = new Game(HeroType.GhostEmperor))
+		{
+			// Alice holds her attacks (the minion dies when the test says) and aims the army at a red minion by her.
+			NetAttributesController alice = Unit("GhostEmperorCreator"), bob = Unit("OrcCreator");
+			alice.transform.Find("AttackRange").GetComponent<NetTriggerPlayer>().enabled = false;
+			alice.IncreaseLevel();
+			game.Put("GhostEmperorCreator", 0, 0);
+			NetAttributesController minion = game.Put("RedMinion", 1, 1);
+			game.Type(game.alice, "press Skill02Slot/LevelUp");
+			game.Run(() => false, 10);
+			game.Type(game.alice, "press Skill02Slot", "tap 1 1");
+			Transform army = ((NetGhostEmperorEternalArmy)UnityEngine.Object.FindObjectOfType(typeof(NetGhostEmperorEternalArmy))).army;
+			Func<NetAttributesController, bool> reached = u => Vector3.Distance(army.position, u.transform.position) <= 0.1f;
+			Assert.True(game.Run(() => reached(minion), 200, 1));
+			// Bob comes into its area, the minion dies: the army goes for Bob, and after him when he moves.
+			game.Put("OrcCreator", 2, 1);
+			minion.SetCurrentHealth(-1000, -1, true, true);
+			Assert.True(game.Run(() => reached(bob), 100, 1));
+			game.Put("OrcCreator", 2, 4);
+			Assert.True(game.Run(() => reached(bob), 100, 1));
+		}
+	}
+
+	// The server sells an in-match item only for enough orbs: short of them the player is told, and keeps his orbs.
+	[Fact]
+	public void TheInMatchStoreRefusesAnItemShortOfOrbs()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = Unit("PaladinCreator");
+			alice.currOrbs = 10;
+			game.Type(game.alice, "press BtnStore", "press Buy 12");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("popup MessagePopUp"), 50), Game.Show(game.alice));
+			Assert.Contains("Orbs suficiente", Game.Show(game.alice));
+			Assert.Equal(10f, alice.currOrbs);
+			Assert.Null(alice.skillController.items[0]);
+		}
+	}
+
+	// A unit's health bar on the clients shows the share of health the server sends, and stays over the unit as it moves.
+	[Fact]
+	public void AUnitsHealthBarShowsItsHealthAndFollowsIt()
+	{
+		using (var game = new Game())
+		{
+			game.Put("OrcCreator", 2, 2).SetCurrentHealth(-125, -1, true, true);
+			Func<float[]> bar = () => (float[])game.alice.Call("PeerBar", "OrcProxy");
+			Assert.True(game.Run(() => bar()[0] == 0.75f, 50), bar()[0].ToString());
+			float x = bar()[1];
+			game.Put("OrcCreator", 5, 2);
+			Assert.True(bar()[1] > x + 0.1f, x + " " + bar()[1]);
 		}
 	}
 
