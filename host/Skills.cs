@@ -332,7 +332,9 @@ static partial class Match
 			if (i < scripts.Length)
 			{
 				// The script's own effect prefabs (inspector references) are blank placeholders too.
-				Script(skill, scripts[i], kinds[name]);
+				Component script = Script(skill, scripts[i], kinds[name]);
+				// The whirlwind's sky flash sits on a pivot of its own, which the script puts before the camera.
+				if (script is NetDemonReapTheWhirlwind whirlwind) whirlwind.ceu.parent = Child(skill, "ceuPivot").transform;
 				Art(skill, ArtOf(name)[1]);
 				Type wrapper;
 				if (wrappers.TryGetValue(scripts[i].Name, out wrapper)) root.AddComponent(wrapper);
