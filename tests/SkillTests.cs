@@ -32,7 +32,9 @@ public class SkillTests
 					m.Type(caster, "press Skill0" + i + "Slot", "tap " + m.HeroAt(target));
 					Assert.True(m.Run(() => m.Effects(false).Zip(before, (a, b) => a != b).All(x => x), 400), blueHero + "/" + redHero + " skill " + i + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(false)));
 					Assert.True(m.Run(() => !m.States().Contains("|Skill|"), 400), blueHero + "/" + redHero + " skill " + i + " left the state " + m.States());
+					// A skill may hold the hero's others for a while (Pill Bug's Burrow): the next waits for its end.
 					m.Run(() => false, 100);
+					Assert.True(m.Run(() => !(bool)m.server.Call("PeerSkillsHeld"), 400));
 				}
 			}
 			m.AssertNoSkillFault();
@@ -240,6 +242,7 @@ sealed class HostMatch : System.IDisposable
 	static bool PeerBoltOn(string player) { return ((NetDarkElfPoisonBolt)Object.FindObjectOfType(typeof(NetDarkElfPoisonBolt))).hitEffect.parent == Hero(player).PivotRip; }
 	static string PeerSkin(string player) { return Hero(player).GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial.name; }
 
+	static bool PeerSkillsHeld() { return Heroes().Any(h => h.disableSkills); }
 	static string PeerStates() { return string.Concat(Heroes().Select(h => "|" + h.behavior.ActiveStateName + "|")); }
 	static void PeerStep() { EngineLoop.Step(); }
 	static void PeerType(string line) { Host.Type(line); }
