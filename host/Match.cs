@@ -295,8 +295,6 @@ static partial class Match
 		for (int i = 1; i <= 5; i++)
 		{
 			if (i <= 4) { EZButtonParameters p = GameObject.Find("Skill0" + i + "Slot").GetComponent<EZButtonParameters>(); p.Method = "UseSkill"; p.Parameter = i; }
-			// A slot's level-up button spends a skill point on it: IncreaseSkillLevel(1-4) (its target is set below).
-			if (i <= 4) { EZButtonParameters p = GameObject.Find("Skill0" + i + "Slot/LevelUp").GetComponent<EZButtonParameters>(); p.Method = "IncreaseSkillLevel"; p.Parameter = i; }
 			EZButtonParameters q = GameObject.Find("Item0" + i + "Slot").GetComponent<EZButtonParameters>(); q.Method = "UseItem"; q.Parameter = i;
 		}
 		GameObject cam = GameObject.Find("Main Camera");
@@ -350,7 +348,12 @@ static partial class Match
 		// Its other references are the scene's own objects, which it looks up itself (the follow camera, the HUD camera,
 		// setas) or that the match sets (the heroes, the opponent): no placeholders.
 		Wake(input, false);
-		for (int i = 1; i <= 4; i++) GameObject.Find("Skill0" + i + "Slot/LevelUp").GetComponent<EZButtonParameters>().Target = input;
+		// A slot's level-up button spends a skill point on it: IncreaseSkillLevel(1-4).
+		for (int i = 1; i <= 4; i++)
+		{
+			EZButtonParameters p = GameObject.Find("Skill0" + i + "Slot/LevelUp").GetComponent<EZButtonParameters>();
+			p.Target = input; p.Method = "IncreaseSkillLevel"; p.Parameter = i;
+		}
 		// The HUD's ping button: the next tap on the map is a ping.
 		UIButton pingButton = GameObject.Find("GUICamera/HUDPanel/PingButton").GetComponent<UIButton>();
 		pingButton.scriptWithMethodToInvoke = nic; pingButton.methodToInvoke = "SelectPing";
