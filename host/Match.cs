@@ -10,7 +10,7 @@ using static Build;
 
 static partial class Match
 {
-	static readonly string[] heroNames = { "Orc", "Paladin", "Soultaker", "Sand Queen", "Mind Eater", "Phoenix", "Pill Bug", "Red Storm", "Ghost Emperor", "Dark Elf", "Demon" };
+	static readonly string[] heroNames = { "Ravager", "Crusader", "Soultaker", "Sand Queen", "Mind-Eater", "Sunbird", "Pill Bug", "Red Storm", "Ghost Emperor", "Shade Countess", "Electric Demon" };
 	// Events the code fires on a unit's FSM (NetFSMWrapper sends them by index, so every peer holds the same list).
 	static readonly string[] fsmEvents = { "SetChase", "Target Set", "OnTapSkill", "FinishAnticipation", "OnFailSkill", "OnSkillCancel",
 		"OnFinishedSkill", "OutOfSkillRange", "OnSkillRange", "ZeroHP", "EndDead", "ToStun", "FinishStun", "ToDisconnected", "InvalidOpponent",
@@ -20,7 +20,7 @@ static partial class Match
 	public static GameObject[] proxies, owners, creators;
 	static GameObject blueMinion, redMinion, blueMinionProxy, redMinionProxy, ammunition;
 	// The heroes whose basic attack is a shot (NetAttributesController.isRanged), from farther off.
-	static readonly HeroType[] ranged = { HeroType.SandQueen, HeroType.MindEater, HeroType.Phoenix, HeroType.DarkElf };
+	static readonly HeroType[] ranged = { HeroType.SandQueen, HeroType.MindEater, HeroType.Sunbird, HeroType.ShadeCountess };
 
 	// A unit's state machine as the asset starts it (state Idle, valid), with the steps the code makes evident: a
 	// target set sends the unit moving (the chase moves it), arrival, death, stun and a lost player stop it, and

@@ -13,10 +13,10 @@ static partial class Match
 	// Each hero's skill scripts, by name prefix (the asset sets the order; a slot past them holds a plain skill).
 	static readonly Dictionary<HeroType, string> skillPrefix = new Dictionary<HeroType, string>
 	{
-		{ HeroType.Paladin, "NetPaladin" }, { HeroType.Soultaker, "NetSoultaker" }, { HeroType.SandQueen, "NetSQ" },
-		{ HeroType.MindEater, "NetMindEater" }, { HeroType.Phoenix, "NetPhoenix" }, { HeroType.PillBug, "NetPillbug" },
-		{ HeroType.RedStorm, "NetRedStorm" }, { HeroType.GhostEmperor, "NetGhostEmperor" }, { HeroType.DarkElf, "NetDarkElf" },
-		{ HeroType.Demon, "NetDemon" },
+		{ HeroType.Crusader, "NetPaladin" }, { HeroType.Soultaker, "NetSoultaker" }, { HeroType.SandQueen, "NetSQ" },
+		{ HeroType.MindEater, "NetMindEater" }, { HeroType.Sunbird, "NetPhoenix" }, { HeroType.PillBug, "NetPillbug" },
+		{ HeroType.RedStorm, "NetRedStorm" }, { HeroType.GhostEmperor, "NetGhostEmperor" }, { HeroType.ShadeCountess, "NetDarkElf" },
+		{ HeroType.ElectricDemon, "NetDemon" },
 	};
 	const string rightHand = "Graphics/root/spine1/spine2/torax/r_cravicle/r_forarm/r_arm/r_hand/joint22/";
 	const string demonPalm = "Graphics/Eletric DemonPelvis/Eletric DemonSpine1/Eletric DemonSpine2/Eletric DemonSpine3/Eletric DemonRibcage/Eletric Demon";

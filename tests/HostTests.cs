@@ -105,15 +105,15 @@ public class HostTests
 				bob.Type("press Ready");
 				Screen(alice, "panel SetupHeroPanels: 01SelectHeroPanel", "the hero screen");
 				Screen(bob, "panel SetupHeroPanels: 01SelectHeroPanel", "the hero screen");
-				alice.Type("press HeroPaladin");
-				bob.Type("press HeroOrc");
-				Screen(alice, "BlueSide/Player1/Filled/Frame/HeroName: Paladin[\\s\\S]*RedSide/Player1/Filled/Frame/HeroName: Orc", "heroes picked");
+				alice.Type("press HeroCrusader");
+				bob.Type("press HeroRavager");
+				Screen(alice, "BlueSide/Player1/Filled/Frame/HeroName: Crusader[\\s\\S]*RedSide/Player1/Filled/Frame/HeroName: Ravager", "heroes picked");
 				alice.Type("press Ready", "press Ready");
 				bob.Type("press Ready", "press Ready");
 
 				// Handed the game server, each client joins with its login data; each hero is made in its three roles.
 				Screen(alice, "scene newClient", "Alice in the match scene");
-				foreach (var (c, hero) in new[] { (alice, "PaladinOwner"), (alice, "OrcProxy"), (bob, "OrcOwner"), (bob, "PaladinProxy") })
+				foreach (var (c, hero) in new[] { (alice, "CrusaderOwner"), (alice, "RavagerProxy"), (bob, "RavagerOwner"), (bob, "CrusaderProxy") })
 					Screen(c, "hero " + hero, hero);
 				Assert.Contains("Alice, team BlueSide", server.Output);
 				Assert.Contains("Bob, team RedSide", server.Output);

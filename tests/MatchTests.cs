@@ -55,7 +55,7 @@ public class MatchTests : IDisposable
 		return (NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats));
 	}
 
-	// This process's copy of a unit, by the start of its name (PaladinCreator, RedTower1, BlueMinion, ...).
+	// This process's copy of a unit, by the start of its name (CrusaderCreator, RedTower1, BlueMinion, ...).
 	static NetAttributesController Unit(string name)
 	{
 		return UnityEngine.Object.FindObjectsOfType(typeof(NetAttributesController)).Cast<NetAttributesController>().First(u => u.name.StartsWith(name));
@@ -90,11 +90,11 @@ public class MatchTests : IDisposable
 		public readonly GameServer server = Server();
 		public readonly NetworkTests.Peer alice = new NetworkTests.Peer(typeof(MatchTests)), bob = new NetworkTests.Peer(typeof(MatchTests));
 
-		public Game(HeroType aliceHero = HeroType.Paladin)
+		public Game(HeroType aliceHero = HeroType.Crusader)
 		{
 			server.SetTotalPlayers(2, 1000, 1000);
 			alice.Call("PeerJoin", uLink.Network.listenPort, "Alice", true, (int)aliceHero);
-			bob.Call("PeerJoin", uLink.Network.listenPort, "Bob", false, (int)HeroType.Orc);
+			bob.Call("PeerJoin", uLink.Network.listenPort, "Bob", false, (int)HeroType.Ravager);
 			Assert.True(Run(() => Show(alice).Contains("Timer: @00:01") && Show(bob).Contains("Timer: @00:01"), 1000), Show(alice));
 		}
 
@@ -133,9 +133,9 @@ public class MatchTests : IDisposable
 	[Fact]
 	public void ATappedEnemyHeroIsChasedAndShotTillItDiesForItsKillerAndComesBackAtItsSpawnPoint()
 	{
-		using (var game = new Game(HeroType.Phoenix))
+		using (var game = new Game(HeroType.Sunbird))
 		{
-			NetAttributesController alice = game.Put("PhoenixCreator", 0, 0), bob = game.Put("OrcCreator", 10, 10);
+			NetAttributesController alice = game.Put("SunbirdCreator", 0, 0), bob = game.Put("RavagerCreator", 10, 10);
 			bob.SetCurrentHealth(-420, -1, true, true);
 			float orbs = alice.currOrbs;
 			game.Type(game.alice, "tap 10 10");
@@ -146,7 +146,7 @@ public class MatchTests : IDisposable
 			Assert.True(Vector3.Distance(alice.transform.position, bob.transform.position) < 7);
 			Assert.True(game.Run(() => bob.hpCurrent < 80, 100));
 			Assert.Equal(80 - 28, bob.hpCurrent);
-			Assert.True(game.Run(() => Game.Show(game.alice).Contains("hero OrcProxy(Clone) Bob RedSide hp 52/500")
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("hero RavagerProxy(Clone) Bob RedSide hp 52/500")
 				&& Game.Show(game.bob).Contains("HeroHUDHP: 52/500"), 40));
 
 			// Bob falls: the kill is Alice's, with its experience and orbs; Bob comes back at his spawn point.
@@ -156,7 +156,7 @@ public class MatchTests : IDisposable
 			Assert.Equal(1, PostMatchMP.instance.deaths[bob.matchIndex]);
 			Assert.True(alice.xpCurrent >= 70);
 			Assert.Equal(orbs + 3, alice.currOrbs, 0);
-			Assert.True(game.Run(() => Game.Show(game.bob).Contains("hero OrcOwner(Clone) Bob RedSide hp 500/500 level 1 at (40.0, 0.0, 38.0)"), 700));
+			Assert.True(game.Run(() => Game.Show(game.bob).Contains("hero RavagerOwner(Clone) Bob RedSide hp 500/500 level 1 at (40.0, 0.0, 38.0)"), 700));
 			Assert.Equal(new Vector3(40, 0, 38), bob.transform.position);
 			Assert.Equal("Idle", bob.behavior.ActiveStateName);
 		}
@@ -168,7 +168,7 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			NetAttributesController alice = game.Put("PaladinCreator", -2.4f, -2.4f), bob = game.Put("OrcCreator", 2.4f, 2.4f);
+			NetAttributesController alice = game.Put("CrusaderCreator", -2.4f, -2.4f), bob = game.Put("RavagerCreator", 2.4f, 2.4f);
 			game.Type(game.alice, "press Skill01Slot", "tap 2.4 2.4");
 			Assert.True(game.Run(() => bob.hpCurrent < 500, 200, 1));
 			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Attack", 300), alice.behavior.ActiveStateName);
@@ -183,7 +183,7 @@ public class MatchTests : IDisposable
 		using (var game = new Game(HeroType.GhostEmperor))
 		{
 			// Alice holds her attacks (the minion dies when the test says) and aims the army at a red minion by her.
-			NetAttributesController alice = Unit("GhostEmperorCreator"), bob = Unit("OrcCreator");
+			NetAttributesController alice = Unit("GhostEmperorCreator"), bob = Unit("RavagerCreator");
 			alice.transform.Find("AttackRange").GetComponent<NetTriggerPlayer>().enabled = false;
 			alice.IncreaseLevel();
 			game.Put("GhostEmperorCreator", 0, 0);
@@ -195,10 +195,10 @@ public class MatchTests : IDisposable
 			Func<NetAttributesController, bool> reached = u => Vector3.Distance(army.position, u.transform.position) <= 0.1f;
 			Assert.True(game.Run(() => reached(minion), 200, 1));
 			// Bob comes into its area, the minion dies: the army goes for Bob, and after him when he moves.
-			game.Put("OrcCreator", 2, 1);
+			game.Put("RavagerCreator", 2, 1);
 			minion.SetCurrentHealth(-1000, -1, true, true);
 			Assert.True(game.Run(() => reached(bob), 100, 1));
-			game.Put("OrcCreator", 2, 4);
+			game.Put("RavagerCreator", 2, 4);
 			Assert.True(game.Run(() => reached(bob), 100, 1));
 		}
 	}
@@ -209,7 +209,7 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			NetAttributesController alice = Unit("PaladinCreator");
+			NetAttributesController alice = Unit("CrusaderCreator");
 			alice.currOrbs = 10;
 			game.Type(game.alice, "press BtnStore", "press Buy 12");
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("popup MessagePopUp"), 50), Game.Show(game.alice));
@@ -225,11 +225,11 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			game.Put("OrcCreator", 2, 2).SetCurrentHealth(-125, -1, true, true);
-			Func<float[]> bar = () => (float[])game.alice.Call("PeerBar", "OrcProxy");
+			game.Put("RavagerCreator", 2, 2).SetCurrentHealth(-125, -1, true, true);
+			Func<float[]> bar = () => (float[])game.alice.Call("PeerBar", "RavagerProxy");
 			Assert.True(game.Run(() => bar()[0] == 0.75f, 50), bar()[0].ToString());
 			float x = bar()[1];
-			game.Put("OrcCreator", 5, 2);
+			game.Put("RavagerCreator", 5, 2);
 			Assert.True(bar()[1] > x + 0.1f, x + " " + bar()[1]);
 		}
 	}
@@ -239,7 +239,7 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			NetAttributesController alice = Unit("PaladinCreator");
+			NetAttributesController alice = Unit("CrusaderCreator");
 			alice.transform.position = new Vector3(27, 0, 27);
 			Assert.True(game.Run(() => alice.hpCurrent < 520, 100, 1));
 			Assert.Equal(520 - 38, alice.hpCurrent); // the tower's 40 less her armor
@@ -253,7 +253,7 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			NetAttributesController alice = Unit("PaladinCreator");
+			NetAttributesController alice = Unit("CrusaderCreator");
 			alice.xpCurrent = alice.xpNextLevel - 1;
 			((NetAIStats)UnityEngine.Object.FindObjectOfType(typeof(NetAIStats))).matchTimer = 60; // 2 xp a second from the first minute on
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroLevel: Nv.2"), 100));
@@ -274,7 +274,7 @@ public class MatchTests : IDisposable
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("Pause/minionsKilled"), 10));
 			Assert.DoesNotContain("HeroHUDName", Game.Show(game.alice));
 			game.Type(game.alice, "press Resume");
-			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDName: PALADIN"), 10));
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDName: CRUSADER"), 10));
 			Assert.Contains("PauseButton", Game.Show(game.alice));
 			Assert.DoesNotContain("Pause/minionsKilled", Game.Show(game.alice));
 		}
@@ -295,13 +295,13 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			NetAttributesController alice = Unit("PaladinCreator");
+			NetAttributesController alice = Unit("CrusaderCreator");
 			alice.SetCurrentHealth(-300, -1, true, true);
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDHP: 240/520"), 100)); // twice 2% of her hp a second
-			Assert.True((bool)game.alice.Call("PeerMinimapShows", "PaladinOwner"));
-			Assert.False((bool)game.alice.Call("PeerMinimapShows", "OrcProxy"));
-			game.Put("OrcCreator", -38, -34);
-			Assert.True((bool)game.alice.Call("PeerMinimapShows", "OrcProxy"));
+			Assert.True((bool)game.alice.Call("PeerMinimapShows", "CrusaderOwner"));
+			Assert.False((bool)game.alice.Call("PeerMinimapShows", "RavagerProxy"));
+			game.Put("RavagerCreator", -38, -34);
+			Assert.True((bool)game.alice.Call("PeerMinimapShows", "RavagerProxy"));
 		}
 	}
 
@@ -312,7 +312,7 @@ public class MatchTests : IDisposable
 		{
 			NetAttributesController nexus = Unit("RedNexus");
 			nexus.SetCurrentHealth(-(nexus.hpCurrent - 60), -1, true, true);
-			game.Put("PaladinCreator", 43.5f, 43.5f); // idle by the nexus: she hits it
+			game.Put("CrusaderCreator", 43.5f, 43.5f); // idle by the nexus: she hits it
 			Assert.True(game.Run(() => PostMatchMP.instance.MatchEnded(), 200));
 			Assert.True(PostMatchMP.instance.blueWon);
 			Assert.Equal(0, nexus.hpCurrent);
@@ -328,7 +328,7 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			NetAttributesController bob = Unit("OrcCreator");
+			NetAttributesController bob = Unit("RavagerCreator");
 			game.bob.Call("PeerLeave");
 			Assert.True(game.Run(() => PostMatchMP.instance.MatchEnded(), 100));
 			Assert.Equal(NetAttributesController.Connection_Status.LOST_CONNECTION, bob.connection_status);
@@ -363,21 +363,21 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			game.Put("OrcCreator", -30, -20);
+			game.Put("RavagerCreator", -30, -20);
 			Func<NetworkTests.Peer, string> pings = p => (string)p.Call("PeerPings");
 			game.Type(game.alice, "press PingButton", "tap -34 -30"); // no unit there: the point itself
 			Assert.True(game.Run(() => pings(game.alice) != "", 20, 1));
 			Assert.Equal("0:-34,-30", pings(game.alice));
 			game.Type(game.alice, "press PingButton", "tap -30 -20"); // the red hero: the marker follows it
-			Assert.True(game.Run(() => pings(game.alice) == "0:OrcProxy(Clone)", 20, 1));
+			Assert.True(game.Run(() => pings(game.alice) == "0:RavagerProxy(Clone)", 20, 1));
 			Assert.Equal("", pings(game.bob)); // the other team sees none of them
 			game.Type(game.bob, "press PingButton", "tap -30 -30"); // the blue tower: its own place
 			Assert.True(game.Run(() => pings(game.bob) != "", 20, 1));
 			Assert.Equal("3:-30,-30", pings(game.bob));
-			Assert.Equal("0:OrcProxy(Clone)", pings(game.alice));
+			Assert.Equal("0:RavagerProxy(Clone)", pings(game.alice));
 
 			game.Run(() => false, 250); // the hero ping lasts 10 s
-			Assert.Equal("0:OrcProxy(Clone)", pings(game.alice));
+			Assert.Equal("0:RavagerProxy(Clone)", pings(game.alice));
 			game.Run(() => false, 260);
 			Assert.Equal("", pings(game.alice));
 		}

@@ -105,7 +105,7 @@ public class MenuTests : IDisposable
 		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, GameObject.Find("QuickMatch").GetComponent<UIButton>().controlState);
 
 		// The account's level is its first hero's.
-		Hero("Orc").levelCurrent = 6;
+		Hero("Ravager").levelCurrent = 6;
 		Reload();
 		Press("Campaign", "Back", "QuickMatch");
 		Assert.Equal("HeroesPanel", GameObject.Find("SetUpPanels").GetComponent<UIPanelManager>().CurrentPanel.name);
@@ -131,7 +131,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void SkinIsSoldOnlyForItsPriceAndNotForAHeroOnTrial()
+	public void SkinIsSoldOnlyForItsPriceAlsoForAFreeStarter()
 	{
 		LoadMenu();
 		ToHeroes("Map1");
@@ -148,14 +148,14 @@ public class MenuTests : IDisposable
 		Assert.Equal(50, Saved(SaveKey.CRYSTALS));
 		Assert.Equal(1, Saved("Soultaker" + SaveKey.SKIN_ID));
 
-		// The second hero, Orc, is on trial: its paid skin is refused.
+		// The second hero, Ravager, is a free starter: its paid skin is sold too.
 		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 300);
 		Press("Next");
 		Commands.Run("scroll SkinList 1");
 		Press("SkinBuy");
-		Assert.Equal(Strings.TRIAL_HERO_NOT_OWNED, Message());
-		Assert.Equal(0, Saved("Orc_skin1"));
-		Assert.Equal(300, Saved(SaveKey.CRYSTALS));
+		Assert.Equal(1, Saved("Ravager_skin1"));
+		Assert.Equal(200, Saved(SaveKey.CRYSTALS));
+
 	}
 
 	[Fact]
@@ -163,37 +163,37 @@ public class MenuTests : IDisposable
 	{
 		LoadMenu();
 		ToHeroes("Map1");
-		Press("Demon_icon");
-		Assert.True(Visible(GameObject.Find("Demon_card").transform));
+		Press("Electric Demon_icon");
+		Assert.True(Visible(GameObject.Find("Electric Demon_card").transform));
 		Assert.False(Visible(GameObject.Find("Soultaker_card").transform));
-		Assert.True(Visible(GameObject.Find("Demon_icon/Locked").transform));
-		Assert.False(Visible(GameObject.Find("Orc_icon/Locked").transform));
+		Assert.True(Visible(GameObject.Find("Electric Demon_icon/Locked").transform));
+		Assert.False(Visible(GameObject.Find("Ravager_icon/Locked").transform));
 
 		// The icon's picture (HeroIconButton) does the same.
-		Press("Orc_picture");
-		Assert.True(Visible(GameObject.Find("Orc_card").transform));
-		Assert.False(Visible(GameObject.Find("Demon_card").transform));
+		Press("Ravager_picture");
+		Assert.True(Visible(GameObject.Find("Ravager_card").transform));
+		Assert.False(Visible(GameObject.Find("Electric Demon_card").transform));
 	}
 
 	[Fact]
 	public void HeroCardSellsTheHeroForItsGoldOnceItsTrialIsOver()
 	{
 		LoadMenu();
-		PlayerPrefs.SetInt("Demon_trial", -1);
+		PlayerPrefs.SetInt("Electric Demon_trial", -1);
 		Reload();
 		ToHeroes("Map1");
-		Press("Demon_icon");
-		Assert.Equal("5000", GameObject.Find("Demon_card/Buttons/State/Price").GetComponent<SpriteText>().Text);
+		Press("Electric Demon_icon");
+		Assert.Equal("5000", GameObject.Find("Electric Demon_card/Buttons/State/Price").GetComponent<SpriteText>().Text);
 		Press("HeroBuy");
 		Assert.True(Showing("NotEnoughCash"));
-		Assert.Equal(0, Saved("Demon" + SaveKey.HERO_UNLOCKED));
+		Assert.Equal(0, Saved("Electric Demon" + SaveKey.HERO_UNLOCKED));
 
 		PlayerPrefs.SetInt(SaveKey.GOLD, 6000);
 		Press("NotEnoughCashOK", "HeroBuy");
-		Assert.Equal(1, Saved("Demon" + SaveKey.HERO_UNLOCKED));
+		Assert.Equal(1, Saved("Electric Demon" + SaveKey.HERO_UNLOCKED));
 		Assert.Equal(1000, Saved(SaveKey.GOLD));
 		Assert.Equal("1000", GameObject.Find("SetUpMatchManager/gold").GetComponent<SpriteText>().Text);
-		Assert.Equal(Strings.HUD_LV + 1, GameObject.Find("Demon_card/Level").GetComponent<SpriteText>().Text);
+		Assert.Equal(Strings.HUD_LV + 1, GameObject.Find("Electric Demon_card/Level").GetComponent<SpriteText>().Text);
 	}
 
 	[Fact]
@@ -208,11 +208,11 @@ public class MenuTests : IDisposable
 		Assert.Equal(Strings.IAP_PURCHASE_FAIL, Message());
 		Assert.False(Showing("WaitingPopUp"));
 		Assert.Equal(0, Saved(SaveKey.UNLOCKED_IAP_ALL_HEROES));
-		Assert.False(Hero("Demon").playable);
+		Assert.False(Hero("Electric Demon").playable);
 
 		IABAndroidManager.SimulatePurchaseSucceeded("lh_unlock_heroes");
 		Assert.Equal(1, Saved(SaveKey.UNLOCKED_IAP_ALL_HEROES));
-		Assert.True(Hero("Demon").playable);
+		Assert.True(Hero("Electric Demon").playable);
 		Assert.Equal(300, Saved(SaveKey.CRYSTALS));
 		IABAndroidManager.SimulatePurchaseSucceeded("lh_unlock_pillbug");
 		Assert.Equal(1, Saved(SaveKey.UNLOCKED_IAP_SINGLE_HERO));
@@ -232,11 +232,11 @@ public class MenuTests : IDisposable
 	public void HeroStatsPopUpShowsALockedHeroAndSellsItAndItsSkinsForTheirPrice()
 	{
 		LoadMenu();
-		HeroStats demon = Hero("Demon");
+		HeroStats demon = Hero("Electric Demon");
 		TapIcon(demon);
 		Assert.True(Showing("HeroStatsPopUp"));
 		var stats = GameObject.Find("HeroStatsPopUp").GetComponent<HeroStatsPopUp>();
-		Assert.Equal("Demon", stats.heroNameText.Text);
+		Assert.Equal("Electric Demon", stats.heroNameText.Text);
 		Assert.Equal(Strings.HERO_STRINGS[10].SkillsDescriptions[3].SkillName, stats.skillName[3].Text);
 		Assert.Equal("250", stats.priceBtnText.Text);
 		Press("HeroStatsBuy");
@@ -249,11 +249,11 @@ public class MenuTests : IDisposable
 		Press("HeroStatsSkinBuy");
 		Assert.True(Showing("ConfirmationPurchasePopUp"));
 		Press("PurchaseYes");
-		Assert.Equal(1, Saved("Demon" + SaveKey.HERO_UNLOCKED));
+		Assert.Equal(1, Saved("Electric Demon" + SaveKey.HERO_UNLOCKED));
 		Assert.Equal(100, Saved(SaveKey.CRYSTALS));
 		Assert.Equal(GUIButtonState.State.Available, demon.card.buttonState.state);
 		Press("HeroStatsSkinBuy");
-		Assert.Equal(1, Saved("Demon_skin1"));
+		Assert.Equal(1, Saved("Electric Demon_skin1"));
 		Assert.Equal(0, Saved(SaveKey.CRYSTALS));
 		Press("HeroStatsLeft", "HeroStatsVideo", "HeroStatsClose");
 		Assert.False(Showing("HeroStatsPopUp"));
@@ -264,10 +264,10 @@ public class MenuTests : IDisposable
 	{
 		LoadMenu();
 		var msm = GameObject.Find("MultiplayerSetupMatch").GetComponent<MultiplayerSetupMatch>();
-		TapIcon(Hero("Paladin"));
+		TapIcon(Hero("Crusader"));
 		msm.BringSkinScreen();
-		Assert.Equal("Paladin", LoadingManager.instance.multiplayerCharacterChosen);
-		Assert.Equal("Paladin_skin0", LoadingManager.instance.multiplayerSkinChosen);
+		Assert.Equal("Crusader", LoadingManager.instance.multiplayerCharacterChosen);
+		Assert.Equal("Crusader_skin0", LoadingManager.instance.multiplayerSkinChosen);
 
 		// A paid skin: refused while the crystals are short, then bought and chosen.
 		msm.skinScrollList.ScrollToItem(1, 0f);
@@ -275,9 +275,9 @@ public class MenuTests : IDisposable
 		Assert.Equal(Strings.CRYSTALS_NOTENOUGH, Message());
 		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 150);
 		msm.SendMessage("SkinBtnBuy");
-		Assert.Equal(1, Saved("Paladin_skin1"));
+		Assert.Equal(1, Saved("Crusader_skin1"));
 		Assert.Equal(50, Saved(SaveKey.CRYSTALS));
-		Assert.Equal("Paladin_skin1", LoadingManager.instance.multiplayerSkinChosen);
+		Assert.Equal("Crusader_skin1", LoadingManager.instance.multiplayerSkinChosen);
 		Assert.Equal(1, LobbyClient.SkinIndex);
 	}
 }

@@ -110,7 +110,7 @@ public class NetworkTests : IDisposable
 		go.AddComponent<JoinedHero>().copy = copy;
 		if (copy == "creator") go.AddComponent<NetAttributesController>();
 		Resources.Register(go.name, go);
-		return Enumerable.Repeat(go, (int)HeroType.Paladin + 1).ToArray();
+		return Enumerable.Repeat(go, (int)HeroType.Crusader + 1).ToArray();
 	}
 
 	static GameObject Inactive(string name)
@@ -149,7 +149,7 @@ public class NetworkTests : IDisposable
 		var client = Inactive("client").AddComponent<GameClient>();
 		client.quickHost = "localhost";
 		client.quickPort = port;
-		client.heroIndex = HeroType.Paladin;
+		client.heroIndex = HeroType.Crusader;
 		client.skinIndex = 2;
 		client.gameObject.SetActive(true);
 	}

@@ -11,12 +11,12 @@ public class SkillTests
 	// effect (health, an over-heal, a stun, a banish, invincibility...) shows on the server and on both clients, and the
 	// hero leaves the skill state when the skill ends.
 	[Theory]
-	[InlineData(HeroType.Orc, HeroType.Paladin)]
+	[InlineData(HeroType.Ravager, HeroType.Crusader)]
 	[InlineData(HeroType.Soultaker, HeroType.SandQueen)]
-	[InlineData(HeroType.MindEater, HeroType.Phoenix)]
+	[InlineData(HeroType.MindEater, HeroType.Sunbird)]
 	[InlineData(HeroType.PillBug, HeroType.RedStorm)]
-	[InlineData(HeroType.GhostEmperor, HeroType.DarkElf)]
-	[InlineData(HeroType.Demon, HeroType.Orc)]
+	[InlineData(HeroType.GhostEmperor, HeroType.ShadeCountess)]
+	[InlineData(HeroType.ElectricDemon, HeroType.Ravager)]
 	public void EveryHeroSkillTakesEffectOnTheServerAndBothClients(HeroType blueHero, HeroType redHero)
 	{
 		using (var m = new HostMatch(blueHero, redHero))
@@ -46,7 +46,7 @@ public class SkillTests
 	[Fact]
 	public void AChakramFliesToTheServersTargetOnTheClientAndEndsWithoutAFail()
 	{
-		using (var m = new HostMatch(HeroType.PillBug, HeroType.Orc))
+		using (var m = new HostMatch(HeroType.PillBug, HeroType.Ravager))
 		{
 			m.SetUp();
 			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
@@ -60,7 +60,7 @@ public class SkillTests
 	[Fact]
 	public void APoisonBoltsHitStaysOnTheClientsTillTheServerEndsIt()
 	{
-		using (var m = new HostMatch(HeroType.DarkElf, HeroType.Orc))
+		using (var m = new HostMatch(HeroType.ShadeCountess, HeroType.Ravager))
 		{
 			m.SetUp();
 			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
@@ -78,7 +78,7 @@ public class SkillTests
 	[Fact]
 	public void AfterAChargeTheClientsCopiesOfTheHeroFollowTheServerAgain()
 	{
-		using (var m = new HostMatch(HeroType.RedStorm, HeroType.Orc))
+		using (var m = new HostMatch(HeroType.RedStorm, HeroType.Ravager))
 		{
 			m.SetUp();
 			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
@@ -95,8 +95,8 @@ public class SkillTests
 	[Fact]
 	public void ThePickedSkinDressesTheHeroOnEveryPeer()
 	{
-		using (var m = new HostMatch(HeroType.Paladin, HeroType.Orc, 1))
-			Assert.True(m.Run(() => new[] { m.server, m.blue, m.red }.All(p => (string)p.Call("PeerSkin", "Alice") == "PaladinSkin1"), 50));
+		using (var m = new HostMatch(HeroType.Crusader, HeroType.Ravager, 1))
+			Assert.True(m.Run(() => new[] { m.server, m.blue, m.red }.All(p => (string)p.Call("PeerSkin", "Alice") == "CrusaderSkin1"), 50));
 	}
 }
 

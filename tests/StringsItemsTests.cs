@@ -79,7 +79,7 @@ public class StringsItemsTests
 	[Fact]
 	public void StoreItemsReachTheirSlotsAndTakeEffectOnEveryPeer()
 	{
-		using (var m = new HostMatch(HeroType.Paladin, HeroType.Orc))
+		using (var m = new HostMatch(HeroType.Crusader, HeroType.Ravager))
 		{
 			m.SetUp();
 			m.Type(m.blue, "press Skill04Slot/LevelUp", "press BtnStore", "press itemIcon 12");

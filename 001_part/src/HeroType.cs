@@ -6,15 +6,15 @@
 public enum HeroType
 {
 	None = -1,
-	Orc,
-	Paladin,
+	Ravager,
+	Crusader,
 	Soultaker,
 	SandQueen,
 	MindEater,
-	Phoenix,
+	Sunbird,
 	PillBug,
 	RedStorm,
 	GhostEmperor,
-	DarkElf,
-	Demon
+	ShadeCountess,
+	ElectricDemon
 }
