@@ -159,9 +159,10 @@ static partial class Match
 			GameObject s = Prefab(type.ToString() + "Stats", "HeroesStats/" + (i + 1).ToString("00") + type);
 			HeroStats hs = s.AddComponent<HeroStats>();
 			hs.AutoID = i; hs.sName = hs.displayName = heroNames[i];
-			// The first four heroes are free to play; the others are sold (gold, then crystals), and Sand Queen too, as the
-			// single-player hero list makes her unplayable (HeroInformation.cs:76).
-			hs.playable = i < 4; hs.gold = i < 4 && hs.sName != "Sand Queen" ? 0 : 5000; hs.crystals = i < 8 ? 0 : 250;
+			// The three free starters (Ravager, Crusader, Soultaker: GUIButtonState gives them no trial) are playable, and
+			// Sand Queen, whom the single-player hero list then makes unplayable (HeroInformation.cs:76); all but the
+			// starters are sold for gold, the last three for crystals too (which the stats pop-up and lobby cards ask first).
+			hs.playable = type <= HeroType.SandQueen; hs.gold = type < HeroType.SandQueen ? 0 : 5000; hs.crystals = type < HeroType.GhostEmperor ? 0 : 250;
 			hs.hpMax = hs.hpCurrent = 500 + 20 * i; hs.hpMaxIncreasePerLevel = 40; hs.damage = 30; hs.damageIncreasePerLevel = 3;
 			hs.movement = 350; hs.armor = 2; hs.attackRange = ranged.Contains(type) ? 6 : 2; hs.viewRange = 8; hs.chaseRange = 10; hs.abilityRegeneration = 1;
 			hs.skinAttList = new List<SkinTemplate>();

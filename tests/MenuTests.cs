@@ -46,6 +46,8 @@ public class MenuTests : IDisposable
 	static int Saved(string key) => PlayerPrefs.GetInt(key);
 	// A hero's stats as the menu loads them (Resources/HeroesStats).
 	static HeroStats Hero(string name) => Resources.LoadAll("HeroesStats", typeof(GameObject)).Cast<GameObject>().Select(g => g.GetComponent<HeroStats>()).First(h => h.sName == name);
+	// The text on a hero card's select/buy button.
+	static string CenterText(string hero) => GameObject.Find(hero + "_card/Buttons/State/CenterText").GetComponent<SpriteText>().Text;
 
 	// The campaign entry, its map tutorial read through, then a map: the heroes step.
 	static void ToHeroes(string map)
@@ -131,31 +133,37 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void SkinIsSoldOnlyForItsPriceAlsoForAFreeStarter()
+	public void AStarterHasNoTrialAndItsSkinIsSoldForItsPriceButNotForAHeroOnTrial()
 	{
 		LoadMenu();
 		ToHeroes("Map1");
-		Press("Hero", "TutorialNext", "Next");
+		// Ravager, a free starter, is chosen from its card with no trial; Sand Queen is only tried (2 tries).
+		Press("Ravager_icon");
+		Assert.Equal(Strings.MENU_SELECT_CHARACTER, CenterText("Ravager"));
+		Assert.Equal(-1, Saved("Ravager_trial"));
+		Press("Hero", "TutorialNext", "Sand Queen_icon");
+		Assert.Equal(Strings.TRIAL_TRY + " (0/2)", CenterText("Sand Queen"));
+		Press("Hero", "Next");
 		Commands.Run("scroll SkinList 1");
 		Assert.Equal("100", GameObject.Find("SkinPrice").GetComponent<SpriteText>().Text);
 		Press("SkinBuy");
 		Assert.True(Showing("NotEnoughCash"));
-		Assert.Equal(0, Saved("Soultaker_skin1"));
+		Assert.Equal(0, Saved("Ravager_skin1"));
 
 		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 150);
 		Press("NotEnoughCashOK", "SkinBuy");
-		Assert.Equal(1, Saved("Soultaker_skin1"));
+		Assert.Equal(1, Saved("Ravager_skin1"));
 		Assert.Equal(50, Saved(SaveKey.CRYSTALS));
-		Assert.Equal(1, Saved("Soultaker" + SaveKey.SKIN_ID));
+		Assert.Equal(1, Saved("Ravager" + SaveKey.SKIN_ID));
 
-		// The second hero, Ravager, is a free starter: its paid skin is sold too.
+		// The second hero, Sand Queen, is on trial: her paid skin is refused.
 		PlayerPrefs.SetInt(SaveKey.CRYSTALS, 300);
 		Press("Next");
 		Commands.Run("scroll SkinList 1");
 		Press("SkinBuy");
-		Assert.Equal(1, Saved("Ravager_skin1"));
-		Assert.Equal(200, Saved(SaveKey.CRYSTALS));
-
+		Assert.Equal(Strings.TRIAL_HERO_NOT_OWNED, Message());
+		Assert.Equal(0, Saved("Sand Queen_skin1"));
+		Assert.Equal(300, Saved(SaveKey.CRYSTALS));
 	}
 
 	[Fact]
