@@ -161,6 +161,7 @@ public static partial class Menu
 		GameObject card = Prefab("HeroListCard", "Menu/HeroListCard");
 		card.AddComponent<UIListItemContainer>();
 		HeroSelectionTemplate hero = card.AddComponent<HeroSelectionTemplate>();
+		card.AddComponent<HeroStats>(); // its hero's ownership, where HeroIcon reads it (SetTemplate sets it)
 		hero.heroName = Child(card, "Name", typeof(SpriteText)).GetComponent<SpriteText>();
 		hero.heroLevel = Child(card, "Level", typeof(SpriteText)).GetComponent<SpriteText>();
 		hero.heroIcon = Child(card, "Icon", typeof(SimpleSprite)).GetComponent<SimpleSprite>();

@@ -184,7 +184,7 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void HeroCardSellsTheHeroForItsGoldOnceItsTrialIsOver()
+	public void HeroCardSellsTheHeroForItsGoldOnceItsTrialIsOverAndItStaysBoughtAfterARestart()
 	{
 		LoadMenu();
 		PlayerPrefs.SetInt("Electric Demon_trial", -1);
@@ -202,6 +202,15 @@ public class MenuTests : IDisposable
 		Assert.Equal(1000, Saved(SaveKey.GOLD));
 		Assert.Equal("1000", GameObject.Find("SetUpMatchManager/gold").GetComponent<SpriteText>().Text);
 		Assert.Equal(Strings.HUD_LV + 1, GameObject.Find("Electric Demon_card/Level").GetComponent<SpriteText>().Text);
+
+		// Restarted (the heroes' stats loaded anew, the profile kept), the hero is still owned: chosen, not sold.
+		Host.Setup();
+		Reload();
+		Press("Campaign", "Map1", "Electric Demon_icon");
+		Assert.Equal(Strings.MENU_SELECT_CHARACTER, CenterText("Electric Demon"));
+		Assert.False(Visible(GameObject.Find("Electric Demon_icon/Locked").transform));
+		Press("Hero");
+		Assert.Equal(1000, Saved(SaveKey.GOLD));
 	}
 
 	[Fact]

@@ -98,7 +98,7 @@ public class HeroIcon : MonoBehaviour
 						featured.localPosition = new Vector3 (featured.localPosition.x, featured.localPosition.y, 3000);
 						featuredText.localPosition = new Vector3 (featuredText.localPosition.x, featuredText.localPosition.y, 3000);
 				}
-				if (myHeroStats.playable)
+				if (heroCard.GetComponent<HeroStats> ().playable)
 						locked.localPosition = new Vector3 (locked.localPosition.x, locked.localPosition.y, 3000);
 				
 				// Soultaker is selected on start, so its card is what shows first.

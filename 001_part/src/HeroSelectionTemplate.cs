@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// A hero's card in a hero list: name, icon, level and skills, with its select/buy button
 /// (GUIButtonState). Every card filled adds its hero to allHeroes (sorted by the menu) and
-/// allHeroesFixed (kept in list order).
+/// allHeroesFixed (kept in list order). A hero saved as unlocked is playable from its card on.
 /// </summary>
 public class HeroSelectionTemplate : MonoBehaviour
 {
@@ -43,7 +43,12 @@ public class HeroSelectionTemplate : MonoBehaviour
 			heroIcon.SetPixelDimensions(new Vector2(Constants.UV_HERO_ICON.width, Constants.UV_HERO_ICON.height));
 			heroIcon.SetLowerLeftPixel(new Vector2(Constants.UV_HERO_ICON.x, Constants.UV_HERO_ICON.y));
 		}
+		// A hero bought or unlocked before (its saved flag) is owned again after a start; the card's own HeroStats
+		// holds that too, where HeroIcon reads it.
 		bool owned = stats.playable || Profile.instance.RestoreInt(stats.sName + SaveKey.HERO_UNLOCKED) == 1;
+		stats.playable = owned;
+		if(GetComponent<HeroStats>() != null)
+			GetComponent<HeroStats>().playable = owned;
 		if(heroLevel != null)
 			heroLevel.Text = owned ? Strings.HUD_LV + stats.levelCurrent : string.Empty;
 		if(featured != null && (owned || !isFeatured))
