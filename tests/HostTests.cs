@@ -90,6 +90,7 @@ public class HostTests
 			using (var bob = new Program("client", "-lobbyPort=" + lobbyPort))
 			{
 				Until(() => server.Output.Contains("Connected!"), "the game server in the lobby", 30);
+				alice.Type("press Language", "press LanguagePortuguese", "press LanguageOK", "wait 1");
 				foreach (var (c, name) in new[] { (alice, "Alice"), (bob, "Bob") })
 				{
 					c.Type("press Multiplayer", "press LoginConnect", "type " + name, "press LoginConnect");
@@ -117,7 +118,10 @@ public class HostTests
 					Screen(c, "hero " + hero, hero);
 				Assert.Contains("Alice, team BlueSide", server.Output);
 				Assert.Contains("Bob, team RedSide", server.Output);
-				Screen(alice, "text AIStats/Timer: @00:0[1-9]", "the match started and its timer running");
+				// The match started: its timer runs, and the loading screen's text (waiting for the other players) is gone.
+				string started = @"= scene newClient[^=]*text AIStats/Timer: @00:0[1-9][^=]*\nbuttons:";
+				Screen(alice, started, "the match started and its timer running");
+				Assert.DoesNotContain("loadingText", Regex.Matches(alice.Output, started).Last().Value);
 
 				// Bob quits: a leaver; his side is empty, so the match ends; when Alice has gone too the result goes to the lobby.
 				bob.Type("quit");

@@ -130,6 +130,7 @@ public class MenuTests : IDisposable
 		Press("Tutorial");
 		Assert.Equal(Constants.LEVEL_INITIAL_SCENE, Application.loadedLevelName);
 		Assert.Equal(MapInfoLoader.PrimaryObjective.TUTORIAL, MapInfoLoader.primaryObjective);
+		Assert.Contains("text LoadingManager/loadingText: " + Strings.LOADING_MISSION_TUTORIAL + "\n", Commands.Show());
 	}
 
 	[Fact]

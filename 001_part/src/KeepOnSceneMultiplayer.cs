@@ -1,15 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// The multiplayer loading screen, kept from the menu into the match scene. It remembers that the
-/// game was sent to the background outside the menu (on its way to or in the match), so the match
-/// scene goes back to the menu instead of joining (GameClient); back in the menu the flag is cleared.
+/// Kept from the menu into the match scene. It remembers that the game was sent to the background
+/// outside the menu (on its way to or in the match), so the match scene goes back to the menu
+/// instead of joining (GameClient); back in the menu the flag is cleared. Its loading text is the
+/// one loading screen's (LoadingManager), which the match clears when it starts.
 /// </summary>
 public class KeepOnSceneMultiplayer : MonoBehaviour
 {
 	public static KeepOnSceneMultiplayer instance;
 
-	public SpriteText loadingText;
+	public SpriteText loadingText
+	{
+		get { return LoadingManager.instance.loadingText; }
+	}
 
 	public bool GameBackgrounded;
 

@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads the next scene behind the loading screen and stays across the load. The match dismisses
-/// the screen when it starts (NetAIStats.OnStartMatch). Leaving a match, the callers mute the
-/// listener before the load; the sound comes back once the next scene has loaded.
+/// The loading screen: loads the next scene behind it and stays across the load. Its text shows the
+/// mission of the map being loaded, and what the multiplayer writes there (KeepOnSceneMultiplayer);
+/// the match clears it when it starts (NetAIStats.OnStartMatch). Leaving a match, the callers mute
+/// the listener before the load; the sound comes back once the next scene has loaded.
 /// </summary>
 public class LoadingManager : MonoBehaviour
 {
@@ -44,15 +45,16 @@ public class LoadingManager : MonoBehaviour
 		SetLoadingLevel(level, false, false, true);
 	}
 
-	/// <param name="showMission">the screen shows the mission of the map being loaded</param>
+	/// <param name="matchFromSetUp">a campaign or quick match picked on the set-up screen (false for the tutorial
+	/// and the menu); the screen shows a map's mission either way</param>
 	/// <param name="leavingMatch">the caller muted the listener on leaving a match</param>
 	/// <param name="showLoading">the loading screen is shown until dismissed</param>
-	public void SetLoadingLevel(string level, bool showMission, bool leavingMatch, bool showLoading)
+	public void SetLoadingLevel(string level, bool matchFromSetUp, bool leavingMatch, bool showLoading)
 	{
 		isLoading = showLoading;
 		restoreVolume = leavingMatch;
 		if (loadingText != null)
-			loadingText.Text = showMission ? MissionText() : string.Empty;
+			loadingText.Text = level != Constants.LEVEL_MENU ? MissionText() : string.Empty;
 		Application.LoadLevel(level);
 	}
 
