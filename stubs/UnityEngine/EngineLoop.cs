@@ -131,6 +131,8 @@ namespace UnityEngine
 		static void Load(string name, bool additive)
 		{
 			if (name == null || !Engine.scenes.ContainsKey(name)) { Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings."); return; }
+			// A level asked to replace the scene is not put off by an additive one asked after it in the same frame.
+			if (additive && Engine.pendingLevel != null && !Engine.pendingAdditive) return;
 			Engine.pendingLevel = name; Engine.pendingAdditive = additive;
 			if (!Engine.inFrame) Engine.RunPendingLevel();
 		}
