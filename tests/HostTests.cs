@@ -180,6 +180,9 @@ public class HostTests
 				catch (TimeoutException e) { throw new TimeoutException(e.Message + "\n" + Tail(server.Output) + "\n" + Commands.Show()); }
 				Until(() => Commands.Show().Contains("popup MessagePopUp"), "the lost-connection pop-up", 20);
 				Assert.DoesNotContain("GameServer instantiating", server.Output);
+				// Its OK takes the player back to the menu.
+				global::Host.Type("press MessageOK");
+				Until(() => Application.loadedLevelName == Constants.LEVEL_MENU, "the menu", 10);
 			}
 		}
 		finally

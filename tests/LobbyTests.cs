@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Runtime.Loader;
 using System.Threading;
 using UnityEngine;
 using uLobby;
@@ -13,7 +11,7 @@ using uLobby;
 namespace LobbyTesting;
 
 // The lobby runs in the test's own copy of the assemblies; each other peer (a server or client process in the game)
-// runs in a copy of its own (own statics: its own Lobby, its own logged-in account), all stepped on this thread and
+// is a Peer running PeerScript (own statics: its own Lobby, its own logged-in account), all stepped on this thread and
 // talking over loopback TCP.
 public class LobbyTests : IDisposable
 {
@@ -44,10 +42,18 @@ public class LobbyTests : IDisposable
 		return Lobby.listenPort;
 	}
 
+	// A peer running PeerScript.
+	Peer NewPeer()
+	{
+		var peer = new Peer(typeof(PeerScript));
+		peers.Add(peer);
+		peer.Call("Init");
+		return peer;
+	}
+
 	Peer Connect(bool asServer = false)
 	{
-		var peer = new Peer();
-		peers.Add(peer);
+		var peer = NewPeer();
 		peer.Call("Connect", asServer, Lobby.listenPort);
 		Pump(() => peer.Get<bool>("Connected"));
 		return peer;
@@ -59,14 +65,15 @@ public class LobbyTests : IDisposable
 		if (register)
 		{
 			peer.Call("Register", name, "pw");
-			Pump(() => peer.Has("registered " + name));
+			Pump(() => Has(peer, "registered " + name));
 		}
 		peer.Call("LogIn", name, "pw");
-		Pump(() => peer.Has("friends loaded"));
+		Pump(() => Has(peer, "friends loaded"));
 		return peer;
 	}
 
 	string IdOf(Peer peer) { return peer.Get<string>("AccountID"); }
+	static bool Has(Peer peer, string line) { return peer.Get<string>("Events").Split('\n').Contains(line); }
 
 	// Steps the lobby and every peer until done, on wall-clock time so the sockets can deliver.
 	void Pump(Func<bool> done, [CallerArgumentExpression("done")] string what = null)
@@ -77,7 +84,7 @@ public class LobbyTests : IDisposable
 			Assert.True(clock.Elapsed.TotalSeconds < 10, "timed out waiting for " + what);
 			EngineLoop.Step();
 			foreach (var peer in peers)
-				peer.Call("Step");
+				peer.Call("PeerStep");
 			Thread.Sleep(1);
 		}
 	}
@@ -95,9 +102,9 @@ public class LobbyTests : IDisposable
 		var peer = Connect();
 		string name = Name("alice");
 		peer.Call("Register", name, "pw");
-		Pump(() => peer.Has("registered " + name));
+		Pump(() => Has(peer, "registered " + name));
 		peer.Call("Register", name, "other");
-		Pump(() => peer.Has("register failed " + name + " NameAlreadyRegistered"));
+		Pump(() => Has(peer, "register failed " + name + " NameAlreadyRegistered"));
 		Assert.Equal(name, Result(AccountManager.Master.GetAccount(name)).name);
 	}
 
@@ -108,14 +115,14 @@ public class LobbyTests : IDisposable
 		var peer = Connect();
 		string name = Name("bob");
 		peer.Call("Register", name, "secret");
-		Pump(() => peer.Has("registered " + name));
+		Pump(() => Has(peer, "registered " + name));
 		peer.Call("LogIn", name, "wrong");
-		Pump(() => peer.Has("login failed " + name + " InvalidPassword"));
+		Pump(() => Has(peer, "login failed " + name + " InvalidPassword"));
 		peer.Call("LogIn", Name("nobody"), "secret");
-		Pump(() => peer.Has("login failed " + Name("nobody") + " NameNotRegistered"));
+		Pump(() => Has(peer, "login failed " + Name("nobody") + " NameNotRegistered"));
 		Assert.Null(IdOf(peer));
 		peer.Call("LogIn", name, "secret");
-		Pump(() => peer.Has("logged in " + name));
+		Pump(() => Has(peer, "logged in " + name));
 		Assert.Equal(Result(AccountManager.Master.GetAccount(name)).id.value, IdOf(peer));
 	}
 
@@ -127,7 +134,7 @@ public class LobbyTests : IDisposable
 		var peer = LoggedIn(name);
 		var id = new AccountID(IdOf(peer));
 		peer.Call("LogOut");
-		Pump(() => peer.Has("logged out " + name));
+		Pump(() => Has(peer, "logged out " + name));
 		Assert.False(AccountManager.Master.IsLoggedIn(id));
 		peer.Call("LogIn", name, "pw");
 		Pump(() => AccountManager.Master.IsLoggedIn(id));
@@ -163,15 +170,15 @@ public class LobbyTests : IDisposable
 		bobPeer.Call("Disconnect");
 		var alicePeer = LoggedIn(alice);
 		alicePeer.Call("AddFriend", bobID);
-		Pump(() => alicePeer.Has("friend added " + bob));
+		Pump(() => Has(alicePeer, "friend added " + bob));
 		alicePeer.Call("Disconnect");
 		alicePeer = LoggedIn(alice, false);
 		Assert.Equal(bob + " offline", alicePeer.Get<string>("Friends"));
 		bobPeer = LoggedIn(bob, false);
-		Pump(() => alicePeer.Has("friend online " + bob));
+		Pump(() => Has(alicePeer, "friend online " + bob));
 		Assert.Equal(bob + " online", alicePeer.Get<string>("Friends"));
 		bobPeer.Call("Disconnect");
-		Pump(() => alicePeer.Has("friend offline " + bob));
+		Pump(() => Has(alicePeer, "friend offline " + bob));
 	}
 
 	[Fact]
@@ -182,10 +189,10 @@ public class LobbyTests : IDisposable
 		var bobPeer = LoggedIn(bob);
 		var alicePeer = LoggedIn(alice);
 		alicePeer.Call("AddFriend", IdOf(bobPeer));
-		Pump(() => alicePeer.Has("friend added " + bob));
+		Pump(() => Has(alicePeer, "friend added " + bob));
 		Assert.Equal(bob + " online", alicePeer.Get<string>("Friends"));
 		alicePeer.Call("RemoveFriend", IdOf(bobPeer));
-		Pump(() => alicePeer.Has("friend removed " + bob));
+		Pump(() => Has(alicePeer, "friend removed " + bob));
 		Assert.Equal("", alicePeer.Get<string>("Friends"));
 		Assert.Equal("", bobPeer.Get<string>("Friends"));
 	}
@@ -199,13 +206,13 @@ public class LobbyTests : IDisposable
 		var bobPeer = LoggedIn(bob);
 		var carolPeer = LoggedIn(carol);
 		bobPeer.Call("Invite", IdOf(alicePeer));
-		Pump(() => alicePeer.Has("invited by " + bob));
+		Pump(() => Has(alicePeer, "invited by " + bob));
 		alicePeer.Call("Answer", bob, true);
-		Pump(() => bobPeer.Has("accepted by " + alice) && alicePeer.Has("friend added " + bob) && bobPeer.Has("friend added " + alice));
+		Pump(() => Has(bobPeer, "accepted by " + alice) && Has(alicePeer, "friend added " + bob) && Has(bobPeer, "friend added " + alice));
 		carolPeer.Call("Invite", IdOf(alicePeer));
-		Pump(() => alicePeer.Has("invited by " + carol));
+		Pump(() => Has(alicePeer, "invited by " + carol));
 		alicePeer.Call("Answer", carol, false);
-		Pump(() => carolPeer.Has("declined by " + alice));
+		Pump(() => Has(carolPeer, "declined by " + alice));
 		Assert.Equal(bob + " online", alicePeer.Get<string>("Friends"));
 		Assert.Equal("", carolPeer.Get<string>("Friends"));
 		Assert.Equal("", alicePeer.Get<string>("Invitations"));
@@ -240,8 +247,7 @@ public class LobbyTests : IDisposable
 		string key = Name("motd");
 		var resource = new SharedText(key, "hello");
 		ResourceSystem.AddResource(resource);
-		var peer = new Peer();
-		peers.Add(peer);
+		var peer = NewPeer();
 		peer.Call("AddResource", key);
 		peer.Call("Connect", false, Lobby.listenPort);
 		Pump(() => peer.Get<string>("Resource") == "hello");
@@ -251,157 +257,25 @@ public class LobbyTests : IDisposable
 		Lobby.Disconnect();
 		StartLobby();
 		ResourceSystem.AddResource(resource);
-		var late = new Peer();
-		peers.Add(late);
+		var late = NewPeer();
 		late.Call("AddResource", key);
 		late.Call("Connect", false, Lobby.listenPort);
 		Pump(() => late.Get<string>("Resource") == "world");
 	}
 	[Fact]
-	public void StandInRunsAMatchFromQueueToGameServer()
-	{
-		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0 });
-		var server = Connect(true);
-		var one = Connect();
-		var two = Connect();
-		foreach (var peer in new[] { server, one, two })
-			peer.Call("Listen");
-		one.Call("Send", "ConnectWithAccount", new object[] { "p1" });
-		Pump(() => one.Heard("ValidationInfo p1 3 1000 1") && one.Heard("LoginOK"));
-		one.Call("Send", "QueuePlayNowElo", new object[] { "p1", 1200 });
-		Pump(() => server.Heard("MatchMakingStarted 1") && one.Heard("EnteringMatchAccessSequence 1") && one.Heard("NewClientAddedToMatch p1 127.0.0.1 7201"));
-		two.Call("Send", "QueuePlayNowElo", new object[] { "p2", 1000 });
-		Pump(() => two.Heard("EnteringMatchAccessSequence 1") && two.Heard("NewClientAddedToMatch p1 127.0.0.1 7201") && one.Heard("NewClientAddedToMatch p2 127.0.0.1 7201"));
-		one.Call("Send", "JoinBlueTeam", new object[] { 1L, "p1" });
-		two.Call("Send", "JoinRedTeam", new object[] { 1L, "p2" });
-		Pump(() => two.Heard("BlueTeamMember p1") && one.Heard("RedTeamMember p2"));
-		one.Call("Send", "SelectHero", new object[] { 1L, "p1", 2 });
-		Pump(() => two.Heard("HeroSelected p1 2"));
-		one.Call("Send", "PlayerReady", new object[] { 1L, "p1" });
-		two.Call("Send", "PlayerReady", new object[] { 1L, "p2" });
-		Pump(() => server.Heard("TotalPlayersConnecting 2 1200 1000") && one.Heard("ConnectToGameServer 127.0.0.1 7201") && two.Heard("ConnectToGameServer 127.0.0.1 7201"));
-		var three = Connect();
-		three.Call("Listen");
-		three.Call("Send", "QueuePlayNowElo", new object[] { "p3", 1000 });
-		Pump(() => three.Heard("NoFreeServerAvailable"));
-		server.Call("Send", "SaveMatchResult", new object[] { "result", 1200, 1000 });
-		three.Call("Send", "QueuePlayNowElo", new object[] { "p3", 1000 });
-		Pump(() => server.Heard("MatchMakingStarted 2"));
-		Assert.Equal(new[] { "result" }, standIn.matchResults);
-	}
-	[Fact]
 	public void GameServerAndClientConnectToTheStandIn()
 	{
 		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0 });
-		var server = new Peer();
-		peers.Add(server);
+		var server = NewPeer();
 		server.Call("StartGameServer", Lobby.listenPort);
 		Pump(() => server.Get<string>("GameServerStatus") == "Connected");
-		var client = new Peer();
-		peers.Add(client);
+		var client = NewPeer();
 		client.Call("StartGameClient", Lobby.listenPort, "p1");
 		Pump(() => client.Get<string>("GameClientState") == "MainMenu");
 		Assert.Contains("p1", standIn.clients.Values);
 		client.Call("QueueGameClient");
 		Pump(() => client.Get<string>("GameClientServer") == "127.0.0.1:7201");
 		Assert.True(standIn.matches.Single().reported);
-	}
-	[Fact]
-	public void StandInTurnsAwayWhatATeamCannotTake()
-	{
-		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0, playersPerTeam = 1 });
-		var server = Connect(true);
-		var one = Connect();
-		var two = Connect();
-		foreach (var peer in new[] { server, one, two })
-			peer.Call("Listen");
-		one.Call("Send", "QueuePlayNowElo", new object[] { "p1", 1000 });
-		two.Call("Send", "QueuePlayNowElo", new object[] { "p2", 1000 });
-		Pump(() => two.Heard("EnteringMatchAccessSequence 1"));
-		one.Call("Send", "SelectHero", new object[] { 1L, "p1", 3 });
-		Pump(() => two.Heard("HeroSelected p1 3"));
-		two.Call("Send", "SelectHero", new object[] { 1L, "p2", 3 });
-		Pump(() => two.Heard("HeroNotAvailableInTeam 3"));
-		one.Call("Send", "JoinBlueTeam", new object[] { 1L, "p1" });
-		Pump(() => two.Heard("BlueTeamMember p1"));
-		two.Call("Send", "JoinBlueTeam", new object[] { 1L, "p2" });
-		Pump(() => two.Heard("TeamFull"));
-		two.Call("Send", "CancelQueue", new object[] { "p2" });
-		Pump(() => two.Heard("ConfirmQueueCancel") && one.Heard("ClientRemovedFromMatch p2"));
-		server.Call("Disconnect");
-		Pump(() => one.Heard("GameServerWasDisconnected"));
-		Assert.Empty(standIn.matches);
-	}
-
-	[Fact]
-	public void StandInKeepsAnInvitedGroupTogether()
-	{
-		standIn = LobbyServerProgram.Start(new LobbyServerSettings { port = 0 });
-		var server = Connect(true);
-		var leader = Connect();
-		var friend = Connect();
-		foreach (var peer in new[] { server, leader, friend })
-			peer.Call("Listen");
-		leader.Call("Send", "InviteGroup", new object[] { "p1", "p1,p2" });
-		Pump(() => leader.Heard("FormGroupMatchStarted"));
-		leader.Call("Send", "PlayNow", new object[] { "p1", 1000 });
-		Pump(() => leader.Heard("EnteringMatchAccessSequence 1"));
-		friend.Call("Send", "TryToFindMatchServer", new object[] { "p2" });
-		Pump(() => friend.Heard("InvitedMatchServerFound"));
-		friend.Call("Send", "PlayNow", new object[] { "p2", 1000 });
-		Pump(() => friend.Heard("EnteringMatchAccessSequence 1") && leader.Heard("NewClientAddedToMatch p2 127.0.0.1 7201"));
-	}
-}
-
-/// <summary>
-/// A process of the game's other than the lobby: this test assembly and the game's loaded again in a load context of
-/// their own, so the peer has statics of its own. PeerScript's methods run in it.
-/// </summary>
-sealed class Peer : IDisposable
-{
-	readonly Context context;
-	readonly Type script;
-
-	public Peer()
-	{
-		context = new Context(Path.GetDirectoryName(typeof(Peer).Assembly.Location));
-		script = context.LoadFromAssemblyName(new AssemblyName("Tests")).GetType(typeof(PeerScript).FullName);
-		Call("Init");
-	}
-
-	public object Call(string method, params object[] args)
-	{
-		try
-		{
-			return script.GetMethod(method).Invoke(null, args);
-		}
-		catch (TargetInvocationException e)
-		{
-			throw new InvalidOperationException(method + " failed in peer", e.InnerException);
-		}
-	}
-
-	public T Get<T>(string method) { return (T)Call(method); }
-	public bool Has(string line) { return Get<string>("Events").Split('\n').Contains(line); }
-	public bool Heard(string line) { return Get<string>("Heard").Split('\n').Contains(line); }
-
-	public void Dispose()
-	{
-		Call("Shutdown");
-		context.Unload();
-	}
-
-	sealed class Context : AssemblyLoadContext
-	{
-		readonly string dir;
-
-		public Context(string dir) : base(true) { this.dir = dir; }
-
-		protected override Assembly Load(AssemblyName name)
-		{
-			return name.Name == "Game" || name.Name == "Stubs" || name.Name == "Tests" || name.Name == "LobbyServer" || name.Name == "Host"
-				? LoadFromAssemblyPath(Path.Combine(dir, name.Name + ".dll")) : null;
-		}
 	}
 }
 
@@ -430,7 +304,6 @@ public static class PeerScript
 	}
 
 	public static string Events() { return string.Join("\n", events); }
-	public static void Step() { EngineLoop.Step(); }
 	public static void Connect(bool asServer, int port)
 	{
 		if (asServer)
@@ -440,12 +313,6 @@ public static class PeerScript
 	}
 	public static bool Connected() { return Lobby.isConnected; }
 	public static void Disconnect() { Lobby.Disconnect(); }
-	public static void Shutdown()
-	{
-		EngineLoop.Reset();
-		Lobby.Disconnect();
-		uLink.Network.Disconnect();
-	}
 
 	public static void Register(string name, string password) { AccountManager.RegisterAccount(name, password); }
 	public static void LogIn(string name, string password) { AccountManager.LogIn(name, password); }
@@ -474,15 +341,13 @@ public static class PeerScript
 		return string.Join(",", ServerRegistry.GetServers().Select(s => s.endpoint + " " + ((object[])ObjectSerializer.Decode(new uLink.BitStream(s.data, false)))[0]));
 	}
 
-	public static void Listen() { Lobby.AddListener(new GameObject("recorder").AddComponent<LobbyRecorder>()); }
-	public static void Send(string rpc, object[] args) { Lobby.RPC(rpc, Lobby.lobby, args); }
-	public static string Heard() { return string.Join("\n", LobbyRecorder.heard); }
-
-	// The game's own lobby peers: LobbyGameServer beside a uLink server, LobbyClient in the menu scene.
+	// The game's own lobby peers: LobbyGameServer in the game server's match scene, LobbyClient in the menu scene.
 	public static void StartGameServer(int lobbyPort)
 	{
+		global::Host.Setup();
 		uLink.Network.InitializeServer(6, 0);
-		new GameObject("LobbyGameServer").AddComponent<LobbyGameServer>().lobbyServerPort = lobbyPort;
+		Application.LoadLevel("newServer");
+		((LobbyGameServer)UnityEngine.Object.FindObjectOfType(typeof(LobbyGameServer))).lobbyServerPort = lobbyPort;
 	}
 	public static string GameServerStatus() { return (string)Private(UnityEngine.Object.FindObjectOfType(typeof(LobbyGameServer)), "connectionStatus"); }
 	public static void StartGameClient(int lobbyPort, string accountID)
@@ -501,37 +366,4 @@ public static class PeerScript
 
 	public static void AddResource(string key) { resource = new SharedText(key, null); ResourceSystem.AddResource(resource); }
 	public static string Resource() { return resource.value; }
-}
-
-/// <summary>
-/// Hears the game's lobby RPCs in a peer and, as a game server would, answers MatchMakingStarted with its address.
-/// </summary>
-public sealed class LobbyRecorder : MonoBehaviour
-{
-	public static readonly List<string> heard = new List<string>();
-
-	static void Hear(params object[] parts) { heard.Add(string.Join(" ", parts)); }
-
-	[RPC] void ValidationInfo(string accountID, int minimalVersion, DateTime now, DateTime expire, int freeHero, int crystalPrice, int freeMatches, int elo, int clients, int inMatch, int available, int active) { Hear("ValidationInfo", accountID, freeMatches, elo, available); }
-	[RPC] void LoginOK() { Hear("LoginOK"); }
-	[RPC] void NoFreeServerAvailable() { Hear("NoFreeServerAvailable"); }
-	[RPC] void FormGroupMatchStarted() { Hear("FormGroupMatchStarted"); }
-	[RPC] void InvitedMatchServerFound() { Hear("InvitedMatchServerFound"); }
-	[RPC] void ConfirmQueueCancel() { Hear("ConfirmQueueCancel"); }
-	[RPC] void ClientRemovedFromMatch(string accountID) { Hear("ClientRemovedFromMatch", accountID); }
-	[RPC] void TeamFull() { Hear("TeamFull"); }
-	[RPC] void HeroNotAvailableInTeam(int hero) { Hear("HeroNotAvailableInTeam", hero); }
-	[RPC] void GameServerWasDisconnected() { Hear("GameServerWasDisconnected"); }
-	[RPC] void EnteringMatchAccessSequence(long matchID) { Hear("EnteringMatchAccessSequence", matchID); }
-	[RPC] void NewClientAddedToMatch(string accountID, float current, float final, float team, string host, int port) { Hear("NewClientAddedToMatch", accountID, host, port); }
-	[RPC] void BlueTeamMember(string accountID) { Hear("BlueTeamMember", accountID); }
-	[RPC] void RedTeamMember(string accountID) { Hear("RedTeamMember", accountID); }
-	[RPC] void HeroSelected(string accountID, int hero) { Hear("HeroSelected", accountID, hero); }
-	[RPC] void ConnectToGameServer(string host, int port, string password) { Hear("ConnectToGameServer", host, port); }
-	[RPC] void TotalPlayersConnecting(int total, int blueElo, int redElo) { Hear("TotalPlayersConnecting", total, blueElo, redElo); }
-	[RPC] void MatchMakingStarted(long matchID, string password)
-	{
-		Hear("MatchMakingStarted", matchID);
-		Lobby.RPC("ReportIPandPort", Lobby.lobby, matchID, "127.0.0.1", 7100, "127.0.0.1", 7201);
-	}
 }

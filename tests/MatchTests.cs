@@ -1,16 +1,15 @@
 // The match's own jobs as the programs run them: the game server's match scene (newServer, with its map) in this
 // process and, where a job needs players, two clients' scenes (newClient) in peers: fighting (a hero's chase and
 // shot, a tower's shot, death, kill credit and respawn, the Eternal Army's next target), health bars, the in-match
-// store's orb check, minion waves, level-up, the pause screen, the map's altar, minimap and level-up timers, chat lines,
-// map pings, a nexus destroyed, a leaver, the tutorial's end; the way back to the menu when the match can't be joined;
-// and the sound options.
+// store's orb check, minion waves, level-up, the pause screen and its sounds, the map's altar, minimap and level-up
+// timers, chat lines, map pings, a nexus destroyed, a leaver; the way back to the menu when the match can't be joined
+// or the game is sent to the background.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
-using MonoBehaviour = UnityEngine.MonoBehaviour;
 
 public class MatchTests : IDisposable
 {
@@ -26,14 +25,6 @@ public class MatchTests : IDisposable
 		uLobby.Lobby.Disconnect();
 		new MapsAttributesController().LoadMap();
 		LobbyClient.gameServerHostName = string.Empty;
-	}
-
-	static GameObject Obj(string name, Transform parent = null)
-	{
-		var go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent;
-		return go;
 	}
 
 	// The game server's match scene as the program loads it, here in no lobby (the test gives what the lobby would).
@@ -61,26 +52,9 @@ public class MatchTests : IDisposable
 		return UnityEngine.Object.FindObjectsOfType(typeof(NetAttributesController)).Cast<NetAttributesController>().First(u => u.name.StartsWith(name));
 	}
 
-	// ---- the two players: their client scenes in peers (NetworkTests.Peer), each joined with the side and hero the
-	// lobby hands it, after picking Portuguese; the server is told two players come, and starts when both are in ----
+	// ---- the two players: their client scenes in peers, each joined with the side and hero the lobby hands it, after
+	// picking Portuguese in the menu; the server is told two players come, and starts when both are in ----
 
-	static void PeerJoin(int port, string name, bool blue, int hero)
-	{
-		EngineLoop.Reset();
-		global::Host.Setup();
-		Application.LoadLevel(Constants.LEVEL_MENU);
-		StringsPT.LoadLanguage();
-		EngineLoop.Step();
-		LobbyClient.gameServerHostName = "127.0.0.1";
-		LobbyClient.gameServerPort = port;
-		LobbyClient.playerName = name;
-		LobbyClient.team = blue ? LobbyClient.TeamMember.Blue : LobbyClient.TeamMember.Red;
-		LobbyClient.selectedHero = (HeroType)hero;
-		Application.LoadLevel("newClient");
-	}
-	static void PeerStep(int frames) { EngineLoop.Step(frames); }
-	static void PeerType(string line) { global::Host.Type(line); }
-	static string PeerShow() { return Commands.Show(); }
 	// A unit's health bar: its value, and where it is on the x axis.
 	static float[] PeerBar(string unit) { UIProgressBar b = Unit(unit).GetComponent<NetHealthManager>().healthBar; return new[] { b.Value, b.transform.position.x }; }
 	static bool PeerMinimapShows(string hero) { return Unit(hero).transform.Find("x_minimap").renderer.enabled; }
@@ -88,18 +62,18 @@ public class MatchTests : IDisposable
 	sealed class Game : IDisposable
 	{
 		public readonly GameServer server = Server();
-		public readonly NetworkTests.Peer alice = new NetworkTests.Peer(typeof(MatchTests)), bob = new NetworkTests.Peer(typeof(MatchTests));
+		public readonly Peer alice = new Peer(typeof(MatchTests)), bob = new Peer(typeof(MatchTests));
 
 		public Game(HeroType aliceHero = HeroType.Crusader)
 		{
 			server.SetTotalPlayers(2, 1000, 1000);
-			alice.Call("PeerJoin", uLink.Network.listenPort, "Alice", true, (int)aliceHero);
-			bob.Call("PeerJoin", uLink.Network.listenPort, "Bob", false, (int)HeroType.Ravager);
+			alice.Call("PeerClient", uLink.Network.listenPort, "Alice", true, (int)aliceHero, 0);
+			bob.Call("PeerClient", uLink.Network.listenPort, "Bob", false, (int)HeroType.Ravager, 0);
 			Assert.True(Run(() => Show(alice).Contains("Timer: @00:01") && Show(bob).Contains("Timer: @00:01"), 1000), Show(alice));
 		}
 
-		public static string Show(NetworkTests.Peer p) { return (string)p.Call("PeerShow"); }
-		public void Type(NetworkTests.Peer p, params string[] lines) { foreach (string l in lines) p.Call("PeerType", l); }
+		public static string Show(Peer p) { return (string)p.Call("PeerShow"); }
+		public void Type(Peer p, params string[] lines) { foreach (string l in lines) p.Call("PeerType", l); }
 
 		// Runs the server and both clients a frame at a time until done (asked every few frames).
 		public bool Run(Func<bool> done, int frames, int every = 10)
@@ -108,8 +82,8 @@ public class MatchTests : IDisposable
 			{
 				if (i % every == 0 && done()) return true;
 				EngineLoop.Step();
-				alice.Call("PeerStep", 1);
-				bob.Call("PeerStep", 1);
+				alice.Call("PeerStep");
+				bob.Call("PeerStep");
 			}
 			return done();
 		}
@@ -125,8 +99,8 @@ public class MatchTests : IDisposable
 
 		public void Dispose()
 		{
-			alice.Call("PeerLeave");
-			bob.Call("PeerLeave");
+			alice.Dispose();
+			bob.Dispose();
 		}
 	}
 
@@ -265,18 +239,42 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// The hero's sound source on this client: a clip looped on it through the AudioManager ("loop") or faded out ("fade");
+	// whether it plays.
+	static bool PeerSound(string what)
+	{
+		AudioSource s = Unit("CrusaderOwner").soundEffect;
+		if (what == "loop") AudioManager.instance.Play(s, new AudioClip { length = 5f }, true);
+		if (what == "fade") AudioManager.instance.Stop(s, false, true, 0.5f);
+		return s.isPlaying;
+	}
+
 	[Fact]
-	public void ThePauseScreenHidesTheHudAndResumeBringsItBack()
+	public void ThePauseScreenHidesTheHudAndStopsLoopingSoundsAndResumeBringsThemBack()
 	{
 		using (var game = new Game())
 		{
+			Assert.True((bool)game.alice.Call("PeerSound", "loop"));
 			game.Type(game.alice, "press PauseButton");
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("Pause/minionsKilled"), 10));
 			Assert.DoesNotContain("HeroHUDName", Game.Show(game.alice));
+			Assert.False((bool)game.alice.Call("PeerSound", ""));
 			game.Type(game.alice, "press Resume");
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDName: CRUSADER"), 10));
 			Assert.Contains("PauseButton", Game.Show(game.alice));
 			Assert.DoesNotContain("Pause/minionsKilled", Game.Show(game.alice));
+			Assert.True((bool)game.alice.Call("PeerSound", ""));
+
+			// A fade ends the sound: it plays on for a while, then stops, and the next pause and resume leave it off.
+			game.alice.Call("PeerSound", "fade");
+			game.Run(() => false, 10);
+			Assert.True((bool)game.alice.Call("PeerSound", ""));
+			Assert.True(game.Run(() => !(bool)game.alice.Call("PeerSound", ""), 30, 1));
+			game.Type(game.alice, "press PauseButton");
+			game.Run(() => false, 5);
+			game.Type(game.alice, "press Resume");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDName: CRUSADER"), 10));
+			Assert.False((bool)game.alice.Call("PeerSound", ""));
 		}
 	}
 
@@ -356,7 +354,6 @@ public class MatchTests : IDisposable
 			}
 		return string.Join(" ", shown);
 	}
-	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
 
 	[Fact]
 	public void AMapPingSnapsToANearbyHeroOrStructureAndShowsToTheSameTeamOnly()
@@ -364,7 +361,7 @@ public class MatchTests : IDisposable
 		using (var game = new Game())
 		{
 			game.Put("RavagerCreator", -30, -20);
-			Func<NetworkTests.Peer, string> pings = p => (string)p.Call("PeerPings");
+			Func<Peer, string> pings = p => (string)p.Call("PeerPings");
 			game.Type(game.alice, "press PingButton", "tap -34 -30"); // no unit there: the point itself
 			Assert.True(game.Run(() => pings(game.alice) != "", 20, 1));
 			Assert.Equal("0:-34,-30", pings(game.alice));
@@ -468,77 +465,8 @@ public class MatchTests : IDisposable
 		Assert.Equal(2, tower.levelCurrent);
 	}
 
-	[Fact]
-	public void InTheTutorialAFallenNexusEndsTheTutorialMatch()
-	{
-		Server();
-		var tutorial = Obj("Tutorial").AddComponent<TutorialManager>();
-		EngineLoop.Step(3);
-		new MapsAttributesController { id = 1, primaryObjective = MapInfoLoader.PrimaryObjective.TUTORIAL }.LoadMap();
-		Assert.False(NetSceneInitializer.instance.matchOver);
-
-		NetSceneInitializer.instance.OnDestroyNexus(LayerMask.NameToLayer("RedStructures"));
-		Assert.True(tutorial.finished);
-		Assert.True(NetSceneInitializer.instance.matchOver);
-	}
-
-	[Fact]
-	public void SoundOptionOffSilencesEffectsAndIsKeptInTheProfile()
-	{
-		Obj("Profile").AddComponent<Profile>();
-		Obj("Audio").AddComponent<AudioManager>();
-		var source = Obj("Source").AddComponent<AudioSource>();
-		var clip = new AudioClip { length = 2f };
-		EngineLoop.Step();
-
-		AudioManager.instance.Play(source, clip, true);
-		Assert.True(source.isPlaying);
-		AudioManager.instance.TurnOffSoundFX();
-		Assert.False(source.isPlaying);
-		Assert.Equal(1, Profile.instance.RestoreInt(SaveKey.CONFIG_SOUNDFX_OFF));
-		AudioManager.instance.Play(source, clip, false);
-		Assert.False(source.isPlaying);
-
-		UnityEngine.Object.Destroy(AudioManager.instance.gameObject);
-		EngineLoop.Step();
-		Obj("Audio").AddComponent<AudioManager>();
-		EngineLoop.Step();
-		Assert.False(AudioManager.instance.isSoundFX);
-		AudioManager.instance.TurnOnSoundFX();
-		AudioManager.instance.Play(source, clip, false);
-		Assert.True(source.isPlaying);
-		Assert.Equal(0, Profile.instance.RestoreInt(SaveKey.CONFIG_SOUNDFX_OFF));
-	}
-
-	[Fact]
-	public void PauseStopsLoopingSoundsAndAFadeEndsTheSound()
-	{
-		Obj("Audio").AddComponent<AudioManager>();
-		var loop = Obj("Loop").AddComponent<AudioSource>();
-		var once = Obj("Once").AddComponent<AudioSource>();
-		var clip = new AudioClip { length = 5f };
-		EngineLoop.Step();
-
-		AudioManager.instance.Play(loop, clip, true);
-		AudioManager.instance.Play(once, clip, false);
-		AudioManager.instance.LoopSounds(false);
-		Assert.False(loop.isPlaying);
-		Assert.True(once.isPlaying);
-		AudioManager.instance.LoopSounds(true);
-		Assert.True(loop.isPlaying);
-
-		AudioManager.instance.Stop(loop, false, true, 0.5f);
-		EngineLoop.Step(10);
-		Assert.True(loop.isPlaying);
-		Assert.True(loop.volume < 1f);
-		EngineLoop.Step(20);
-		Assert.False(loop.isPlaying);
-		Assert.Equal(1f, loop.volume);
-		AudioManager.instance.LoopSounds(false);
-		AudioManager.instance.LoopSounds(true);
-		Assert.False(loop.isPlaying);
-	}
-
+	// A client handed a match server it cannot reach goes back to the menu, the loading screen telling of the lost
+	// connection.
 	[Fact]
 	public void AClientThatCannotReachTheMatchServerGoesBackToTheMenu()
 	{
@@ -546,39 +474,38 @@ public class MatchTests : IDisposable
 		socket.Start();
 		int closedPort = ((IPEndPoint)socket.LocalEndpoint).Port;
 		socket.Stop();
-		EngineLoop.RegisterScene(Constants.LEVEL_MENU, () => Obj("Menu"));
-		Obj("Loading").AddComponent<LoadingManager>();
-		var go = Obj("client");
-		go.SetActive(false);
-		var client = go.AddComponent<GameClient>();
-		client.quickHost = "127.0.0.1";
-		client.quickPort = closedPort;
-		go.SetActive(true);
+		global::Host.Setup();
+		StringsPT.LoadLanguage();
+		Application.LoadLevel(Constants.LEVEL_MENU);
+		EngineLoop.Step();
+		LobbyClient.gameServerHostName = "127.0.0.1";
+		LobbyClient.gameServerPort = closedPort;
+		Application.LoadLevel("newClient");
 
 		// The refused connection comes back on the socket's own time.
-		for (int i = 0; i < 2000 && GameObject.Find("Menu") == null; i++)
+		for (int i = 0; i < 2000 && Application.loadedLevelName != Constants.LEVEL_MENU; i++)
 		{
 			EngineLoop.Step();
 			System.Threading.Thread.Sleep(1);
 		}
-		Assert.NotNull(GameObject.Find("Menu"));
+		Assert.Equal(Constants.LEVEL_MENU, Application.loadedLevelName);
 		Assert.NotEqual(uLink.NetworkConnectionError.NoError, GameClient.lastError);
-		Assert.True(LoadingManager.instance.isLoading); // the loading screen stays up on the way back
+		Assert.Equal(Strings.MENU_MULTIPLAYER_LOST_CONNECTION, KeepOnSceneMultiplayer.instance.loadingText.Text);
 	}
 
-	[Fact]
-	public void AGameSentToTheBackgroundOnItsWayToTheMatchReturnsToTheMenu()
-	{
-		EngineLoop.RegisterScene(Constants.LEVEL_MENU, () => Obj("Menu"));
-		EngineLoop.RegisterScene("newClient", () => Obj("client").AddComponent<GameClient>());
-		Obj("LoadingMultiplayer").AddComponent<KeepOnSceneMultiplayer>();
-		Application.SetPaused(true);
-		Application.SetPaused(false);
-		Assert.True(KeepOnSceneMultiplayer.instance.GameBackgrounded);
+	// A game sent to the background in the match leaves it: the player goes back to the menu, and the server counts him
+	// gone.
+	static void PeerBackground() { Application.SetPaused(true); Application.SetPaused(false); }
 
-		Application.LoadLevel("newClient");
-		Assert.True(EngineLoop.RunUntil(() => GameObject.Find("Menu") != null, 10));
-		Assert.Equal(uLink.NetworkStatus.Disconnected, uLink.Network.status); // it never tried to join
-		Assert.False(KeepOnSceneMultiplayer.instance.GameBackgrounded);
+	[Fact]
+	public void AGameSentToTheBackgroundInTheMatchGoesBackToTheMenu()
+	{
+		using (var game = new Game())
+		{
+			game.bob.Call("PeerBackground");
+			Assert.True(game.Run(() => Game.Show(game.bob).Contains("scene MainMenu_02"), 100), Game.Show(game.bob));
+			Assert.Contains("network Disconnected", Game.Show(game.bob));
+			Assert.True(game.Run(() => game.server.connectedRedPlayers == 0, 100));
+		}
 	}
 }

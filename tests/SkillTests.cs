@@ -64,7 +64,7 @@ public class SkillTests
 		{
 			m.SetUp();
 			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
-			System.Func<NetworkTests.Peer, bool> shown = p => (bool)p.Call("PeerBoltOn", "Bob");
+			System.Func<Peer, bool> shown = p => (bool)p.Call("PeerBoltOn", "Bob");
 			Assert.True(m.Run(() => shown(m.blue) && shown(m.red), 100));
 			m.Run(() => false, 200);
 			Assert.True(shown(m.blue) && shown(m.red));
@@ -100,23 +100,23 @@ public class SkillTests
 	}
 }
 
-// A match on the host's scenes, as the programs load them (Host.Setup, newServer, newClient), each peer in a load context
-// of its own (NetworkTests.Peer): the game server, started before its lobby would hand it the match, and two players'
-// clients with their heroes. The console's output is kept for the faults the peers log.
+// A match on the host's scenes, as the programs load them (Host.Setup, newServer, newClient), each program a Peer: the
+// game server, started before its lobby would hand it the match, and two players' clients with their heroes. The
+// console's output is kept for the faults the peers log.
 sealed class HostMatch : System.IDisposable
 {
-	public readonly NetworkTests.Peer server, blue, red;
+	public readonly Peer server, blue, red;
 	readonly System.IO.TextWriter console = System.Console.Out;
 	readonly System.IO.StringWriter log = new System.IO.StringWriter();
 
 	public HostMatch(HeroType blueHero, HeroType redHero, int blueSkin = 0)
 	{
 		System.Console.SetOut(log);
-		server = new NetworkTests.Peer(typeof(HostMatch));
+		server = new Peer(typeof(HostMatch));
 		int port = (int)server.Call("PeerServer");
-		blue = new NetworkTests.Peer(typeof(HostMatch));
+		blue = new Peer(typeof(HostMatch));
 		blue.Call("PeerClient", port, "Alice", true, (int)blueHero, blueSkin);
-		red = new NetworkTests.Peer(typeof(HostMatch));
+		red = new Peer(typeof(HostMatch));
 		red.Call("PeerClient", port, "Bob", false, (int)redHero, 0);
 		Assert.True(Run(() => Show(server).Split('\n').Count(l => l.StartsWith("hero ")) == 2, 500), Show(server));
 		server.Call("PeerStartMatch");
@@ -134,18 +134,18 @@ sealed class HostMatch : System.IDisposable
 	{
 		for (int i = 0; i < frames && !done(); i++)
 		{
-			foreach (NetworkTests.Peer p in new[] { server, blue, red }) p.Call("PeerStep");
+			foreach (Peer p in new[] { server, blue, red }) p.Call("PeerStep");
 		}
 		return done();
 	}
 
 	// Typed commands, one a frame as the program takes them.
-	public void Type(NetworkTests.Peer peer, params string[] lines)
+	public void Type(Peer peer, params string[] lines)
 	{
 		foreach (string l in lines) { peer.Call("PeerType", l); Run(() => false, 3); }
 	}
 
-	public static string Show(NetworkTests.Peer peer) { return (string)peer.Call("PeerShow"); }
+	public static string Show(Peer peer) { return (string)peer.Call("PeerShow"); }
 	public string HeroAt(string player) { return (string)server.Call("PeerHeroAt", player); }
 
 	// What each peer shows of the heroes: health, health buff, invincible, invisible, stunned (and where they are, with
@@ -167,37 +167,12 @@ sealed class HostMatch : System.IDisposable
 
 	public void Dispose()
 	{
-		foreach (NetworkTests.Peer p in new[] { red, blue, server }) if (p != null) p.Call("PeerLeave");
+		foreach (Peer p in new[] { red, blue, server }) p?.Dispose();
 		System.Console.SetOut(console);
 		if (System.Environment.GetEnvironmentVariable("HOSTMATCHLOG") != null) System.IO.File.WriteAllText(System.Environment.GetEnvironmentVariable("HOSTMATCHLOG"), log.ToString());
 	}
 
-	// ---- in the peers ----
-	static int PeerServer()
-	{
-		EngineLoop.Reset();
-		Host.Setup();
-		uLink.Network.InitializeServer(8, 0);
-		Application.LoadLevel("newServer");
-		EngineLoop.Step();
-		// No lobby hands this server a match: it keeps the one it gets.
-		((LobbyGameServer)Object.FindObjectOfType(typeof(LobbyGameServer))).enabled = false;
-		return uLink.Network.listenPort;
-	}
-
-	static void PeerClient(int port, string name, bool blueSide, int hero, int skin)
-	{
-		EngineLoop.Reset();
-		Host.Setup();
-		StringsPT.LoadLanguage();
-		LobbyClient.gameServerHostName = "127.0.0.1";
-		LobbyClient.gameServerPort = port;
-		LobbyClient.playerName = name;
-		LobbyClient.team = blueSide ? LobbyClient.TeamMember.Blue : LobbyClient.TeamMember.Red;
-		LobbyClient.selectedHero = (HeroType)hero;
-		LobbyClient.SkinIndex = skin;
-		Application.LoadLevel("newClient");
-	}
+	// ---- in the peers (besides the Peer's own: PeerServer, PeerClient, PeerStep, PeerType, PeerShow, PeerLeave) ----
 
 	// The lanes' minions stay home: the heroes have the middle to themselves.
 	static void PeerStartMatch()
@@ -244,8 +219,4 @@ sealed class HostMatch : System.IDisposable
 
 	static bool PeerSkillsHeld() { return Heroes().Any(h => h.disableSkills); }
 	static string PeerStates() { return string.Concat(Heroes().Select(h => "|" + h.behavior.ActiveStateName + "|")); }
-	static void PeerStep() { EngineLoop.Step(); }
-	static void PeerType(string line) { Host.Type(line); }
-	static string PeerShow() { return Commands.Show(); }
-	static void PeerLeave() { uLink.Network.Disconnect(); EngineLoop.Reset(); }
 }

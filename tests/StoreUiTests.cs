@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 // The menu's options, store and purchases through the client's menu scene and its buttons (the options and about
-// screens, no ads, the store of packs with its wallet, the lobby's promotion cards, the item packs, the pop-ups).
+// screens, no ads, the store of packs with its wallet, the lobby's promotion cards, the item packs).
 public class StoreUiTests : IDisposable
 {
 	public void Dispose()
@@ -111,36 +111,5 @@ public class StoreUiTests : IDisposable
 		Assert.Equal(Strings.IAP_PURCHASE_FAIL, MenuTests.Message());
 		Assert.False(MenuTests.Showing("WaitingPopUp"));
 		Assert.Equal(0, Saved(SaveKey.ITEM_QUANTITY_PREFIX + "Minor Focus Potion"));
-	}
-
-	class ActionTarget : MonoBehaviour
-	{
-		public int calls;
-		void CallMainMenu() { calls++; }
-	}
-
-	[Fact]
-	public void ConfirmationPopUpRunsItsActionOnlyWhenConfirmed()
-	{
-		MenuTests.LoadMenu();
-		var target = new GameObject("Pause").AddComponent<ActionTarget>();
-		var frame = GameObject.Find("ConfirmationPopUp").GetComponent<PopUpFrame>();
-
-		PopUpManager.instance.SendMessage("ShowConfirmation", new ConfirmationAction(target.gameObject, "CallMainMenu", " ", Strings.BACK_TO_MENU));
-		Assert.Equal(Strings.BACK_TO_MENU, frame.messageText.Text);
-		MenuTests.Press("ConfirmNo");
-		Assert.False(MenuTests.Showing("ConfirmationPopUp"));
-		Assert.Equal(0, target.calls);
-
-		PopUpManager.instance.ShowConfirmation(new ConfirmationAction(target.gameObject, "CallMainMenu", " ", Strings.BACK_TO_MENU));
-		MenuTests.Press("ConfirmYes");
-		Assert.True(frame.confirmed);
-		Assert.Equal(1, target.calls);
-
-		// A message carrying an action runs it when the player closes the message.
-		PopUpManager.instance.ShowMessageWithAction(Strings.MENU_MULTIPLAYER_LOST_CONNECTION, new ConfirmationAction(target.gameObject, "CallMainMenu"));
-		Assert.Equal(1, target.calls);
-		MenuTests.Press("MessageOK");
-		Assert.Equal(2, target.calls);
 	}
 }

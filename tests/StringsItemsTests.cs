@@ -2,67 +2,35 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-// The localized texts as the options menu switches them and the no-ads purchase through the store, run through the
-// game's classes in the engine loop, and the in-match store's items in a match on the host's scenes.
+// The localized texts as the options menu switches them, on the menu scene, and the in-match store's items in a match
+// on the host's scenes.
 public class StringsItemsTests
 {
-	static GameObject Go(string name, GameObject parent = null)
-	{
-		var g = new GameObject(name);
-		if (parent != null) g.transform.parent = parent.transform;
-		return g;
-	}
-
-	// A component whose Start is not run (the menus' own start-up needs their whole scene); messages still reach it.
-	static T Idle<T>(string name) where T : MonoBehaviour
-	{
-		var g = Go(name);
-		g.active = false;
-		var c = g.AddComponent<T>();
-		c.enabled = false;
-		g.active = true;
-		return c;
-	}
-
-	class PopUpLog : MonoBehaviour
-	{
-		public List<string> shown = new List<string>();
-		void ShowMessage(string message) { shown.Add(message); }
-	}
-
+	// The options' language pop-up on the menu scene: the language picked is loaded and kept, and the menu comes back
+	// in it; picking the active one only closes the pop-up.
 	[Fact]
 	public void LanguageOptionLoadsThePickedLanguageAndKeepsTheChoice()
 	{
-		EngineLoop.Reset();
-		PlayerPrefs.DeleteAll();
-		int menuLoads = 0;
-		EngineLoop.RegisterScene(Constants.LEVEL_MENU, () => menuLoads++);
-		Go("Profile").AddComponent<Profile>();
-		Go("LoadingManager").AddComponent<LoadingManager>();
-		var options = Idle<Options>("OptionsAnchor");
-		options.languagePopUp = Go("LanguagePopUp").transform;
-		var english = Go("English").AddComponent<LanguageOption>();
-		var french = Go("French").AddComponent<LanguageOption>();
-		french.languageIndex = 5;
+		MenuTests.LoadMenu();
 		try
 		{
-			// Picking the language already active only closes the pop-up.
 			string before = Strings.MENU_BACK;
-			english.SelectLanguage();
-			options.SendMessage("ChangeLanguage");
-			Assert.Equal(-2000f, options.languagePopUp.position.z);
-			Assert.Equal(0, menuLoads);
+			MenuTests.Press("Language", "LanguageEnglish", "LanguageOK");
+			Assert.False(MenuTests.Showing("LanguagePopUp"));
 			Assert.Equal(before, Strings.MENU_BACK);
+			Assert.Equal(0, PlayerPrefs.GetInt(SaveKey.CONFIG_LANGUAGE_ENGLISH));
 
-			french.SelectLanguage();
-			options.SendMessage("ChangeLanguage");
+			UnityEngine.Object menu = GameObject.Find("Menu");
+			MenuTests.Press("Language", "LanguageFrench", "LanguageOK");
 			Assert.Equal("Retour", Strings.MENU_BACK);
 			Assert.Equal(Strings.HEROES_RAVAGER_NAME, Strings.HERO_STRINGS[0].Name);
 			Assert.Equal(Strings.EQUIPMENT_BLOOD_AMULET_NAME, Strings.EQUIPMENT_DESCRIPTION[0].EquipmentName);
 			Assert.Equal(Constants.LANGUAGES.FRENCH, Constants.LANGUAGE);
 			Assert.Equal(1, PlayerPrefs.GetInt(SaveKey.CONFIG_LANGUAGE_FRENCH));
 			Assert.Equal(0, PlayerPrefs.GetInt(SaveKey.CONFIG_LANGUAGE_ENGLISH));
-			Assert.Equal(1, menuLoads);
+			EngineLoop.Step(10);
+			Assert.NotSame(menu, GameObject.Find("Menu"));
+			Assert.Equal(Strings.MENU_LANGUAGE, GameObject.Find("Language/Text").GetComponent<SpriteText>().Text);
 		}
 		finally
 		{
@@ -70,6 +38,7 @@ public class StringsItemsTests
 			LanguageOption.indexOfActiveLanguage = 0;
 			LanguageOption.changedLanguage = false;
 			Strings.LoadLanguage();
+			EngineLoop.Reset();
 		}
 	}
 
@@ -124,34 +93,5 @@ public class StringsItemsTests
 		if (aim != null) m.Type(m.blue, aim);
 		Assert.True(m.Run(() => m.Effects(true).Zip(before, (a, b) => a != b).All(x => x), 300), "item slot " + slot + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(true)));
 		m.Run(() => false, 100);
-	}
-
-	[Fact]
-	public void NoAdsIsGrantedOnlyWhenTheStoreReportsItPaid()
-	{
-		EngineLoop.Reset();
-		StringsPT.LoadLanguage();
-		var profile = Go("Profile").AddComponent<Profile>();
-		profile.DeleteSave();
-		var popUps = Go("PopUpManager").AddComponent<PopUpLog>();
-		var options = Idle<Options>("OptionsAnchor");
-		options.disableAds = Go("DisableAdsButton");
-		Go("Menu").AddComponent<IAPReferences>().optionsAnchor = options.gameObject;
-		var iap = Go("IABAndroidManager").AddComponent<IAP>();
-		EngineLoop.Step(2);
-
-		iap.RequestProduct("lh_no_ads");
-		Assert.True(iap.tryingToConnect);
-		EngineLoop.Step(3);
-		// The store here answers unpaid: the ads stay and the player is told.
-		Assert.Equal(new[] { Strings.IAP_PURCHASE_FAIL }, popUps.shown);
-		Assert.False(iap.tryingToConnect);
-		Assert.Equal(0, profile.RestoreInt(SaveKey.TAPJOY_BANNER_DISABLED));
-		Assert.NotNull(GameObject.Find("DisableAdsButton"));
-
-		IABAndroidManager.SimulatePurchaseSucceeded("lh_no_ads");
-		EngineLoop.Step();
-		Assert.Equal(1, profile.RestoreInt(SaveKey.TAPJOY_BANNER_DISABLED));
-		Assert.Null(GameObject.Find("DisableAdsButton"));
 	}
 }
