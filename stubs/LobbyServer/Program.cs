@@ -4,7 +4,8 @@
 // free game server (teams, heroes, ready), handing the game server its players and the clients their server. Its
 // settings are a shared resource (ResourceSystem): a text, ResourceID(typeof(string), 0, "lobby settings").
 //   dotnet run --project stubs/LobbyServer [-host=127.0.0.1] [-port=7183] [-minimalVersion=N] [-freeHero=N]
-//     [-crystalPrice=N] [-freeMatches=N] [-elo=N] [-accessTime=S] [-teamTime=S] [-playersPerTeam=N]
+//     [-crystalPrice=N] [-elo=N] [-accessTime=S] [-teamTime=S] [-playersPerTeam=N]
+// A new account gets the lobby's own free matches (FreeMatches); no setting changes them.
 // Tests start it in-process: LobbyServerProgram.Start(settings) / LobbyServerProgram.Stop().
 using System;
 using System.Collections.Generic;
@@ -19,7 +20,6 @@ public sealed class LobbyServerSettings
 	public int minimalVersion = Constants.VERSION_NUMBER; // oldest client version let in
 	public int freeHero = 0;                             // index of the hero free to play
 	public int crystalPrice = 10;                        // crystals a match costs past the free ones
-	public int freeMatches = 3;                          // free matches a new account gets
 	public int elo = 1000;                               // a new account's rating
 	public float accessTime = 90f;                       // seconds of the match access sequence
 	public float teamTime = 20f;                         // of which, seconds to pick a team
@@ -107,6 +107,7 @@ public sealed class SharedText : ISynchronizedResource
 public sealed class LobbyServerStandIn : MonoBehaviour
 {
 	public sealed class PlayerAccount { public string id; public int elo, freeMatches; public DateTime expireDate; }
+	const int FreeMatches = 3; // free matches a new account gets
 	public sealed class Member { public string accountID; public LobbyPeer peer; public int elo; public string team = ""; public int hero = -1; public bool ready; }
 	public sealed class Match
 	{
@@ -127,7 +128,7 @@ public sealed class LobbyServerStandIn : MonoBehaviour
 	{
 		PlayerAccount account;
 		if (!accounts.TryGetValue(id, out account))
-			accounts[id] = account = new PlayerAccount { id = id, elo = settings.elo, freeMatches = settings.freeMatches, expireDate = DateTime.UtcNow };
+			accounts[id] = account = new PlayerAccount { id = id, elo = settings.elo, freeMatches = FreeMatches, expireDate = DateTime.UtcNow };
 		return account;
 	}
 
