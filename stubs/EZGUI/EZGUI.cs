@@ -17,7 +17,6 @@ public class SpriteRoot : UnityEngine.MonoBehaviour
 	public float height { get { return h; } }
 	public Vector2 pixelDimensions { get { return pixelDims; } }
 	public Camera renderCamera { get { return cam != null ? cam : Camera.main; } }
-	public Vector2 lowerLeftPixel { get { return lowerLeft; } }
 	public Material material { get { return mat; } }
 
 	public void SetCamera(Camera c) { cam = c; }
@@ -57,7 +56,7 @@ public class EZButtonParameters : UnityEngine.MonoBehaviour
 
 public class UIButton : SpriteRoot
 {
-	public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+	public enum CONTROL_STATE { NORMAL, OVER, DISABLED }
 
 	public MonoBehaviour scriptWithMethodToInvoke;
 	public string methodToInvoke = "";

@@ -121,7 +121,6 @@ public sealed class LobbyServerStandIn : MonoBehaviour
 	public readonly List<Match> matches = new List<Match>();
 	public readonly Dictionary<string, string[]> groups = new Dictionary<string, string[]>();
 	public readonly List<string> matchResults = new List<string>();
-	public readonly Dictionary<LobbyPeer, float> lastResponse = new Dictionary<LobbyPeer, float>();
 	private long nextMatchID = 1;
 
 	PlayerAccount GetAccount(string id)
@@ -336,11 +335,12 @@ public sealed class LobbyServerStandIn : MonoBehaviour
 		ToMembers(match, "ConnectToGameServer", match.serverIp, match.serverPort, match.password);
 	}
 
+	// The peers' answers to the lobby's checks, which this lobby does not make.
 	[RPC]
-	void ConfirmResponseToServer(long matchServerID, LobbyMessageInfo info) { lastResponse[info.sender] = Time.time; }
+	void ConfirmResponseToServer(long matchServerID, LobbyMessageInfo info) { }
 
 	[RPC]
-	void PingResponse(LobbyMessageInfo info) { lastResponse[info.sender] = Time.time; }
+	void PingResponse(LobbyMessageInfo info) { }
 
 	[RPC]
 	void UpdateSubscriptionTime(string accountID, int days, LobbyMessageInfo info)
@@ -376,7 +376,6 @@ public sealed class LobbyServerStandIn : MonoBehaviour
 
 	internal void PeerDisconnected(LobbyPeer peer)
 	{
-		lastResponse.Remove(peer);
 		string accountID;
 		if (clients.TryGetValue(peer, out accountID))
 		{

@@ -159,5 +159,4 @@ public class PlayMakerFSM : UnityEngine.MonoBehaviour
 	// Host/test API: run handler whenever the event is sent to this FSM (copies made by Instantiate keep it).
 	public void OnEvent(string eventName, Action<PlayMakerFSM> handler) { Fsm.On(eventName, handler); }
 	public void SetState(string stateName) { Fsm.SetState(stateName); }
-	public void SendEvent(string eventName) { Fsm.Event(eventName); }
 }

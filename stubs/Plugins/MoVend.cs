@@ -1,5 +1,5 @@
 // Stand-in for the MoVend billing plug-in: there is no store here, so every purchase fails through the plug-in's own
-// event on the next frame. Only a test may make one succeed, by calling MoVendAndroidManager.SimulatePurchaseSucceeded.
+// event on the next frame.
 using System;
 using UnityEngine;
 
@@ -18,7 +18,4 @@ public class MoVendAndroidManager : UnityEngine.MonoBehaviour
 
 	static void Fire(Action<string, string> e, string productId) { if (e != null) e(productId, "inapp"); }
 	internal static void Failed(string productId) { Fire(productPurchaseFailedEvent, productId); }
-
-	// Test-only: the store's answer to a paid purchase of productId. Nothing in the program calls it.
-	public static void SimulatePurchaseSucceeded(string productId) { Fire(productPurchasedEvent, productId); }
 }

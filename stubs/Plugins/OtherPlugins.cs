@@ -23,17 +23,10 @@ public class PlayHavenPlugin : UnityEngine.MonoBehaviour
 	public void Request(string placement) { }
 }
 
+// An achievement's report, which the stand-in Game Center takes and drops.
 public class GameCenterAchievementData
 {
-	public string achievementId, saveKey, description;
-	public float progress, maxProgress;
-	public bool hidden;
-
-	public GameCenterAchievementData(string achievementId, string saveKey, float progress, float maxProgress, string description, bool hidden)
-	{
-		this.achievementId = achievementId; this.saveKey = saveKey; this.progress = progress;
-		this.maxProgress = maxProgress; this.description = description; this.hidden = hidden;
-	}
+	public GameCenterAchievementData(string achievementId, string saveKey, float progress, float maxProgress, string description, bool hidden) { }
 }
 
 public class GameCenter : UnityEngine.MonoBehaviour

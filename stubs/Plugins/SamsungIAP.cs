@@ -1,6 +1,5 @@
 // Stand-in for the Samsung in-app purchase plug-in: there is no store here, so product data and purchases fail
-// through the plug-in's own events on the next frame. Only a test may make a purchase succeed, by calling
-// IAPSamsungManager.SimulatePurchaseSucceeded.
+// through the plug-in's own events on the next frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -32,7 +31,4 @@ public class IAPSamsungManager : UnityEngine.MonoBehaviour
 
 	static void Fire(Action<string> e, string arg) { if (e != null) e(arg); }
 	internal static void Answer(bool purchase, string error) { Fire(purchase ? purchasedItemFailureEvent : retrieveItemInfoFailureEvent, error); }
-
-	// Test-only: the store's answer to a paid purchase of productId. Nothing in the program calls it.
-	public static void SimulatePurchaseSucceeded(string productId) { Fire(purchasedItemSuccessEvent, productId); }
 }

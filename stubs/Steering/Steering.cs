@@ -1,47 +1,16 @@
-// Stand-in for the steering/path-finding plug-in: paths are straight lines; a path request answers
-// OnPathRequestSucceeded at once and hands the goal to the SteeringAgentComponent, which moves its transform toward it
-// at m_maxSpeed units a second each frame and sends OnSteeringRequestSucceeded on arrival.
-using System;
+// Stand-in for the steering/path-finding plug-in: its components as the game looks them up and sets them (the game's
+// own scripts move the units, at the agent's m_maxSpeed); there is no path finding.
 using UnityEngine;
 
 public class PathAgentComponent : UnityEngine.MonoBehaviour
 {
-	// There is no path manager to find here: every path is the straight line to the goal.
+	// There is no path manager to find here.
 	public void FindPathManager() { }
-
-	// Host API: ask for a path to goal (what the FSM's move states do).
-	public void RequestPath(Vector3 goal)
-	{
-		SendMessage("OnPathRequestSucceeded", SendMessageOptions.DontRequireReceiver);
-		SteeringAgentComponent agent = GetComponent<SteeringAgentComponent>();
-		if (agent != null) agent.SteerTo(goal);
-	}
 }
 
 public class SteeringAgentComponent : UnityEngine.MonoBehaviour
 {
 	public float m_maxSpeed = 1f;
-	Vector3 goal;
-	bool moving;
-
-	public bool IsMoving { get { return moving; } }
-	public void SteerTo(Vector3 goal) { this.goal = goal; moving = true; }
-	public void Stop() { moving = false; }
-
-	void Update()
-	{
-		if (!moving) return;
-		Vector3 d = goal - transform.position;
-		float dist = d.magnitude, step = m_maxSpeed * Time.deltaTime;
-		if (dist > 0.0001f && d.x * d.x + d.z * d.z > 0.0001f) transform.rotation = Quaternion.LookRotation(new Vector3(d.x, 0f, d.z));
-		if (dist <= step)
-		{
-			transform.position = goal;
-			moving = false;
-			SendMessage("OnSteeringRequestSucceeded", SendMessageOptions.DontRequireReceiver);
-		}
-		else transform.position += d * (step / dist);
-	}
 }
 
 // A navigation footprint (the ground a building blocks); paths here ignore it.

@@ -103,21 +103,18 @@ namespace UnityEngine
 		public static float time => (float)(inFixed ? fixedT : t);
 		public static float deltaTime => (float)(inFixed ? fixedDt : dt);
 		public static float smoothDeltaTime => (float)dt;
-		public static float fixedTime => (float)fixedT;
 		public static float fixedDeltaTime { get => (float)fixedDt; set => fixedDt = Math.Max(0.0001, value); }
 		public static float realtimeSinceStartup => (float)real;
-		public static float timeSinceLevelLoad => (float)(t - Engine.levelLoadTime);
 		public static float timeScale { get => (float)scale; set => scale = Math.Max(0, value); }
 		public static int frameCount => frame;
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
 	public static class Application
 	{
 		static RuntimePlatform plat = RuntimePlatform.WindowsPlayer;
 		public static RuntimePlatform platform { get => plat; set => plat = value; }
-		public static bool isEditor => false;
 		public static bool runInBackground { get; set; }
 		public static int targetFrameRate { get; set; } = -1;
 		public static string loadedLevelName { get; private set; } = "";
@@ -165,7 +162,6 @@ namespace UnityEngine
 		internal static readonly List<string> sceneOrder = new List<string>();
 		internal static string pendingLevel;
 		internal static bool pendingAdditive, inFrame, loading;
-		internal static double levelLoadTime;
 
 		internal sealed class InvokeEntry { public MonoBehaviour mb; public string method; public double at, rate; }
 
@@ -299,7 +295,7 @@ namespace UnityEngine
 		internal static bool Deliver(MonoBehaviour mb, string name, object arg, bool hasArg)
 		{
 			var r = CallMethod(mb, name, arg, hasArg, true, out bool found);
-			if (r is IEnumerator e && !mb.destroyed) StartCoroutine(mb, e, name);
+			if (r is IEnumerator e && !mb.destroyed) StartCoroutine(mb, e);
 			return found;
 		}
 		static bool SendTo(GameObject g, string name, object v, bool hasArg)
@@ -319,12 +315,6 @@ namespace UnityEngine
 			var l = new List<GameObject>(); Tree(g, l);
 			bool any = false;
 			foreach (var x in l) if (x == g || x.isActive) any |= SendTo(x, name, v, hasArg);
-			NoReceiver(g, name, o, any);
-		}
-		internal static void Upwards(GameObject g, string name, object v, bool hasArg, SendMessageOptions o)
-		{
-			bool any = false;
-			for (var t = g.tf; t != null; t = t.par) any |= SendTo(t.go, name, v, hasArg);
 			NoReceiver(g, name, o, any);
 		}
 
@@ -364,7 +354,7 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator r, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator r)
 		{
 			if (r == null) return null;
 			if (mb.destroyed || !mb.go.isActive || !mb.go.inScene)
@@ -372,7 +362,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			var c = new Coroutine { owner = mb, routine = r, methodName = name };
+			var c = new Coroutine { owner = mb, routine = r };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
@@ -387,7 +377,7 @@ namespace UnityEngine
 			{
 				case WaitForSeconds w: c.resumeAt = Time.t + w.seconds; break;
 				case Coroutine sub: c.waitFor = sub; break;
-				case IEnumerator e: c.waitFor = StartCoroutine(c.owner, e, null); break;
+				case IEnumerator e: c.waitFor = StartCoroutine(c.owner, e); break;
 			}
 		}
 		internal static void RunCoroutines()
@@ -503,7 +493,6 @@ namespace UnityEngine
 					try { scenes[name](); } catch (Exception e) { LogException(e); }
 					if (additive) continue;
 					Application.Loaded(name);
-					levelLoadTime = Time.t;
 					foreach (var mb in behaviours.ToArray())
 						if (!mb.destroyed && mb.awoken && mb.go.isActive) Deliver(mb, "OnLevelWasLoaded", Application.loadedLevel, true);
 				}

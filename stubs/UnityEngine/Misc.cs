@@ -3,18 +3,18 @@
 //
 // Host / tests API (not Unity's):
 //   Input.SetKey(KeyCode, bool down), Input.SetMouse(Vector3 position, int button, bool down), Input.mousePosition (set),
-//   Input.AddTouch(Vector2 position, TouchPhase phase) (touches last one frame), Input.SetAxis(name, value),
-//   Input.inputString (set; cleared after the frame), Input.deviceOrientation (set). Edge flags (GetKeyDown, ...) are
-//   true during the next frame only.
+//   Input.AddTouch(Vector2 position, TouchPhase phase) (touches last one frame), Input.inputString (set; cleared after
+//   the frame), Input.deviceOrientation (set). Edge flags (GetKeyDown, ...) are true during the next frame only; the
+//   axes stay at rest.
 //   GUI.Press(text): the next OnGUI pass's GUILayout.Button(text) returns true.
-//   Screen.SetResolution(w, h, fullscreen) (default 1024 x 768).
+//   Screen is 1024 x 768.
 //   PlayerPrefs.FilePath: when set, values are loaded from and saved to that file (default null: memory only).
 //   Resources.Register(path, asset): Load(path[, type]) returns it; a GameObject registered there becomes a prefab (out
 //   of the scene, no messages; register it before adding its components so no Awake runs on the prefab; an object
 //   parented under a prefab leaves the scene too, so parent children before adding their components).
 //   A missing path gives a blank placeholder (inactive GameObject named by the path's last part, or an empty
 //   Texture2D/AudioClip/TextAsset/Material).
-//   AnimationClip.length and AudioClip.length are settable (default 1 s); Animation.AddClip(clip, name).
+//   AnimationClip.length and AudioClip.length are settable (default 1 s).
 //   LayerMask.NameToLayer gives the built-in layers, and numbers other names from 8 on first use.
 //   iPhoneKeyboard.done is settable (the host finishes the keyboard).
 //   Camera.main is the first enabled camera tagged "MainCamera"; projections use fieldOfView and Screen size.
@@ -33,18 +33,15 @@ namespace UnityEngine
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Delete = 127,
 		UpArrow = 273, DownArrow, RightArrow, LeftArrow, LeftShift = 304, LeftControl = 306, Mouse0 = 323, Mouse1, Mouse2
 	}
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
+	public enum TouchPhase { Began, Ended }
+	public enum DeviceOrientation { Unknown, LandscapeLeft, LandscapeRight }
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum iPhoneKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	public enum iPhoneKeyboardType { Default }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int tapCount { get; set; }
 	}
 
 	public static class Input
@@ -52,14 +49,12 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static readonly bool[] mHeld = new bool[3], mDown = new bool[3], mUp = new bool[3];
 		static readonly List<Touch> touches = new List<Touch>();
-		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static string typed = "";
 
 		public static Vector3 mousePosition { get; set; }
 		public static DeviceOrientation deviceOrientation { get; set; } = DeviceOrientation.LandscapeLeft;
 		public static string inputString { get => typed; set => typed = value ?? ""; }
 		public static int touchCount => touches.Count;
-		public static bool multiTouchEnabled { get; set; }
 
 		public static void SetKey(KeyCode key, bool isDown)
 		{
@@ -73,17 +68,14 @@ namespace UnityEngine
 			if (!isDown && mHeld[button]) { mHeld[button] = false; mUp[button] = true; }
 		}
 		public static void AddTouch(Vector2 position, TouchPhase phase) =>
-			touches.Add(new Touch { fingerId = touches.Count, position = position, phase = phase, tapCount = 1 });
-		public static void SetAxis(string axisName, float value) => axes[axisName] = value;
+			touches.Add(new Touch { position = position, phase = phase });
 
 		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-		public static bool GetMouseButton(int button) => mHeld[button];
 		public static bool GetMouseButtonDown(int button) => mDown[button];
 		public static bool GetMouseButtonUp(int button) => mUp[button];
-		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0f;
-		public static float GetAxisRaw(string axisName) => GetAxis(axisName);
+		public static float GetAxis(string axisName) => 0f;
 		public static Touch GetTouch(int index) => touches[index];
 
 		internal static void EndFrame()
@@ -93,7 +85,7 @@ namespace UnityEngine
 		}
 		internal static void Reset()
 		{
-			EndFrame(); held.Clear(); axes.Clear();
+			EndFrame(); held.Clear();
 			for (int i = 0; i < 3; i++) mHeld[i] = false;
 			mousePosition = Vector3.zero; deviceOrientation = DeviceOrientation.LandscapeLeft;
 		}
@@ -110,10 +102,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 1024;
-		public static int height { get; private set; } = 768;
-		public static bool fullScreen { get; set; }
-		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
+		public static int width => 1024;
+		public static int height => 768;
 	}
 
 	public static class Debug
@@ -199,8 +189,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteKey(string key) { values.Remove(key); Save(); }
 		public static void DeleteAll() { values.Clear(); Save(); }
 		public static void Save()
 		{
@@ -324,12 +312,9 @@ namespace UnityEngine
 		public Material(Material source) { colors = new Dictionary<string, Color>(source.colors); textures = new Dictionary<string, Texture>(source.textures); name = source.name; }
 		internal override void AfterClone() { colors = new Dictionary<string, Color>(colors); textures = new Dictionary<string, Texture>(textures); }
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-		public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
 		public Color GetColor(string propertyName) => colors.TryGetValue(propertyName, out var c) ? c : new Color(0, 0, 0, 0);
 		public void SetColor(string propertyName, Color color) => colors[propertyName] = color;
-		public Texture GetTexture(string propertyName) => textures.TryGetValue(propertyName, out var t) ? t : null;
 		public void SetTexture(string propertyName, Texture texture) => textures[propertyName] = texture;
-		public bool HasProperty(string propertyName) => colors.ContainsKey(propertyName) || textures.ContainsKey(propertyName);
 	}
 
 	// ---- components that hold state ----
@@ -370,10 +355,8 @@ namespace UnityEngine
 		public float length => clip.length;
 		public float speed { get; set; } = 1f;
 		public float time { get; set; }
-		public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
 		public WrapMode wrapMode { get; set; }
 		public bool enabled { get => playing; set => playing = value; }
-		public float weight { get; set; } = 1f;
 		public int layer { get; set; }
 	}
 
@@ -381,7 +364,6 @@ namespace UnityEngine
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public AnimationClip clip { get; set; }
-		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
 
 		internal override void AfterClone()
@@ -399,8 +381,6 @@ namespace UnityEngine
 		}
 		public AnimationState this[string name] => Get(name);
 		public AnimationClip GetClip(string name) => Get(name).clip;
-		public void AddClip(AnimationClip clip, string newName) { var s = Get(newName); s.clip = clip; s.wrapMode = clip.wrapMode; }
-		public int GetClipCount() => states.Count;
 		public IEnumerator GetEnumerator() => new List<AnimationState>(states.Values).GetEnumerator();
 
 		string DefaultName => clip != null ? clip.name : states.Count > 0 ? new List<string>(states.Keys)[0] : "default";
@@ -420,8 +400,6 @@ namespace UnityEngine
 		public void Blend(string animation, float targetWeight) => Blend(animation);
 		public void Stop() { foreach (var s in states.Values) { s.playing = false; s.time = 0; } }
 		public void Stop(string name) { if (states.TryGetValue(name, out var s)) { s.playing = false; s.time = 0; } }
-		public void Rewind() { foreach (var s in states.Values) s.time = 0; }
-		public void Sample() { }
 
 		internal void Tick(float dt)
 		{
@@ -443,7 +421,6 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
 		public float minDistance { get; set; } = 1f;
 		public float maxDistance { get; set; } = 500f;
@@ -451,8 +428,6 @@ namespace UnityEngine
 		public bool isPlaying => playEnd >= 0 && (loop || Time.t < playEnd);
 		public void Play() { playEnd = clip == null ? -1 : Time.t + clip.length / Math.Max(Math.Abs(pitch), 0.01f); }
 		public void Stop() { playEnd = -1; }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 
 	public static class AudioListener
@@ -467,12 +442,8 @@ namespace UnityEngine
 		public bool emit { get; set; } = true;
 		public float minEnergy { get; set; } = 3f;
 		public float maxEnergy { get; set; } = 3f;
-		public float minEmission { get; set; } = 50f;
-		public float maxEmission { get; set; } = 50f;
-		public int particleCount { get; private set; }
-		public void Emit() => particleCount++;
-		public void Emit(int count) => particleCount += count;
-		public void ClearParticles() => particleCount = 0;
+		public void Emit() { }
+		public void Emit(int count) { }
 	}
 
 	public class GUIText : Behaviour
@@ -485,15 +456,9 @@ namespace UnityEngine
 	{
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; }
 		public float aspect => Screen.height > 0 ? Screen.width / (float)Screen.height : 1f;
-		public int pixelWidth => Screen.width;
-		public int pixelHeight => Screen.height;
 
 		public static Camera main
 		{

@@ -21,7 +21,6 @@ namespace UnityEngine
 		public string name { get => GetName(); set => SetName(value); }
 		internal virtual string GetName() => objName;
 		internal virtual void SetName(string v) { objName = v; }
-		public int GetInstanceID() => id;
 
 		public static bool operator ==(Object a, Object b)
 		{
@@ -79,10 +78,7 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public int layer { get; set; }
 		public string tag { get => goTag; set => goTag = value ?? "Untagged"; }
-		public bool CompareTag(string t) => goTag == t;
 		public bool active { get => isActive; set => Engine.SetActive(this, value); }
-		public bool activeSelf => isActive;
-		public void SetActive(bool value) => Engine.SetActive(this, value);
 		public void SetActiveRecursively(bool state)
 		{
 			Engine.SetActive(this, state);
@@ -167,18 +163,8 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, object parameter) => Engine.Broadcast(this, methodName, parameter, true, SendMessageOptions.RequireReceiver);
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => Engine.Broadcast(this, methodName, parameter, true, options);
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => Engine.Broadcast(this, methodName, null, false, options);
-		public void SendMessageUpwards(string methodName) => Engine.Upwards(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string methodName, object value) => Engine.Upwards(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => Engine.Upwards(this, methodName, value, true, options);
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) => Engine.Upwards(this, methodName, null, false, options);
 
 		public static GameObject Find(string name) => Engine.Find(name);
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (var g in Engine.scene) if (g.isActive && !g.destroyed && g.goTag == tag) return g;
-			return null;
-		}
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			var l = new List<GameObject>();
@@ -195,7 +181,6 @@ namespace UnityEngine
 		internal override string GetName() => go?.name;
 		internal override void SetName(string v) { if (go != null) go.name = v; }
 		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string t) => go.tag == t;
 
 		public Animation animation => go.GetComponent<Animation>();
 		public AudioSource audio => go.GetComponent<AudioSource>();
@@ -222,10 +207,6 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, object parameter) => go.BroadcastMessage(methodName, parameter);
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => go.BroadcastMessage(methodName, parameter, options);
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => go.BroadcastMessage(methodName, options);
-		public void SendMessageUpwards(string methodName) => go.SendMessageUpwards(methodName);
-		public void SendMessageUpwards(string methodName, object value) => go.SendMessageUpwards(methodName, value);
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => go.SendMessageUpwards(methodName, value, options);
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) => go.SendMessageUpwards(methodName, options);
 	}
 
 	public class Behaviour : Component
@@ -243,7 +224,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public static void print(object message) => Debug.Log(message);
-		public bool useGUILayout { get; set; } = true;
 
 		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
@@ -252,18 +232,14 @@ namespace UnityEngine
 		public bool IsInvoking() => Engine.invokes.Exists(i => ReferenceEquals(i.mb, this));
 		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => ReferenceEquals(i.mb, this) && i.method == methodName);
 
-		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			var r = Engine.CallMethod(this, methodName, value, value != null, false, out bool found) as IEnumerator;
 			if (!found || r == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			return Engine.StartCoroutine(this, r, methodName);
+			return Engine.StartCoroutine(this, r);
 		}
-		public void StopCoroutine(string methodName) { foreach (var c in Engine.coroutines) if (ReferenceEquals(c.owner, this) && c.methodName == methodName) c.done = true; }
-		public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines) if (ReferenceEquals(c.routine, routine)) c.done = true; }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 	}
 
 	public class YieldInstruction { }
@@ -272,13 +248,10 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
-		internal string methodName;
 		internal bool done;
 		internal double resumeAt;
 		internal int resumeFrame;
@@ -334,10 +307,8 @@ namespace UnityEngine
 		}
 		static float Div(float a, float b) => Math.Abs(b) < 1e-8f ? a : a / b;
 		public Transform root { get { var t = this; while (t.par != null) t = t.par; return t; } }
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-		public void DetachChildren() { foreach (var c in children.ToArray()) c.parent = null; }
 		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.par) if (ReferenceEquals(t, p)) return true; return false; }
 		public Transform Find(string name)
 		{
@@ -360,7 +331,6 @@ namespace UnityEngine
 			return new Vector3(Div(l.x, s.x), Div(l.y, s.y), Div(l.z, s.z));
 		}
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public void Translate(Vector3 translation) => Translate(translation, Space.Self);
 		public void Translate(Vector3 translation, Space relativeTo) => position += relativeTo == Space.World ? translation : TransformDirection(translation);
@@ -372,12 +342,6 @@ namespace UnityEngine
 			else rotation = q * rotation;
 		}
 		public void Rotate(Vector3 axis, float angle) => localRot = localRot * Quaternion.AngleAxis(angle, axis);
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
 		public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)

@@ -8,8 +8,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-
 	public class Collider : Component
 	{
 		internal bool isEnabled = true;
@@ -129,28 +127,16 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity { get; set; }
-		public Vector3 angularVelocity { get; set; }
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
 		public bool freezeRotation { get; set; }
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
 		public Vector3 position { get => transform.position; set => transform.position = value; }
 		public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-		public void MovePosition(Vector3 p) => transform.position = p;
-		public void MoveRotation(Quaternion q) => transform.rotation = q;
-		public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
-		public void AddForce(Vector3 force, ForceMode mode)
+		// a force over one fixed step
+		public void AddForce(Vector3 force)
 		{
-			if (isKinematic) return;
-			float dt = Time.fixedDeltaTime, m = Math.Max(mass, 1e-6f);
-			switch (mode)
-			{
-				case ForceMode.Force: velocity += force * (dt / m); break;
-				case ForceMode.Acceleration: velocity += force * dt; break;
-				case ForceMode.Impulse: velocity += force / m; break;
-				default: velocity += force; break;
-			}
+			if (!isKinematic) velocity += force * (Time.fixedDeltaTime / Math.Max(mass, 1e-6f));
 		}
 		internal void Integrate(float dt)
 		{
@@ -163,7 +149,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
 		public Rigidbody rigidbody => collider.attachedRigidbody;
 		public Transform transform => collider.transform;
 		public GameObject gameObject => collider.gameObject;
@@ -181,7 +166,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~IgnoreRaycastLayer, AllLayers = -1;
+		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~IgnoreRaycastLayer;
 		internal static readonly HashSet<(Collider, Collider)> pairs = new HashSet<(Collider, Collider)>();
 		// The layer collision matrix (a project setting, kept across scenes): pairs of layers that never meet.
 		static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
@@ -274,9 +259,8 @@ namespace UnityEngine
 				if (a.Live && b.Live) Engine.Send(b.go, "OnTrigger" + what, a, true, SendMessageOptions.DontRequireReceiver);
 				return;
 			}
-			Vector3 va = a.attachedRigidbody?.velocity ?? Vector3.zero, vb = b.attachedRigidbody?.velocity ?? Vector3.zero;
-			if (a.Live && b.Live) Engine.Send(a.go, "OnCollision" + what, new Collision { collider = b, relativeVelocity = vb - va }, true, SendMessageOptions.DontRequireReceiver);
-			if (a.Live && b.Live) Engine.Send(b.go, "OnCollision" + what, new Collision { collider = a, relativeVelocity = va - vb }, true, SendMessageOptions.DontRequireReceiver);
+			if (a.Live && b.Live) Engine.Send(a.go, "OnCollision" + what, new Collision { collider = b }, true, SendMessageOptions.DontRequireReceiver);
+			if (a.Live && b.Live) Engine.Send(b.go, "OnCollision" + what, new Collision { collider = a }, true, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

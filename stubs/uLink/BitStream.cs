@@ -163,7 +163,6 @@ namespace uLink
 		}
 
 		public bool isWriting { get { return writing; } }
-		public bool isReading { get { return !writing; } }
 		public bool isTypeSafe { get { return typeSafe; } }
 		internal bool hasMore { get { return readPosition < _data.Length; } }
 		internal void Rewind() { readPosition = 0; }

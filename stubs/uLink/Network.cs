@@ -45,7 +45,6 @@ namespace uLink
 			public string name, proxyName, ownerName;
 			public Vector3 position;
 			public Quaternion rotation;
-			public double time;
 			public byte[] data;
 		}
 
@@ -196,7 +195,7 @@ namespace uLink
 			{
 				kind = Msg.Instantiate, view = nextView++, owner = owner.id, group = group, position = position, rotation = rotation,
 				proxyName = proxyPrefab == null ? null : proxyPrefab.name, ownerName = ownerPrefab == null ? null : ownerPrefab.name,
-				time = Time.time, data = s._data
+				data = s._data
 			};
 			buffer.Add(b);
 			foreach (Link c in clients.Values.Where(c => c.approved).ToList()) Send(c, InstantiateMessage(b, c.player));
@@ -311,7 +310,7 @@ namespace uLink
 					break;
 				case Msg.Instantiate when !isServer:
 				{
-					var b = new Buffered { view = s.Read<int>(), owner = s.Read<int>(), ownerName = s.Read<string>(), position = s.Read<Vector3>(), rotation = s.Read<Quaternion>(), group = s.Read<int>(), time = s.Read<double>(), data = s.Read<byte[]>() };
+					var b = new Buffered { view = s.Read<int>(), owner = s.Read<int>(), ownerName = s.Read<string>(), position = s.Read<Vector3>(), rotation = s.Read<Quaternion>(), group = s.Read<int>(), data = s.Read<byte[]>() };
 					GameObject prefab = FindPrefab(b.ownerName);
 					if (prefab == null) Debug.LogError("uLink: no registered prefab named " + b.ownerName);
 					else SpawnCopy(prefab, b, b.owner == myId ? NetworkRole.Owner : NetworkRole.Proxy, false);
@@ -322,20 +321,18 @@ namespace uLink
 					int view = s.Read<int>(), sender = s.Read<int>();
 					var mode = (RPCMode)s.Read<byte>();
 					string name = s.Read<string>();
-					double time = s.Read<double>();
 					byte[] args = s.Read<byte[]>();
 					if (isServer) sender = from?.player ?? sender;
-					Route(view, sender, mode, name, time, args);
+					Route(view, sender, mode, name, args);
 					break;
 				}
 				case Msg.Sync when !isServer:
 				{
 					NetworkView view = FindView(s.Read<int>());
 					bool own = s.Read<bool>();
-					double time = s.Read<double>();
 					byte[] data = s.Read<byte[]>();
 					if (view == null) break;
-					var info = new NetworkMessageInfo(NetworkPlayer.server, time, view);
+					var info = new NetworkMessageInfo(NetworkPlayer.server, view);
 					var stream = new BitStream(data, false);
 					foreach (UnityEngine.MonoBehaviour mb in view.GetComponents<UnityEngine.MonoBehaviour>())
 						Call(mb, own ? "uLink_OnSerializeNetworkViewOwner" : "uLink_OnSerializeNetworkView", stream, info);
@@ -369,7 +366,7 @@ namespace uLink
 			foreach (Buffered b in buffer.ToList())
 			{
 				if (b.kind == Msg.Instantiate) Send(c, InstantiateMessage(b, p.id));
-				else if (Targets(b.mode, b.sender, OwnerOf(b.view), p.id)) Send(c, RpcMessage(b.view, b.sender, b.mode, b.name, b.time, b.data));
+				else if (Targets(b.mode, b.sender, OwnerOf(b.view), p.id)) Send(c, RpcMessage(b.view, b.sender, b.mode, b.name, b.data));
 			}
 			Info(p.id).loginData.Rewind();
 			SendToAll("uLink_OnPlayerConnected", p);
@@ -425,7 +422,7 @@ namespace uLink
 			}
 			var s = new BitStream(true);
 			foreach (object a in args ?? new object[] { null }) s.Write<object>(a);
-			Route(view.viewID.id, player.id, mode, name, Time.time, s._data);
+			Route(view.viewID.id, player.id, mode, name, s._data);
 		}
 
 		// p is reached by an RPC sent in mode by sender to a view owned by owner.
@@ -443,26 +440,26 @@ namespace uLink
 
 		private static int OwnerOf(int view) { NetworkView v = FindView(view); return v != null ? v.owner.id : 0; }
 
-		private static void Route(int view, int sender, RPCMode mode, string name, double time, byte[] args)
+		private static void Route(int view, int sender, RPCMode mode, string name, byte[] args)
 		{
 			int owner = OwnerOf(view);
 			if (isServer)
 			{
 				if (mode == RPCMode.AllBuffered || mode == RPCMode.OthersBuffered)
-					buffer.Add(new Buffered { kind = Msg.Rpc, view = view, sender = sender, mode = mode, name = name, time = time, data = args });
+					buffer.Add(new Buffered { kind = Msg.Rpc, view = view, sender = sender, mode = mode, name = name, data = args });
 				foreach (Link c in clients.Values.Where(c => c.approved && c.player != sender && Targets(mode, sender, owner, c.player)).ToList())
-					Send(c, RpcMessage(view, sender, mode, name, time, args));
-				if (Targets(mode, sender, owner, 0)) Invoke(view, name, sender, time, args);
+					Send(c, RpcMessage(view, sender, mode, name, args));
+				if (Targets(mode, sender, owner, 0)) Invoke(view, name, sender, args);
 			}
-			else if (sender != myId) Invoke(view, name, sender, time, args);
+			else if (sender != myId) Invoke(view, name, sender, args);
 			else
 			{
-				if (Targets(mode, sender, owner, myId)) Invoke(view, name, sender, time, args);
-				if (!(mode == RPCMode.Owner && owner == myId)) Send(server, RpcMessage(view, sender, mode, name, time, args));
+				if (Targets(mode, sender, owner, myId)) Invoke(view, name, sender, args);
+				if (!(mode == RPCMode.Owner && owner == myId)) Send(server, RpcMessage(view, sender, mode, name, args));
 			}
 		}
 
-		private static void Invoke(int viewId, string name, int sender, double time, byte[] args)
+		private static void Invoke(int viewId, string name, int sender, byte[] args)
 		{
 			NetworkView view = FindView(viewId);
 			if (view == null)
@@ -473,7 +470,7 @@ namespace uLink
 			var s = new BitStream(args, true);
 			var values = new List<object>();
 			while (s.hasMore) values.Add(s.Read<object>());
-			var info = new NetworkMessageInfo(new NetworkPlayer(sender), time, view);
+			var info = new NetworkMessageInfo(new NetworkPlayer(sender), view);
 			bool found = false;
 			foreach (UnityEngine.MonoBehaviour mb in view.GetComponents<UnityEngine.MonoBehaviour>())
 			{
@@ -512,7 +509,7 @@ namespace uLink
 			return Frame(Msg.Instantiate, s =>
 			{
 				s.Write(b.view); s.Write(b.owner); s.Write(to == b.owner ? b.ownerName : b.proxyName);
-				s.Write(b.position); s.Write(b.rotation); s.Write(b.group); s.Write(b.time); s.Write(b.data);
+				s.Write(b.position); s.Write(b.rotation); s.Write(b.group); s.Write(b.data);
 			});
 		}
 
@@ -526,7 +523,7 @@ namespace uLink
 			finally { spawning = null; }
 			NetworkView view = go.GetComponent<NetworkView>() ?? go.AddComponent<uLinkNetworkView>();
 			view.Spawned(spawn);
-			var info = new NetworkMessageInfo(NetworkPlayer.server, b.time, view);
+			var info = new NetworkMessageInfo(NetworkPlayer.server, view);
 			foreach (UnityEngine.MonoBehaviour mb in go.GetComponents<UnityEngine.MonoBehaviour>())
 			{
 				view.initialData.Rewind();
@@ -581,7 +578,7 @@ namespace uLink
 					bool toOwner = c.player == view.owner.id && Write(view, "uLink_OnSerializeNetworkViewOwner", ref own);
 					if (!toOwner && !Write(view, "uLink_OnSerializeNetworkView", ref proxy)) continue;
 					byte[] data = toOwner ? own : proxy;
-					Send(c, Frame(Msg.Sync, s => { s.Write(view.viewID.id); s.Write(toOwner); s.Write((double)Time.time); s.Write(data); }));
+					Send(c, Frame(Msg.Sync, s => { s.Write(view.viewID.id); s.Write(toOwner); s.Write(data); }));
 				}
 			}
 		}
@@ -590,7 +587,7 @@ namespace uLink
 		{
 			if (data != null) return data.Length > 0;
 			var s = new BitStream(false);
-			var info = new NetworkMessageInfo(NetworkPlayer.server, Time.time, view);
+			var info = new NetworkMessageInfo(NetworkPlayer.server, view);
 			bool any = false;
 			foreach (UnityEngine.MonoBehaviour mb in view.GetComponents<UnityEngine.MonoBehaviour>()) any |= Call(mb, method, s, info);
 			data = any ? s._data : new byte[0];
@@ -663,9 +660,9 @@ namespace uLink
 
 		private static BitStream Bye() { return Frame(Msg.Bye, s => { }); }
 
-		private static BitStream RpcMessage(int view, int sender, RPCMode mode, string name, double time, byte[] args)
+		private static BitStream RpcMessage(int view, int sender, RPCMode mode, string name, byte[] args)
 		{
-			return Frame(Msg.Rpc, s => { s.Write(view); s.Write(sender); s.Write((byte)mode); s.Write(name); s.Write(time); s.Write(args); });
+			return Frame(Msg.Rpc, s => { s.Write(view); s.Write(sender); s.Write((byte)mode); s.Write(name); s.Write(args); });
 		}
 
 		private static void Send(Link c, BitStream s) { Send(c, s._data); }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace uLink
 {
-	public enum NetworkConnectionError { NoError, ConnectionFailed, AlreadyConnectedToServer, CreateSocketOrThreadFailure, ApprovalDenied }
+	public enum NetworkConnectionError { NoError, ConnectionFailed, AlreadyConnectedToServer, CreateSocketOrThreadFailure }
 	public enum NetworkDisconnection { Disconnected, LostConnection }
 	public enum NetworkStatus { Disconnected, Connecting, Connected }
 	public enum NetworkRole { Disconnected, Server, Owner, Proxy }
@@ -19,7 +19,6 @@ namespace uLink
 	{
 		public readonly int id;
 		public NetworkViewID(int id) { this.id = id; }
-		public static NetworkViewID unassigned { get { return new NetworkViewID(0); } }
 		public static bool operator ==(NetworkViewID a, NetworkViewID b) { return a.id == b.id; }
 		public static bool operator !=(NetworkViewID a, NetworkViewID b) { return a.id != b.id; }
 		public override bool Equals(object o) { return o is NetworkViewID v && v.id == id; }
@@ -33,7 +32,6 @@ namespace uLink
 		public readonly int id;
 		public NetworkPlayer(int id) { this.id = id; }
 		public static NetworkPlayer server { get { return new NetworkPlayer(0); } }
-		public static NetworkPlayer unassigned { get { return new NetworkPlayer(-1); } }
 		public bool isServer { get { return id == 0; } }
 		public bool isClient { get { return id > 0; } }
 		public bool isConnected { get { return Network.IsConnected(id); } }
@@ -49,14 +47,12 @@ namespace uLink
 
 	public class NetworkMessageInfo
 	{
-		public NetworkMessageInfo(NetworkPlayer sender, double timestamp, NetworkView networkView)
+		public NetworkMessageInfo(NetworkPlayer sender, NetworkView networkView)
 		{
 			this.sender = sender;
-			this.timestamp = timestamp;
 			this.networkView = networkView;
 		}
 		public NetworkPlayer sender { get; private set; }
-		public double timestamp { get; private set; }
 		public NetworkView networkView { get; private set; }
 	}
 
