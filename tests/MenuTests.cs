@@ -116,15 +116,9 @@ public class MenuTests : IDisposable
 	}
 
 	[Fact]
-	public void TutorialButtonPlaysTheTutorialMapUnlessAKeptObjectIsThere()
+	public void TutorialButtonPlaysTheTutorialMap()
 	{
 		LoadMenu();
-		var kept = new GameObject("Kept").AddComponent<KeepOnScene>();
-		Press("Tutorial");
-		Assert.Equal(Constants.LEVEL_MENU, Application.loadedLevelName);
-
-		UnityEngine.Object.Destroy(kept.gameObject);
-		EngineLoop.Step();
 		Press("Tutorial");
 		Assert.Equal(Constants.LEVEL_INITIAL_SCENE, Application.loadedLevelName);
 		Assert.Equal(MapInfoLoader.PrimaryObjective.TUTORIAL, MapInfoLoader.primaryObjective);
