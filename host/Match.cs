@@ -41,7 +41,8 @@ static partial class Match
 		foreach (string v in new[] { "Opponent", "target", "statistics", "characterModel", "SpawnPoint", "currentSkill" }) fsm.FsmVariables.GetFsmGameObject(v);
 		fsm.SetState("Idle");
 		fsm.FsmVariables.GetFsmBool("isValid").Value = true;
-		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => f.SetState(state));
+		// A dead unit leaves Dead by EndDead alone (a skill it aimed may still end or fail, a stun run out), or as its player goes.
+		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => { if (f.ActiveStateName != "Dead" || e == "ToDisconnected") f.SetState(state); });
 		// Only a unit free to act (not casting, stunned, dead or gone) moves or fights; the chase that moves it runs on the
 		// server, whose units the peers follow.
 		string[] free = { "Idle", "Move To Target", "Chase", "Attack" };
@@ -105,13 +106,15 @@ static partial class Match
 		});
 		// A skill aimed out of reach: the hero goes to its target, and in reach casts it on every peer.
 		to("OutOfSkillRange", "ChaseSkill");
-		fsm.OnEvent("OutOfSkillRange", f => { if (uLink.Network.isServer) f.GetComponent<NetInteraction_Chase>().SetChaseTarget(f.FsmVariables.GetFsmGameObject("target").Value); });
+		fsm.OnEvent("OutOfSkillRange", f => { if (uLink.Network.isServer && f.ActiveStateName == "ChaseSkill") f.GetComponent<NetInteraction_Chase>().SetChaseTarget(f.FsmVariables.GetFsmGameObject("target").Value); });
 		fsm.OnEvent("OnSkillRange", f => f.GetComponent<NetFSMWrapper>().NetEvent("FinishAnticipation"));
 		fsm.OnEvent("FinishAnticipation", f =>
 		{
 			// Told again through NetFSMWrapper (RPC to all, the server too): a skill already cast takes it once.
 			if (f.ActiveStateName == "Skill") return;
 			GameObject skill = f.FsmVariables.GetFsmGameObject("currentSkill").Value;
+			// A dead hero casts nothing: a skill aimed before it died fails (on every peer) when it is aimed.
+			if (f.ActiveStateName == "Dead") { if (skill != null) skill.GetComponent<NetSkill>().FailSKill(); return; }
 			// An item holds the hero no longer than its activation: its script works on after it sets exitSkillState.
 			f.SetState(skill != null && skill.GetComponent<NetSkill>().isItem ? "Idle" : "Skill");
 			if (skill != null) skill.SendMessage("ActivateSkill", f.FsmVariables.GetFsmInt("indexSkill").Value, SendMessageOptions.DontRequireReceiver);

@@ -280,6 +280,26 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// A hero killed while aiming a skill stays dead till its countdown ends (the skill, aimed then, fails), then comes back
+	// with the skill ready.
+	[Fact]
+	public void AHeroKilledWhileAimingASkillComesBackAtItsSpawnPoint()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = game.Put("CrusaderCreator", 0, 0);
+			game.Type(game.alice, "press Skill01Slot");
+			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Skill Anticipation", 20, 1));
+			alice.SetCurrentHealth(-1000, -1, true, true);
+			game.Type(game.alice, "tap 2 2");
+			game.Run(() => false, 20);
+			Assert.Equal("Dead", alice.behavior.ActiveStateName);
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("hero CrusaderOwner(Clone) Alice BlueSide hp 520/520 level 1 at (-40.0, 0.0, -38.0) state Idle"), 700));
+			game.Type(game.alice, "press Skill01Slot");
+			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Skill Anticipation", 20, 1), alice.behavior.ActiveStateName);
+		}
+	}
+
 	[Fact]
 	public void TheServersChatLinesShowInTheChatList()
 	{
