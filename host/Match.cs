@@ -79,14 +79,15 @@ static partial class Match
 			f.FsmVariables.GetFsmGameObject("Opponent").Value = null;
 			string tag = f.gameObject.tag;
 			f.FsmVariables.GetFsmBool("isDead").Value = tag == "Hero";
-			if (tag == "Tower") f.BroadcastMessage("DestroyTower", SendMessageOptions.DontRequireReceiver);
 			// A dead minion is done once it has left the field (MoveFarAway, 2 s): no wave takes it again.
 			if (tag == "Minion") f.GetComponent<FsmSteps>().Invoke("Leave", 3);
-			if (!uLink.Network.isServer) return;
-			NetAIStats ai = get(f, "statistics").GetComponent<NetAIStats>();
+			// Every peer counts the death by the unit's side (the pause screen shows the peer's own tally); the reward is the
+			// server's (SetBonus). A client's copy that was never awakened (a minion, a hero come late) has no statistics set:
+			// the scene's AIStats, which AwakeCharacter sets. A tower falls after the count, as its fall takes its side away.
+			NetAIStats ai = (get(f, "statistics") ?? GameObject.Find("AIStats")).GetComponent<NetAIStats>();
 			if (tag == "Hero") ai.SetDeadHero(f.gameObject);
 			else if (tag == "Minion") ai.SetDeadMinion(f.gameObject);
-			else if (tag == "Tower") ai.SetDeadTower(f.gameObject);
+			else if (tag == "Tower") { ai.SetDeadTower(f.gameObject); f.BroadcastMessage("DestroyTower", SendMessageOptions.DontRequireReceiver); }
 		});
 		fsm.OnEvent("EndDead", f =>
 		{

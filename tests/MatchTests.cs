@@ -300,6 +300,23 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	// Every peer counts the match's deaths: the pause screen's tally on a client shows the red side's fallen.
+	[Fact]
+	public void ThePauseScreensTallyOnAClientCountsTheRedSidesDeaths()
+	{
+		using (var game = new Game())
+		{
+			Unit("RavagerCreator").SetCurrentHealth(-1000, -1, true, true);
+			Unit("RedTower1").SetCurrentHealth(-2000, -1, true, true);
+			Unit("RedMinion").SetCurrentHealth(-1000, -1, true, true);
+			game.Run(() => false, 10);
+			game.Type(game.alice, "press PauseButton");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("Pause/heroesKilled: 1 Heróis Mortos"), 10), Game.Show(game.alice));
+			Assert.Contains("Pause/towersDestroyed: 1 Torres Destruídas", Game.Show(game.alice));
+			Assert.Contains("Pause/minionsKilled: 1 Minions Mortos", Game.Show(game.alice));
+		}
+	}
+
 	[Fact]
 	public void TheServersChatLinesShowInTheChatList()
 	{
