@@ -432,13 +432,14 @@ static partial class Match
 		}
 	}
 
-	// The pause screen's hero page (PauseCharacterStats): the heroes' stats and their skills' levels and stats, with
-	// buttons to pick a hero (1-3) or a skill (1-4), spend a skill point, and go back to the game stats or the game.
+	// The pause screen's hero page (PauseCharacterStats): the hero's stats and its skills' levels and stats, with
+	// buttons to pick the hero (a player has one in a match) or a skill (1-4), spend a skill point, and go back to the game
+	// stats or the game.
 	static void PauseCharacter()
 	{
 		GameObject page = Sleeping("PauseCharacter").At(0, -2000, 22);
 		PauseCharacterStats pcs = page.AddComponent<PauseCharacterStats>();
-		pcs.heroIcons = new SimpleSprite[3]; pcs.heroBorders = new Transform[3]; pcs.skillIcons = new SimpleSprite[4]; pcs.skillBorders = new Transform[4];
+		pcs.heroIcons = new SimpleSprite[1]; pcs.heroBorders = new Transform[1]; pcs.skillIcons = new SimpleSprite[4]; pcs.skillBorders = new Transform[4];
 		// Rows for a skill's stats (five at most in the strings).
 		pcs.heroNextLevelArrows = new Renderer[5]; pcs.skillNextLevelArrows = new Renderer[5];
 		pcs.skillAttributesNames = new SpriteText[5]; pcs.skillLevelCurrentAttributes = new SpriteText[5]; pcs.skillLevelNextAttributes = new SpriteText[5];
@@ -447,7 +448,7 @@ static partial class Match
 		Menu.Button(page.transform, "PauseStats", pcs, "ShowGameStats");
 		Menu.Button(page.transform, "PauseBack", pcs, "HideCharacterStats");
 		for (int i = 1; i <= 4; i++)
-			foreach (string pick in i < 4 ? new[] { "Hero", "Skill" } : new[] { "Skill" })
+			foreach (string pick in i == 1 ? new[] { "Hero", "Skill" } : new[] { "Skill" })
 			{
 				EZButtonParameters p = Menu.Button(page.transform, "Pause" + pick + i, null, null).gameObject.AddComponent<EZButtonParameters>();
 				p.Target = page; p.Method = "Select" + pick; p.Parameter = pick == "Hero" ? i - 1 : i;

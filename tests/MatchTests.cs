@@ -317,6 +317,24 @@ public class MatchTests : IDisposable
 		}
 	}
 
+	static float PeerTimeScale() { return Time.timeScale; }
+
+	// The hero page of a match (the player's one hero) leaves time running, and its level-up spends a point on the server.
+	[Fact]
+	public void TheHeroPageKeepsTheMatchRunningAndLevelsASkillUp()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = Unit("CrusaderCreator");
+			alice.IncreaseLevel();
+			game.Type(game.alice, "press PauseButton", "press Characters", "press PauseHero1", "press PauseSkill2", "press PauseSkillLevelUp");
+			Assert.True(game.Run(() => alice.skillController.skillLevels[1] == 1, 50), Game.Show(game.alice));
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("PauseCharacter/skillLevelText: Nível 1"), 10), Game.Show(game.alice));
+			Assert.Equal(1f, (float)game.alice.Call("PeerTimeScale"));
+			Assert.DoesNotContain("PauseHero2", Game.Show(game.alice));
+		}
+	}
+
 	[Fact]
 	public void TheServersChatLinesShowInTheChatList()
 	{

@@ -133,15 +133,10 @@ public class NetInputController : uLink.MonoBehaviour
     public NetAttributesController heroInfo;
 
     /// <summary>
-    /// The heroes in the HUD's player slots: the player's own hero (curIndexHero 0), then its allies.
+    /// The heroes the player plays: in a match, the player's own hero alone (curIndexHero 0).
     /// </summary>
     public NetAttributesController[] myHeroes {
-        get {
-            List<NetAttributesController> heroes = new List<NetAttributesController>();
-            if (heroInfo != null) heroes.Add(heroInfo);
-            heroes.AddRange(myAllies);
-            return heroes.ToArray();
-        }
+        get { return heroInfo != null ? new[] { heroInfo } : new NetAttributesController[0]; }
     }
 
     private int buttonIndex;

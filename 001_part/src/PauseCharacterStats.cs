@@ -107,9 +107,9 @@ public class PauseCharacterStats : MonoBehaviour {
 		transform.position = new Vector3(0,0,22);
 		NetSceneInitializer.instance.HideMessage(true);
 
-		// Freezes game time while the panel is open; HideCharacterStats restores it through
-		// Options.Resume or by setting it back to 1.
-		Time.timeScale = 0;
+		// Freezes game time while the panel is open, as Options.Pause does, but not in multiplayer, where the
+		// match goes on; HideCharacterStats restores it through Options.Resume or by setting it back to 1.
+		if(!options.isMultiplayer) Time.timeScale = 0;
 		options.HideHUD();
 
 		RefreshHeroIcons();
@@ -292,9 +292,9 @@ public class PauseCharacterStats : MonoBehaviour {
 	}
 
 	public void IncreaseSkillLevel(){
-		// The upgrade is sent as a message to the hero, and the panel is refreshed right after, so
-		// it shows whatever the hero has applied by then.
-		NetInputController.instance.myHeroes[selectedHero].SendMessage("IncreaseSkillLevel",selectedSkill,SendMessageOptions.DontRequireReceiver);
+		// The upgrade goes to the server, as the HUD's level-up button sends it (skills count from 1 there), and the panel
+		// is refreshed right after and again when the server's level-up comes back (UpdateSkillLevelUp).
+		NetInputController.instance.IncreaseSkillLevel(selectedSkill+1);
 		RefreshSkillPanel();
 		// HUD and message are hidden again in case the level-up brought them back while the panel
 		// is open.
