@@ -1,9 +1,9 @@
 // The match's own jobs as the programs run them: the game server's match scene (newServer, with its map) in this
 // process and, where a job needs players, two clients' scenes (newClient) in peers: fighting (a hero's chase and
-// shot, a tower's shot, death, kill credit and respawn, the Eternal Army's next target), health bars, the in-match
-// store's orb check, minion waves, level-up, the pause screen, the map's altar, minimap and level-up timers, chat lines,
-// map pings, a nexus destroyed, a leaver, the tutorial's end; the way back to the menu when the match can't be joined;
-// and the sound options.
+// shot, a tower's shot, death, kill credit and respawn, a death while aiming, the Eternal Army's next target), health
+// bars, the in-match store's orb check, minion waves, level-up, the pause screen with its tally and hero page, the map's
+// altar, minimap and level-up timers, chat lines and the chat line, map pings, a nexus destroyed, a leaver, the
+// tutorial's end; the way back to the menu when the match can't be joined; and the sound options.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -332,6 +332,19 @@ public class MatchTests : IDisposable
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("PauseCharacter/skillLevelText: Nível 1"), 10), Game.Show(game.alice));
 			Assert.Equal(1f, (float)game.alice.Call("PeerTimeScale"));
 			Assert.DoesNotContain("PauseHero2", Game.Show(game.alice));
+		}
+	}
+
+	// Return opens the chat line, which shows what is typed, and closes it.
+	[Fact]
+	public void ReturnOpensTheChatLineWhichShowsWhatIsTyped()
+	{
+		using (var game = new Game())
+		{
+			game.Type(game.alice, "key Return", "type hello");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: > hello"), 10), Game.Show(game.alice));
+			game.Type(game.alice, "key Return");
+			Assert.True(game.Run(() => !Game.Show(game.alice).Contains("guitext Chat: >"), 10));
 		}
 	}
 

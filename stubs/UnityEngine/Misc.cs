@@ -2,7 +2,8 @@
 // and the components and assets that only hold state (Renderer, Material, Animation, AudioSource, Camera, ...).
 //
 // Host / tests API (not Unity's):
-//   Input.SetKey(KeyCode, bool down), Input.SetMouse(Vector3 position, int button, bool down), Input.mousePosition (set),
+//   Input.SetKey(KeyCode, bool down) (a key down that types a character adds it to inputString, Return as '\n'),
+//   Input.SetMouse(Vector3 position, int button, bool down), Input.mousePosition (set),
 //   Input.AddTouch(Vector2 position, TouchPhase phase) (touches last one frame), Input.SetAxis(name, value),
 //   Input.inputString (set; cleared after the frame), Input.deviceOrientation (set). Edge flags (GetKeyDown, ...) are
 //   true during the next frame only.
@@ -63,7 +64,13 @@ namespace UnityEngine
 
 		public static void SetKey(KeyCode key, bool isDown)
 		{
-			if (isDown && held.Add(key)) down.Add(key);
+			if (isDown && held.Add(key))
+			{
+				down.Add(key);
+				// A key that types a character puts it into inputString (Return as '\n'), as the engine's keyboard does.
+				if (key == KeyCode.Return) typed += "\n";
+				else if (key >= KeyCode.Backspace && key < KeyCode.Delete && key != KeyCode.Escape) typed += (char)key;
+			}
 			if (!isDown && held.Remove(key)) up.Add(key);
 		}
 		public static void SetMouse(Vector3 position, int button, bool isDown)
