@@ -41,7 +41,8 @@ static partial class Match
 		foreach (string v in new[] { "Opponent", "target", "statistics", "characterModel", "SpawnPoint", "currentSkill" }) fsm.FsmVariables.GetFsmGameObject(v);
 		fsm.SetState("Idle");
 		fsm.FsmVariables.GetFsmBool("isValid").Value = true;
-		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => f.SetState(state));
+		// A dead unit leaves Dead by EndDead alone (a skill it aimed may still end or fail, a stun run out), or as its player goes.
+		Action<string, string> to = (e, state) => fsm.OnEvent(e, f => { if (f.ActiveStateName != "Dead" || e == "ToDisconnected") f.SetState(state); });
 		// Only a unit free to act (not casting, stunned, dead or gone) moves or fights; the chase that moves it runs on the
 		// server, whose units the peers follow.
 		string[] free = { "Idle", "Move To Target", "Chase", "Attack" };
@@ -78,14 +79,15 @@ static partial class Match
 			f.FsmVariables.GetFsmGameObject("Opponent").Value = null;
 			string tag = f.gameObject.tag;
 			f.FsmVariables.GetFsmBool("isDead").Value = tag == "Hero";
-			if (tag == "Tower") f.BroadcastMessage("DestroyTower", SendMessageOptions.DontRequireReceiver);
 			// A dead minion is done once it has left the field (MoveFarAway, 2 s): no wave takes it again.
 			if (tag == "Minion") f.GetComponent<FsmSteps>().Invoke("Leave", 3);
-			if (!uLink.Network.isServer) return;
-			NetAIStats ai = get(f, "statistics").GetComponent<NetAIStats>();
+			// Every peer counts the death by the unit's side (the pause screen shows the peer's own tally); the reward is the
+			// server's (SetBonus). A client's copy that was never awakened (a minion, a hero come late) has no statistics set:
+			// the scene's AIStats, which AwakeCharacter sets. A tower falls after the count, as its fall takes its side away.
+			NetAIStats ai = (get(f, "statistics") ?? GameObject.Find("AIStats")).GetComponent<NetAIStats>();
 			if (tag == "Hero") ai.SetDeadHero(f.gameObject);
 			else if (tag == "Minion") ai.SetDeadMinion(f.gameObject);
-			else if (tag == "Tower") ai.SetDeadTower(f.gameObject);
+			else if (tag == "Tower") { ai.SetDeadTower(f.gameObject); f.BroadcastMessage("DestroyTower", SendMessageOptions.DontRequireReceiver); }
 		});
 		fsm.OnEvent("EndDead", f =>
 		{
@@ -105,13 +107,15 @@ static partial class Match
 		});
 		// A skill aimed out of reach: the hero goes to its target, and in reach casts it on every peer.
 		to("OutOfSkillRange", "ChaseSkill");
-		fsm.OnEvent("OutOfSkillRange", f => { if (uLink.Network.isServer) f.GetComponent<NetInteraction_Chase>().SetChaseTarget(f.FsmVariables.GetFsmGameObject("target").Value); });
+		fsm.OnEvent("OutOfSkillRange", f => { if (uLink.Network.isServer && f.ActiveStateName == "ChaseSkill") f.GetComponent<NetInteraction_Chase>().SetChaseTarget(f.FsmVariables.GetFsmGameObject("target").Value); });
 		fsm.OnEvent("OnSkillRange", f => f.GetComponent<NetFSMWrapper>().NetEvent("FinishAnticipation"));
 		fsm.OnEvent("FinishAnticipation", f =>
 		{
 			// Told again through NetFSMWrapper (RPC to all, the server too): a skill already cast takes it once.
 			if (f.ActiveStateName == "Skill") return;
 			GameObject skill = f.FsmVariables.GetFsmGameObject("currentSkill").Value;
+			// A dead hero casts nothing: a skill aimed before it died fails (on every peer) when it is aimed.
+			if (f.ActiveStateName == "Dead") { if (skill != null) skill.GetComponent<NetSkill>().FailSKill(); return; }
 			// An item holds the hero no longer than its activation: its script works on after it sets exitSkillState.
 			f.SetState(skill != null && skill.GetComponent<NetSkill>().isItem ? "Idle" : "Skill");
 			if (skill != null) skill.SendMessage("ActivateSkill", f.FsmVariables.GetFsmInt("indexSkill").Value, SendMessageOptions.DontRequireReceiver);
@@ -429,13 +433,14 @@ static partial class Match
 		}
 	}
 
-	// The pause screen's hero page (PauseCharacterStats): the heroes' stats and their skills' levels and stats, with
-	// buttons to pick a hero (1-3) or a skill (1-4), spend a skill point, and go back to the game stats or the game.
+	// The pause screen's hero page (PauseCharacterStats): the hero's stats and its skills' levels and stats, with
+	// buttons to pick the hero (a player has one in a match) or a skill (1-4), spend a skill point, and go back to the game
+	// stats or the game.
 	static void PauseCharacter()
 	{
 		GameObject page = Sleeping("PauseCharacter").At(0, -2000, 22);
 		PauseCharacterStats pcs = page.AddComponent<PauseCharacterStats>();
-		pcs.heroIcons = new SimpleSprite[3]; pcs.heroBorders = new Transform[3]; pcs.skillIcons = new SimpleSprite[4]; pcs.skillBorders = new Transform[4];
+		pcs.heroIcons = new SimpleSprite[1]; pcs.heroBorders = new Transform[1]; pcs.skillIcons = new SimpleSprite[4]; pcs.skillBorders = new Transform[4];
 		// Rows for a skill's stats (five at most in the strings).
 		pcs.heroNextLevelArrows = new Renderer[5]; pcs.skillNextLevelArrows = new Renderer[5];
 		pcs.skillAttributesNames = new SpriteText[5]; pcs.skillLevelCurrentAttributes = new SpriteText[5]; pcs.skillLevelNextAttributes = new SpriteText[5];
@@ -444,7 +449,7 @@ static partial class Match
 		Menu.Button(page.transform, "PauseStats", pcs, "ShowGameStats");
 		Menu.Button(page.transform, "PauseBack", pcs, "HideCharacterStats");
 		for (int i = 1; i <= 4; i++)
-			foreach (string pick in i < 4 ? new[] { "Hero", "Skill" } : new[] { "Skill" })
+			foreach (string pick in i == 1 ? new[] { "Hero", "Skill" } : new[] { "Skill" })
 			{
 				EZButtonParameters p = Menu.Button(page.transform, "Pause" + pick + i, null, null).gameObject.AddComponent<EZButtonParameters>();
 				p.Target = page; p.Method = "Select" + pick; p.Parameter = pick == "Hero" ? i - 1 : i;

@@ -1,9 +1,9 @@
 // The match's own jobs as the programs run them: the game server's match scene (newServer, with its map) in this
 // process and, where a job needs players, two clients' scenes (newClient) in peers: fighting (a hero's chase and
-// shot, a tower's shot, death, kill credit and respawn, the Eternal Army's next target), health bars, the in-match
-// store's orb check, minion waves, level-up, the pause screen and its sounds, the map's altar, minimap and level-up
-// timers, chat lines, map pings, a nexus destroyed, a leaver; the way back to the menu when the match can't be joined
-// or the game is sent to the background.
+// shot, a tower's shot, death, kill credit and respawn, a death while aiming, the Eternal Army's next target), health
+// bars, the in-match store's orb check, minion waves, level-up, the pause screen with its sounds, tally and hero page,
+// the map's altar, minimap and level-up timers, chat lines and the chat line, map pings, a nexus destroyed, a leaver;
+// the way back to the menu when the match can't be joined or the game is sent to the background.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -275,6 +275,74 @@ public class MatchTests : IDisposable
 			game.Type(game.alice, "press Resume");
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDName: CRUSADER"), 10));
 			Assert.False((bool)game.alice.Call("PeerSound", ""));
+		}
+	}
+
+	// A hero killed while aiming a skill stays dead till its countdown ends (the skill, aimed then, fails), then comes back
+	// with the skill ready.
+	[Fact]
+	public void AHeroKilledWhileAimingASkillComesBackAtItsSpawnPoint()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = game.Put("CrusaderCreator", 0, 0);
+			game.Type(game.alice, "press Skill01Slot");
+			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Skill Anticipation", 20, 1));
+			alice.SetCurrentHealth(-1000, -1, true, true);
+			game.Type(game.alice, "tap 2 2");
+			game.Run(() => false, 20);
+			Assert.Equal("Dead", alice.behavior.ActiveStateName);
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("hero CrusaderOwner(Clone) Alice BlueSide hp 520/520 level 1 at (-40.0, 0.0, -38.0) state Idle"), 700));
+			game.Type(game.alice, "press Skill01Slot");
+			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Skill Anticipation", 20, 1), alice.behavior.ActiveStateName);
+		}
+	}
+
+	// Every peer counts the match's deaths: the pause screen's tally on a client shows the red side's fallen.
+	[Fact]
+	public void ThePauseScreensTallyOnAClientCountsTheRedSidesDeaths()
+	{
+		using (var game = new Game())
+		{
+			Unit("RavagerCreator").SetCurrentHealth(-1000, -1, true, true);
+			Unit("RedTower1").SetCurrentHealth(-2000, -1, true, true);
+			Unit("RedMinion").SetCurrentHealth(-1000, -1, true, true);
+			game.Run(() => false, 10);
+			game.Type(game.alice, "press PauseButton");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("Pause/heroesKilled: 1 Heróis Mortos"), 10), Game.Show(game.alice));
+			Assert.Contains("Pause/towersDestroyed: 1 Torres Destruídas", Game.Show(game.alice));
+			Assert.Contains("Pause/minionsKilled: 1 Minions Mortos", Game.Show(game.alice));
+		}
+	}
+
+	static float PeerTimeScale() { return Time.timeScale; }
+
+	// The hero page of a match (the player's one hero) leaves time running, and its level-up spends a point on the server.
+	[Fact]
+	public void TheHeroPageKeepsTheMatchRunningAndLevelsASkillUp()
+	{
+		using (var game = new Game())
+		{
+			NetAttributesController alice = Unit("CrusaderCreator");
+			alice.IncreaseLevel();
+			game.Type(game.alice, "press PauseButton", "press Characters", "press PauseHero1", "press PauseSkill2", "press PauseSkillLevelUp");
+			Assert.True(game.Run(() => alice.skillController.skillLevels[1] == 1, 50), Game.Show(game.alice));
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("PauseCharacter/skillLevelText: Nível 1"), 10), Game.Show(game.alice));
+			Assert.Equal(1f, (float)game.alice.Call("PeerTimeScale"));
+			Assert.DoesNotContain("PauseHero2", Game.Show(game.alice));
+		}
+	}
+
+	// Return opens the chat line, which shows what is typed, and closes it.
+	[Fact]
+	public void ReturnOpensTheChatLineWhichShowsWhatIsTyped()
+	{
+		using (var game = new Game())
+		{
+			game.Type(game.alice, "key Return", "type hello");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: > hello"), 10), Game.Show(game.alice));
+			game.Type(game.alice, "key Return");
+			Assert.True(game.Run(() => !Game.Show(game.alice).Contains("guitext Chat: >"), 10));
 		}
 	}
 
