@@ -169,7 +169,9 @@ public class MatchTests : IDisposable
 		using (var game = new Game())
 		{
 			NetAttributesController alice = game.Put("CrusaderCreator", -2.4f, -2.4f), bob = game.Put("RavagerCreator", 2.4f, 2.4f);
-			game.Type(game.alice, "press Skill01Slot", "tap 2.4 2.4");
+			// Eagle Flight, Crusader's fourth skill, from level 5.
+			for (int i = 0; i < 4; i++) alice.IncreaseLevel();
+			game.Type(game.alice, "press Skill04Slot/LevelUp", "press Skill04Slot", "tap 2.4 2.4");
 			Assert.True(game.Run(() => bob.hpCurrent < 500, 200, 1));
 			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Attack", 300), alice.behavior.ActiveStateName);
 			Assert.Same(bob.gameObject, alice.behavior.FsmVariables.GetFsmGameObject("Opponent").Value);
@@ -185,12 +187,12 @@ public class MatchTests : IDisposable
 			// Alice holds her attacks (the minion dies when the test says) and aims the army at a red minion by her.
 			NetAttributesController alice = Unit("GhostEmperorCreator"), bob = Unit("RavagerCreator");
 			alice.transform.Find("AttackRange").GetComponent<NetTriggerPlayer>().enabled = false;
-			alice.IncreaseLevel();
+			for (int i = 0; i < 4; i++) alice.IncreaseLevel();
 			game.Put("GhostEmperorCreator", 0, 0);
 			NetAttributesController minion = game.Put("RedMinion", 1, 1);
-			game.Type(game.alice, "press Skill02Slot/LevelUp");
+			game.Type(game.alice, "press Skill04Slot/LevelUp");
 			game.Run(() => false, 10);
-			game.Type(game.alice, "press Skill02Slot", "tap 1 1");
+			game.Type(game.alice, "press Skill04Slot", "tap 1 1");
 			Transform army = ((NetGhostEmperorEternalArmy)UnityEngine.Object.FindObjectOfType(typeof(NetGhostEmperorEternalArmy))).army;
 			Func<NetAttributesController, bool> reached = u => Vector3.Distance(army.position, u.transform.position) <= 0.1f;
 			Assert.True(game.Run(() => reached(minion), 200, 1));

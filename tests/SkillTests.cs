@@ -30,8 +30,8 @@ public class SkillTests
 				{
 					string[] before = m.Effects(false);
 					m.Type(caster, "press Skill0" + i + "Slot", "tap " + m.HeroAt(target));
-					Assert.True(m.Run(() => m.Effects(false).Zip(before, (a, b) => a != b).All(x => x), 400), blueHero + "/" + redHero + " skill " + i + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(false)));
-					Assert.True(m.Run(() => !m.States().Contains("|Skill|"), 400), blueHero + "/" + redHero + " skill " + i + " left the state " + m.States());
+					Assert.True(m.Run(() => m.Changed(before, false), 400), blueHero + "/" + redHero + " skill " + i + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(false)));
+					Assert.True(m.Run(() => !m.States().Contains("|Skill|"), 600), blueHero + "/" + redHero + " skill " + i + " left the state " + m.States());
 					// A skill may hold the hero's others for a while (Pill Bug's Burrow): the next waits for its end.
 					m.Run(() => false, 100);
 					Assert.True(m.Run(() => !(bool)m.server.Call("PeerSkillsHeld"), 400));
@@ -39,6 +39,73 @@ public class SkillTests
 			}
 			m.AssertNoSkillFault();
 		}
+	}
+
+	// A skill hits and cools down as its table gives it for its level (Crusader's Sweep, SKILL_CRUSADER_SWEEP_STATS: 24
+	// damage and 18 s at level 1, 32 and 17 s at level 2).
+	[Fact]
+	public void ASkillHitsAndCoolsDownAsItsTableSaysForItsLevel()
+	{
+		using (var m = new HostMatch(HeroType.Crusader, HeroType.Ravager))
+		{
+			m.SetUp();
+			// The first slot starts at level 1.
+			foreach (var (damage, cooldown) in new[] { (24, 18), (32, 17) })
+			{
+				int hp = Hp(m);
+				m.Type(m.blue, "press Skill01Slot", "tap " + m.HeroAt("Bob"));
+				Assert.True(m.Run(() => Hp(m) != hp, 200));
+				Assert.Equal(damage, hp - Hp(m));
+				Assert.InRange(ReadyAgain(m, 1), cooldown - 0.2, cooldown + 0.2);
+				m.Type(m.blue, "press Skill01Slot/LevelUp");
+			}
+		}
+	}
+
+	// A plain skill (Ravager's Vicious Swing, with no script of its own) ends without failing and cools down for its
+	// table's time (15 s at level 1).
+	[Fact]
+	public void APlainSkillEndsAndCoolsDown()
+	{
+		using (var m = new HostMatch(HeroType.Ravager, HeroType.Crusader))
+		{
+			m.SetUp();
+			m.Type(m.blue, "press Skill01Slot", "tap " + m.HeroAt("Bob"));
+			Assert.InRange(ReadyAgain(m, 1), 14.8, 15.2);
+			Assert.False(m.Logged("FALHOU"));
+		}
+	}
+
+	// Each hero's skills sit in the slots its stats tables order them (Strings.HERO_STRINGS), Mind-Eater's own scripts
+	// among them, a skill with no script of its own as a plain skill; the server reads the tables and holds no language.
+	[Fact]
+	public void EachSkillScriptSitsInItsSlot()
+	{
+		using (var m = new HostMatch(HeroType.MindEater, HeroType.Crusader))
+		{
+			m.SetUp();
+			Assert.Equal("MindEaterParasite NetMindEaterBlackHole MindEaterHiveMind MindEaterDevourMind", m.server.Call("PeerSlots", "Alice"));
+			Assert.Equal("NetPaladinSweep SkillAnimation NetPaladinLayOnHands NetPaladinEagleFlight", m.server.Call("PeerSlots", "Bob"));
+			Assert.Null(m.server.Call("PeerHeroStrings"));
+		}
+	}
+
+	// Bob's health as the server has it.
+	static int Hp(HostMatch m)
+	{
+		return int.Parse(System.Text.RegularExpressions.Regex.Match(m.Effects(false)[0], "Bob (\\d+)/").Groups[1].Value);
+	}
+
+	// The seconds the player's slot takes from the start of its cooldown (its HUD bar leaves full) till it is ready again.
+	static double ReadyAgain(HostMatch m, int slot)
+	{
+		string ready = "Skill0" + slot + "Slot/Cooldown: 1.00";
+		Assert.True(m.Run(() => !HostMatch.Show(m.blue).Contains(ready), 300));
+		int frames = 0;
+		for (; !HostMatch.Show(m.blue).Contains(ready) && frames < 2000; frames += 5) m.Run(() => false, 5);
+		// The bar shows full a moment before the end.
+		m.Run(() => false, 10);
+		return frames * 0.02;
 	}
 
 	// The server hands the clients the chakram's targets: the owner's copy throws at them too, and a throw that hit them
@@ -49,7 +116,7 @@ public class SkillTests
 		using (var m = new HostMatch(HeroType.PillBug, HeroType.Ravager))
 		{
 			m.SetUp();
-			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
+			m.Type(m.blue, "press Skill01Slot/LevelUp", "press Skill01Slot", "tap " + m.HeroAt("Bob"));
 			Assert.True(m.Run(() => (bool)m.blue.Call("PeerShown", "pill_Rang"), 100));
 			m.Run(() => false, 150);
 			Assert.False(m.Logged("FALHOU"));
@@ -63,7 +130,7 @@ public class SkillTests
 		using (var m = new HostMatch(HeroType.ShadeCountess, HeroType.Ravager))
 		{
 			m.SetUp();
-			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
+			m.Type(m.blue, "press Skill01Slot/LevelUp", "press Skill01Slot", "tap " + m.HeroAt("Bob"));
 			System.Func<NetworkTests.Peer, bool> shown = p => (bool)p.Call("PeerBoltOn", "Bob");
 			Assert.True(m.Run(() => shown(m.blue) && shown(m.red), 100));
 			m.Run(() => false, 200);
@@ -81,7 +148,7 @@ public class SkillTests
 		using (var m = new HostMatch(HeroType.RedStorm, HeroType.Ravager))
 		{
 			m.SetUp();
-			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
+			m.Type(m.blue, "press Skill01Slot/LevelUp", "press Skill01Slot", "tap " + m.HeroAt("Bob"));
 			Assert.True(m.Run(() => !m.States().Contains("|Skill|"), 300));
 			m.Run(() => false, 100);
 			string charged = m.Effects(true)[0];
@@ -148,11 +215,20 @@ sealed class HostMatch : System.IDisposable
 	public static string Show(NetworkTests.Peer peer) { return (string)peer.Call("PeerShow"); }
 	public string HeroAt(string player) { return (string)server.Call("PeerHeroAt", player); }
 
-	// What each peer shows of the heroes: health, health buff, invincible, invisible, stunned (and where they are, with
-	// position).
+	// What each peer shows of the heroes: health, health buff, invincible, invisible, stunned, the attack, armour, movement
+	// and cooldown buffs that only the server holds (and where they are, with position).
 	public string[] Effects(bool position)
 	{
 		return new[] { server, blue, red }.Select(p => (string)p.Call("PeerEffects", position)).ToArray();
+	}
+
+	// Whether every peer shows the heroes otherwise than before: the server, and the clients unless the server's change is
+	// only in the buffs it holds.
+	public bool Changed(string[] before, bool position)
+	{
+		string[] now = Effects(position);
+		System.Func<string, string> sent = e => System.Text.RegularExpressions.Regex.Replace(e, " buffs [^; ]*", "");
+		return now[0] != before[0] && (sent(now[0]) == sent(before[0]) || now[1] != before[1] && now[2] != before[2]);
 	}
 
 	// The heroes' states on every peer, each as |State|.
@@ -162,7 +238,7 @@ sealed class HostMatch : System.IDisposable
 
 	public void AssertNoSkillFault()
 	{
-		Assert.DoesNotMatch(@"Exception[^\n]*\n\s+at (NetSkill|PlayerProxy|SkillAnimation|Net(Paladin|Soultaker|SQ|MindEater|Phoenix|Pillbug|RedStorm|GhostEmperor|DarkElf|Demon|Item))", log.ToString());
+		Assert.DoesNotMatch(@"Exception[^\n]*\n\s+at (NetSkill|PlayerProxy|SkillAnimation|MindEater|Net(Paladin|Soultaker|SQ|MindEater|Phoenix|Pillbug|RedStorm|GhostEmperor|DarkElf|Demon|Item))", log.ToString());
 	}
 
 	public void Dispose()
@@ -234,6 +310,8 @@ sealed class HostMatch : System.IDisposable
 	{
 		return string.Join(";", Heroes().Select(h => h.accountID + " " + h.hpCurrent + "/" + h.hpMax + "+" + h.hpMaxBuff + (h.isInvincible ? " invincible" : "")
 			+ (h.isInvisible ? " invisible" : "") + (h.behavior.ActiveStateName == "Stun" ? " stunned" : "")
+			+ (h.damageBuff != 0 || h.armorBuff != 0 || h.movementBuff != 0 || h.abilityRegenerationBuff != 0
+				? " buffs " + h.damageBuff + "/" + h.armorBuff + "/" + h.movementBuff + "/" + h.abilityRegenerationBuff : "")
 			+ (position ? " " + h.transform.position : "")));
 	}
 
@@ -242,6 +320,13 @@ sealed class HostMatch : System.IDisposable
 	static bool PeerBoltOn(string player) { return ((NetDarkElfPoisonBolt)Object.FindObjectOfType(typeof(NetDarkElfPoisonBolt))).hitEffect.parent == Hero(player).PivotRip; }
 	static string PeerSkin(string player) { return Hero(player).GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial.name; }
 
+	// The scripts in the slots of the player's hero; the loaded language's hero texts.
+	static string PeerSlots(string player)
+	{
+		return string.Join(" ", Hero(player).GetComponent<NetSkillController>().skill.Select(s => s.GetComponents<MonoBehaviour>()
+			.First(c => !(c is NetSkill) && !(c is SkillEffectManager)).GetType().Name));
+	}
+	static HeroStrings[] PeerHeroStrings() { return Strings.HERO_STRINGS; }
 	static bool PeerSkillsHeld() { return Heroes().Any(h => h.disableSkills); }
 	static string PeerStates() { return string.Concat(Heroes().Select(h => "|" + h.behavior.ActiveStateName + "|")); }
 	static void PeerStep() { EngineLoop.Step(); }

@@ -73,7 +73,7 @@ public class StringsItemsTests
 		}
 	}
 
-	// The in-match store sells an item of each of the nine item scripts: bought, each reaches its slot (its quantity on
+	// The in-match store sells items of each of its item scripts: bought, each reaches its slot (its quantity on
 	// the HUD), is used from it (its cooldown on the HUD, never the skill slot's), and its effect shows on the server and
 	// both clients; the item's information pop-up opens from its row.
 	[Fact]
@@ -87,7 +87,7 @@ public class StringsItemsTests
 			// Minor Healing twice, Blood Amulet (passive), Shadow Dagger, Many Pointed Charm, Corrosive Potion.
 			m.Type(m.blue, "press InfoClose");
 			Buy(m, 12, 12, 1, 3, 7, 16);
-			Assert.True(m.Run(() => m.Effects(true).All(e => e.Contains("+50")), 100), string.Join(" | ", m.Effects(true)));
+			Assert.True(m.Run(() => m.Effects(true).All(e => e.Contains("+14")), 100), string.Join(" | ", m.Effects(true)));
 			Assert.Contains("Item01Slot/Quantity: 2", HostMatch.Show(m.blue));
 			Use(m, 1);
 			Assert.Matches("Item01Slot/Quantity: 1[\\s\\S]*Item01Slot/Cooldown: 0\\.", HostMatch.Show(m.blue));
@@ -97,7 +97,7 @@ public class StringsItemsTests
 			Buy(m, 13, 18, 20);
 			Use(m, 3); Use(m, 4, "tap " + m.HeroAt("Bob")); Use(m, 5);
 			// The passive amulet's buff outlasts the others that ended meanwhile.
-			Assert.All(m.Effects(true), e => Assert.StartsWith("Alice", e.Split(';').First(x => x.Contains("+50"))));
+			Assert.All(m.Effects(true), e => Assert.StartsWith("Alice", e.Split(';').First(x => x.Contains("+14"))));
 			m.Type(m.blue, "press BtnStore");
 			Buy(m, 15, 14);
 			Use(m, 3, "tap -5 -5"); Use(m, 4);
@@ -105,6 +105,22 @@ public class StringsItemsTests
 			m.Run(() => false, 150);
 			Assert.Matches("Skill04Slot/Cooldown: 1\\.00[\\s\\S]*Item04Slot/Cooldown: 0\\.", HostMatch.Show(m.blue));
 			m.AssertNoSkillFault();
+		}
+	}
+
+	// A passive item bought again goes up a level, to its table's next numbers (Blood Amulet: HP 14, then 40), on every peer.
+	[Fact]
+	public void AnItemBoughtAgainTakesItsNextLevelsNumbers()
+	{
+		using (var m = new HostMatch(HeroType.Crusader, HeroType.Ravager))
+		{
+			m.SetUp();
+			foreach (string hp in new[] { "+14", "+40" })
+			{
+				m.Type(m.blue, "press BtnStore");
+				Buy(m, 1);
+				Assert.True(m.Run(() => m.Effects(false).All(e => e.Split(';')[0].EndsWith(hp)), 100), string.Join(" | ", m.Effects(false)));
+			}
 		}
 	}
 
@@ -122,7 +138,7 @@ public class StringsItemsTests
 		string[] before = m.Effects(true);
 		m.Type(m.blue, "press Item0" + slot + "Slot");
 		if (aim != null) m.Type(m.blue, aim);
-		Assert.True(m.Run(() => m.Effects(true).Zip(before, (a, b) => a != b).All(x => x), 300), "item slot " + slot + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(true)));
+		Assert.True(m.Run(() => m.Changed(before, true), 300), "item slot " + slot + ": " + string.Join(" | ", before) + " -> " + string.Join(" | ", m.Effects(true)));
 		m.Run(() => false, 100);
 	}
 

@@ -275,6 +275,7 @@ public class NetDemonReapTheWhirlwind : MonoBehaviour {
 	/// </summary>
 	private void DisableShock(){
 		skill.exitSkillState = true;
+		skill.dontResetOnNextExit = true;
 		foreach(Renderer ren in bioShock.GetComponentsInChildren<Renderer>()){
 			ren.enabled = false;
 		}

@@ -265,6 +265,7 @@ public class NetDemonStaticField : MonoBehaviour
     void DisableShock()
     {
         skill.exitSkillState = true;
+        skill.dontResetOnNextExit = true;
         foreach (Renderer r in bioShock.GetComponentsInChildren<Renderer>())
             r.enabled = false;
     }
