@@ -8,8 +8,9 @@ using UnityEngine;
 public class SkillTests
 {
 	// Each hero of a pair raises its skills through the HUD's level-up buttons, then fires each of them at the other: its
-	// effect (health, an over-heal, a stun, a banish, invincibility...) shows on the server and on both clients, and the
-	// hero leaves the skill state when the skill ends.
+	// effect (health, an over-heal, a stun, a banish, invincibility...) shows on the server and on both clients (an attack,
+	// armour, movement or cooldown buff on the server, which keeps those), and the hero leaves the skill state when the
+	// skill ends.
 	[Theory]
 	[InlineData(HeroType.Ravager, HeroType.Crusader)]
 	[InlineData(HeroType.Soultaker, HeroType.SandQueen)]
