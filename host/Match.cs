@@ -82,8 +82,9 @@ static partial class Match
 			// A dead minion is done once it has left the field (MoveFarAway, 2 s): no wave takes it again.
 			if (tag == "Minion") f.GetComponent<FsmSteps>().Invoke("Leave", 3);
 			// Every peer counts the death by the unit's side (the pause screen shows the peer's own tally); the reward is the
-			// server's (SetBonus). A tower falls after the count, as its fall takes its side away.
-			NetAIStats ai = get(f, "statistics").GetComponent<NetAIStats>();
+			// server's (SetBonus). A client's copy of a minion, which nothing wakes, has no statistics set: the scene's AIStats,
+			// which AwakeCharacter sets. A tower falls after the count, as its fall takes its side away.
+			NetAIStats ai = (get(f, "statistics") ?? GameObject.Find("AIStats")).GetComponent<NetAIStats>();
 			if (tag == "Hero") ai.SetDeadHero(f.gameObject);
 			else if (tag == "Minion") ai.SetDeadMinion(f.gameObject);
 			else if (tag == "Tower") { ai.SetDeadTower(f.gameObject); f.BroadcastMessage("DestroyTower", SendMessageOptions.DontRequireReceiver); }
@@ -546,7 +547,7 @@ static partial class Match
 // The steps of a unit's FSM states that last, on the server (whose units the peers follow): Attack hits the opponent
 // once an attack's length (the attack animation's event calls NetAttributesController.Attack); the steering's arrival
 // (OnSteeringRequestSucceeded) ends Move To Target; an idle minion walks on to its lane's next waypoint; a dead minion
-// leaves the scene; a unit come after the scene's start-up pass is woken.
+// leaves the scene; a hero come after the scene's start-up pass is woken.
 public class FsmSteps : MonoBehaviour
 {
 	public float attackTime = 1;
@@ -558,9 +559,9 @@ public class FsmSteps : MonoBehaviour
 	{
 		fsm = GetComponent<PlayMakerFSM>();
 		unit = GetComponent<NetAttributesController>();
-		// A unit that comes after the scene's start-up pass (NetSceneInitializer.UpdateScene, which wakes every unit it
+		// A hero that comes after the scene's start-up pass (NetSceneInitializer.UpdateScene, which wakes every unit it
 		// finds, then removes the CameraBuffer that waits for the players) is woken as that pass wakes the others.
-		if (GameObject.Find("CameraBuffer") == null) BroadcastMessage("AwakeCharacter", SendMessageOptions.DontRequireReceiver);
+		if (tag == "Hero" && GameObject.Find("CameraBuffer") == null) BroadcastMessage("AwakeCharacter", SendMessageOptions.DontRequireReceiver);
 	}
 
 	void Update()
