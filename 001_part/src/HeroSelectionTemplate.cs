@@ -47,8 +47,7 @@ public class HeroSelectionTemplate : MonoBehaviour
 		// holds that too, where HeroIcon reads it.
 		bool owned = stats.playable || Profile.instance.RestoreInt(stats.sName + SaveKey.HERO_UNLOCKED) == 1;
 		stats.playable = owned;
-		if(GetComponent<HeroStats>() != null)
-			GetComponent<HeroStats>().playable = owned;
+		GetComponent<HeroStats>().playable = owned;
 		if(heroLevel != null)
 			heroLevel.Text = owned ? Strings.HUD_LV + stats.levelCurrent : string.Empty;
 		if(featured != null && (owned || !isFeatured))
