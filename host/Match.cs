@@ -60,6 +60,14 @@ static partial class Match
 		fsm.OnEvent("OutOfAttackRange", f => { if (f.ActiveStateName == "Attack") f.Fsm.Event(get(f, "Opponent") != null ? "SetChase" : "InvalidOpponent"); });
 		fsm.OnEvent("OutOfChaseRange", f => { if (f.ActiveStateName == "Chase") f.Fsm.Event("InvalidOpponent"); });
 		fsm.OnEvent("InvalidOpponent", f => f.FsmVariables.GetFsmGameObject("Opponent").Value = null);
+		// A skill or item aimed and not yet cast fails as its hero dies (on every peer): after the respawn its next press aims.
+		fsm.OnEvent("ZeroHP", f =>
+		{
+			NetSkillController c = f.GetComponent<NetSkillController>();
+			if (c == null) return;
+			for (int i = 0; i < 4; i++) if (c.skillState[i] == NetSkillController.state.Anticipation) c.skill[i].GetComponent<NetSkill>().FailSKill();
+			for (int i = 0; i < 5; i++) if (c.itemState[i] == NetSkillController.state.Anticipation) c.items[i].GetComponent<NetSkill>().FailSKill();
+		});
 		foreach (string e in new[] { "InvalidOpponent", "ZeroHP", "ToStun", "ToDisconnected" })
 			fsm.OnEvent(e, f =>
 			{
@@ -114,8 +122,8 @@ static partial class Match
 			// Told again through NetFSMWrapper (RPC to all, the server too): a skill already cast takes it once.
 			if (f.ActiveStateName == "Skill") return;
 			GameObject skill = f.FsmVariables.GetFsmGameObject("currentSkill").Value;
-			// A dead hero casts nothing: a skill aimed before it died fails (on every peer) when it is aimed.
-			if (f.ActiveStateName == "Dead") { if (skill != null) skill.GetComponent<NetSkill>().FailSKill(); return; }
+			// A dead hero casts nothing (a skill it aimed failed as it died).
+			if (f.ActiveStateName == "Dead") return;
 			// An item holds the hero no longer than its activation: its script works on after it sets exitSkillState.
 			f.SetState(skill != null && skill.GetComponent<NetSkill>().isItem ? "Idle" : "Skill");
 			if (skill != null) skill.SendMessage("ActivateSkill", f.FsmVariables.GetFsmInt("indexSkill").Value, SendMessageOptions.DontRequireReceiver);

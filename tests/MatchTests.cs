@@ -280,23 +280,30 @@ public class MatchTests : IDisposable
 		}
 	}
 
-	// A hero killed while aiming a skill stays dead till its countdown ends (the skill, aimed then, fails), then comes back
-	// with the skill ready.
-	[Fact]
-	public void AHeroKilledWhileAimingASkillComesBackAtItsSpawnPoint()
+	// A hero killed while aiming a skill, or while it walks to the far enemy it aimed at, stays dead till its countdown ends
+	// (the skill fails as it dies, on every peer, and no peer waits on for its range), then comes back: its press aims.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AHeroKilledWhileAimingASkillComesBackAtItsSpawnPoint(bool walking)
 	{
 		using (var game = new Game(HeroType.PillBug))
 		{
 			NetAttributesController alice = game.Put("PillBugCreator", 0, 0);
+			game.Put("RavagerCreator", 15, 15);
 			game.Type(game.alice, "press Skill01Slot");
 			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Skill Anticipation", 20, 1));
+			if (walking) game.Type(game.alice, "tap 15 15");
+			Assert.True(game.Run(() => alice.behavior.ActiveStateName == (walking ? "ChaseSkill" : "Skill Anticipation"), 20, 1));
+			System.IO.TextWriter console = Console.Out, log = new System.IO.StringWriter();
+			Console.SetOut(log);
 			alice.SetCurrentHealth(-1000, -1, true, true);
-			game.Type(game.alice, "tap 2 2");
-			game.Run(() => false, 20);
-			Assert.Equal("Dead", alice.behavior.ActiveStateName);
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("hero PillBugOwner(Clone) Alice BlueSide hp 620/620 level 1 at (-40.0, 0.0, -38.0) state Idle"), 700));
+			Console.SetOut(console);
+			Assert.DoesNotContain("Exception", log.ToString());
 			game.Type(game.alice, "press Skill01Slot");
-			Assert.True(game.Run(() => alice.behavior.ActiveStateName == "Skill Anticipation", 20, 1), alice.behavior.ActiveStateName);
+			game.Run(() => false, 20);
+			Assert.Equal("Skill Anticipation", alice.behavior.ActiveStateName);
 		}
 	}
 

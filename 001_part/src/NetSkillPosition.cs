@@ -122,11 +122,12 @@ public class NetSkillPosition : uLink.MonoBehaviour
     /// </summary>
 	private float waveTimer = 0f;
     /// <summary>
-    /// Reset the script by removing the parent of the skill and his target.
+    /// Reset the script by removing the parent of the skill and his target, and its wait to come in range.
     /// </summary>
 	public void ResetScript()
 	{
 		target = null;
+		isOutOfRange = false;
         canUseSkill = false;
         parent = null;
         isParent = false;
