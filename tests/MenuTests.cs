@@ -85,6 +85,25 @@ public class MenuTests : IDisposable
 		Assert.Equal(Strings.LOADING_MISSION_SURVIVAL, GameObject.Find("LoadingManager").GetComponentInChildren<SpriteText>().Text);
 	}
 
+	// A client started with no language picked (a peer of its own: no language loaded) goes on from the campaign's heroes
+	// step as with one, its texts empty.
+	[Fact]
+	public void TheCampaignsHeroesStepGoesOnWithNoLanguagePicked()
+	{
+		using (var client = new Peer(typeof(MenuTests)))
+			Assert.Equal("HeroSkinPanel", client.Call("PeerHeroesNext"));
+	}
+
+	static string PeerHeroesNext()
+	{
+		EngineLoop.Reset();
+		Host.Setup();
+		Reload();
+		ToHeroes("Map1");
+		Press("Next");
+		return GameObject.Find("SetUpPanels").GetComponent<UIPanelManager>().CurrentPanel.name;
+	}
+
 	[Fact]
 	public void MenuTutorialShowsOnTheFirstVisitOnly()
 	{

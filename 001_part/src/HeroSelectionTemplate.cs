@@ -53,15 +53,13 @@ public class HeroSelectionTemplate : MonoBehaviour
 		if(featured != null && (owned || !isFeatured))
 			featured.localPosition = new Vector3(featured.localPosition.x, featured.localPosition.y, -3000f);
 
-		if(stats.heroStrings != null) {
-			skillsDesc = new SkillTemplate[stats.heroStrings.SkillsDescriptions.Length];
-			for(int i = 0; i < skillsDesc.Length; i++) {
-				skillsDesc[i] = new SkillTemplate();
-				skillsDesc[i].sName = stats.heroStrings.SkillsDescriptions[i].SkillName;
-				skillsDesc[i].sDescription = stats.heroStrings.SkillsDescriptions[i].SkillDescription;
-				if(i < Constants.UV_SKILL_ICONS.Length)
-					skillsDesc[i].sPicture = Constants.UV_SKILL_ICONS[i];
-			}
+		// The hero's four skills, their texts empty until a language is loaded.
+		skillsDesc = new SkillTemplate[Constants.UV_SKILL_ICONS.Length];
+		for(int i = 0; i < skillsDesc.Length; i++) {
+			skillsDesc[i] = new SkillTemplate();
+			skillsDesc[i].sName = stats.heroStrings != null ? stats.heroStrings.SkillsDescriptions[i].SkillName : string.Empty;
+			skillsDesc[i].sDescription = stats.heroStrings != null ? stats.heroStrings.SkillsDescriptions[i].SkillDescription : string.Empty;
+			skillsDesc[i].sPicture = Constants.UV_SKILL_ICONS[i];
 		}
 	}
 
