@@ -132,7 +132,7 @@ static partial class Match
 		"Spike Mail NetItemHeroBuffPassive 30|HeroLocal 1 1 0|C b=ArmorBuff:ARMOR:0 Permanent;C b=DamageBuff:ATTACK:0 Permanent",
 		"Plate Mail NetItemHeroBuffPassive 30|HeroLocal 1 1 0|C b=ArmorBuff:ARMOR:0 Permanent;C b=HealthBuff:HP:0 Permanent",
 		"Minor Healing NetItemHealthOverTime 20|HeroLocal 4 4 0 timeToFinish=DURATION|A h=HPS",
-		"Healing NetItemHealthAndBuff 20|HeroLocal 4 4 0 timeToFinish=DURATION|A h=HPS hot t=DURATION i=1",
+		"Healing NetItemHealthAndBuff 20|HeroLocal 4 4 0 Stay timeToFinish=DURATION|A h=HPS hot t=DURATION i=1",
 		"Towngate NetItemTeleport 20|HeroLocal 1 1 0 isTowngate=1 buffDuration=DURATION cooldowns=40|",
 		"Teleport Engine NetItemTeleport 20|Local 1 1 0 buffDuration=DURATION|",
 		"Corrosive Potion NetItemAreaBuffAndHealthOverTime 20|Local 4 4 0 timeToFinish=DURATION|E h=-DAMAGES;E b=ArmorBuff:ARMOR:DURATION",

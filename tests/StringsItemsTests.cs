@@ -93,6 +93,23 @@ public class StringsItemsTests
 		}
 	}
 
+	// Healing heals its table's 8 HP a second over its 10 seconds: 80 HP.
+	[Fact]
+	public void HealingHealsItsTablesHpOverItsDuration()
+	{
+		using (var m = new HostMatch(HeroType.Crusader, HeroType.Ravager))
+		{
+			m.SetUp();
+			m.Type(m.blue, "press BtnStore");
+			Buy(m, 13);
+			System.Func<int> hp = () => int.Parse(System.Text.RegularExpressions.Regex.Match(m.Effects(false)[0], "Alice (\\d+)/").Groups[1].Value);
+			int before = hp();
+			m.Type(m.blue, "press Item01Slot");
+			m.Run(() => false, 700);
+			Assert.Equal(before + 80, hp());
+		}
+	}
+
 	// The store's rows by their place in it (a used item's slot is free once its cooldown ends); each purchase waits for
 	// the server's answer.
 	static void Buy(HostMatch m, params int[] rows)
