@@ -110,6 +110,23 @@ public class StringsItemsTests
 		}
 	}
 
+	// A used-up Towngate's slot takes the next item bought while the other four slots are full.
+	[Fact]
+	public void AUsedUpTowngatesSlotTakesTheNextItem()
+	{
+		using (var m = new HostMatch(HeroType.Crusader, HeroType.Ravager))
+		{
+			m.SetUp();
+			m.Type(m.blue, "press BtnStore");
+			Buy(m, 14, 1, 4, 5, 9);
+			Use(m, 1);
+			m.Type(m.blue, "press BtnStore");
+			Buy(m, 21);
+			Assert.Contains("Item01Slot/Quantity: 1", HostMatch.Show(m.blue));
+			Assert.False(m.Logged("Exception"));
+		}
+	}
+
 	// The store's rows by their place in it (a used item's slot is free once its cooldown ends); each purchase waits for
 	// the server's answer.
 	static void Buy(HostMatch m, params int[] rows)

@@ -261,8 +261,10 @@ public class NetItemTeleport : MonoBehaviour {
 			isUsed = false;
 			completedTeleport = false;
 			
-			// cooldowns must have an entry for every indexLevel.
-			skill.heroAttributes.SetCooldownItem(skill.indexSkill, cooldowns[skill.indexLevel]);
+			// cooldowns must have an entry for every indexLevel. A used-up item's slot may have been emptied when the
+			// activation's cooldown ended: it is left empty for the next item.
+			if(skill.heroAttributes.skillController.items[skill.indexSkill] == gameObject)
+				skill.heroAttributes.SetCooldownItem(skill.indexSkill, cooldowns[skill.indexLevel]);
 		
 			//	reseta coisas de movimento
 			myTransform.position 	= new Vector3(5000, 0, 0);
