@@ -141,6 +141,23 @@ public class SkillTests
 		}
 	}
 
+	// Caladbolg's wave hits an enemy some 6 units off, whom it reaches after its hero has left the Skill state; its damage
+	// (under the table's 28) falls as it slows.
+	[Fact]
+	public void CaladbolgsWaveHitsAnEnemyAFewUnitsOff()
+	{
+		using (var m = new HostMatch(HeroType.RedStorm, HeroType.Ravager))
+		{
+			m.SetUp();
+			m.Type(m.red, "tap 4.5 4.5");
+			m.Run(() => false, 100);
+			int hp = Hp(m);
+			m.Type(m.blue, "press Skill02Slot/LevelUp", "press Skill02Slot", "tap " + m.HeroAt("Bob"));
+			Assert.True(m.Run(() => Hp(m) != hp, 200), m.HeroAt("Bob"));
+			Assert.InRange(hp - Hp(m), 1, 27);
+		}
+	}
+
 	// A charge holds the clients' copies of the hero (StopSync) till the server puts it down (Teleport): from then on they
 	// follow it again.
 	[Fact]

@@ -235,6 +235,7 @@ public class NetRedStormCaladbolg : MonoBehaviour
     {
         this.trail.enabled = false;
         this.skill.exitSkillState = true;
+        this.skill.dontResetOnNextExit = true;
     }
 
     private void ResetScript()
