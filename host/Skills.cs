@@ -46,8 +46,9 @@ static partial class Match
 		{ HeroType.PillBug, new[] { "NetPillbugChakram|Opponent 8 8 0 range=RANGE speed=20|E h=-DAMAGE s=STUN", "NetPillbugFlashBomb|Local 4 4 0 range=RANGE|E s=STUN",
 			"NetPillbugBurrow|HeroLocal 1 1 0 duration=DURATION|C b=MovementBuff:MOVEMENT:DURATION", "NetPillbugDFirebomb|Local 4 4 0 range=RANGE|E h=-DAMAGE;E h=-DAMAGE" } },
 		// Caladbolg hits for (wave speed + constDamage) x damageMultiplier: its wave starts at NetSkill's waveSpeed, 10, so
-		// the table's maximum damage is its first hit.
-		{ HeroType.RedStorm, new[] { "NetRedStormCharge|WaveOpponent 2 2 0 range=RANGE|E h=-DAMAGE s=1;E h=-DAMAGE",
+		// the table's maximum damage is its first hit. Charge's first effect holds its target at the start; its second is the
+		// hit, on each unit the charge touches and on its target at the landing (the target twice, as its description says).
+		{ HeroType.RedStorm, new[] { "NetRedStormCharge|WaveOpponent 2 2 0 range=RANGE|E s=1;E h=-DAMAGE",
 			"NetRedStormCaladbolg|WaveRotation 2 2 0 damageMultiplier=MAX_DAMAGE/10 constDamage=0 speedFactor=0.85 minSpeed=2 scaleFactor=1|E h=-MAX_DAMAGE s=STUN",
 			"NetRedStormPushThrough|HeroStay 3 3 1 duration=DURATION|", "NetRedStormShatterBlow|HeroLocal 6 6 0 selfEffect=#1|E h=-DAMAGE s=STUN;C h=-1" } },
 		{ HeroType.GhostEmperor, new[] { "NetGhostEmperorChiBlast|Rotation 2 8 4 Box Stay|E h=-TOTAL_DAMAGE/2 hot t=2 i=1",

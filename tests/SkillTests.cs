@@ -158,6 +158,21 @@ public class SkillTests
 		}
 	}
 
+	// A charge hits its target twice, as its description says (16 a hit at level 1).
+	[Fact]
+	public void AChargeHitsItsTargetTwice()
+	{
+		using (var m = new HostMatch(HeroType.RedStorm, HeroType.Ravager))
+		{
+			m.SetUp();
+			int hp = Hp(m);
+			m.Type(m.blue, "press Skill01Slot", "tap " + m.HeroAt("Bob"));
+			Assert.True(m.Run(() => !m.States().Contains("|Skill|"), 300));
+			m.Run(() => false, 50);
+			Assert.Equal(32, hp - Hp(m));
+		}
+	}
+
 	// A charge holds the clients' copies of the hero (StopSync) till the server puts it down (Teleport): from then on they
 	// follow it again.
 	[Fact]
