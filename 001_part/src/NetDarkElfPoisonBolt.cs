@@ -165,6 +165,9 @@ public class NetDarkElfPoisonBolt : MonoBehaviour
         waveStarted = true;
 
         skill.exitSkillState = true;
+        // The server keeps taking targets while the bolt flies; a client lets its aim go as it leaves the skill.
+        if (uLink.Network.isServer)
+            skill.dontResetOnNextExit = true;
         outOfSkill = true;
 		
 		
