@@ -17,9 +17,9 @@ static partial class Match
 	// hold on whoever enters the area, range=RANGE for its reach, field=value for a setting of its script (a per-level
 	// table holds a value a level); then its effects: who they reach (Enemies, Allies, the Caster; NoCaster: allies but
 	// the caster), h= health, s= stun seconds, b= buff type:value:seconds, hot= health over time t= times i= interval,
-	// Permanent. A value is a number, or the row of the slot's table by its label's name (Strings.SKILL_EFFECT_...), one
-	// value a level, as ROW, -ROW or ROW/N; a script's cooldown is its table's first row. A number stands where no row
-	// holds the value.
+	// Permanent, IgnoreInvincibility (it reaches an invincible unit too, as one its skill banishes). A value is a number,
+	// or the row of the slot's table by its label's name (Strings.SKILL_EFFECT_...), one value a level, as ROW, -ROW or
+	// ROW/N; a script's cooldown is its table's first row. A number stands where no row holds the value.
 	static readonly Dictionary<HeroType, string[]> slots = new Dictionary<HeroType, string[]>
 	{
 		{ HeroType.Ravager, new[] { "NetSkill|Rotation 3 4 2 Box|E h=-DAMAGE", "NetSkill|Local 4 4 0 range=RANGE|E h=-DAMAGE s=STUN",
@@ -57,7 +57,7 @@ static partial class Match
 		{ HeroType.ShadeCountess, new[] { "NetDarkElfPoisonBolt|WaveRotation 2 2 0 effectDuration=DURATION|E h=-TOTAL_DAMAGE/6 hot t=DURATION i=1",
 			"NetDarkElfHailOfArrows|Local 5 5 0 range=RANGE|E h=-DAMAGE/2",
 			"NetDarkElfVoidStep|Local 2 2 0 range=RANGE cooldowns=COOLDOWN buffDuration=DURATION|C b=DamageBuff:ATTACK:DURATION",
-			"NetDarkElfVoidPortal|Opponent 2 2 0|E s=DURATION;E h=-DAMAGE/5 hot t=DURATION i=1" } },
+			"NetDarkElfVoidPortal|Opponent 2 2 0|E s=DURATION;E h=-DAMAGE/5 hot t=DURATION i=1 IgnoreInvincibility" } },
 		{ HeroType.ElectricDemon, new[] { "NetDemonCallLightning|Local 4 4 0 range=RANGE explosionArea=4 explosionAreaRain=6|E h=-DAMAGE",
 			"NetDemonStaticField|HeroStay 5 5 0 timeToFinish=DURATION rainMult=1.5|E h=-DAMAGES", "NetSkill|Opponent 3 3 0 range=RANGE|E s=DURATION;E h=-DAMAGES hot t=DURATION i=1",
 			"NetDemonReapTheWhirlwind|HeroLocal 10 10 0 Stay timeToFinish=DURATION|E h=-15;C b=DamageBuff:ATTACK:0" } },
@@ -261,6 +261,7 @@ static partial class Match
 						break;
 					case "Permanent": e.effectManagement = NetAttributesController.EffectManagement.Permanent; break;
 					case "NoCaster": e.ignoreCaster = true; break;
+					case "IgnoreInvincibility": e.ignoreInvincibility = true; break;
 					case "b":
 						string[] b = kv[1].Split(':');
 						e.buffType = (NetAttributesController.BuffType)Enum.Parse(typeof(NetAttributesController.BuffType), b[0]);
