@@ -141,6 +141,37 @@ public class SkillTests
 		}
 	}
 
+	// A poison bolt flies to an enemy 4 units off and poisons him: six ticks of its table's 33/6 at level 1, each cut to a
+	// whole hp.
+	[Fact]
+	public void APoisonBoltPoisonsAnEnemyAFewUnitsOff()
+	{
+		using (var m = new HostMatch(HeroType.ShadeCountess, HeroType.Ravager))
+		{
+			m.SetUp();
+			m.Type(m.red, "tap 3.2 3.2");
+			m.Run(() => false, 150);
+			int hp = Hp(m);
+			m.Type(m.blue, "press Skill01Slot", "tap " + m.HeroAt("Bob"));
+			m.Run(() => false, 450);
+			Assert.Equal(30, hp - Hp(m));
+		}
+	}
+
+	// Void Portal's damage reaches the enemy it banishes (invincible while he is away): its table's 55 at level 1.
+	[Fact]
+	public void AVoidPortalHurtsTheEnemyItBanishes()
+	{
+		using (var m = new HostMatch(HeroType.ShadeCountess, HeroType.Ravager))
+		{
+			m.SetUp();
+			int hp = Hp(m);
+			m.Type(m.blue, "press Skill04Slot/LevelUp", "press Skill04Slot", "tap " + m.HeroAt("Bob"));
+			m.Run(() => false, 450);
+			Assert.Equal(55, hp - Hp(m));
+		}
+	}
+
 	// A charge holds the clients' copies of the hero (StopSync) till the server puts it down (Teleport): from then on they
 	// follow it again.
 	[Fact]
