@@ -91,10 +91,10 @@ public class SkillTests
 		}
 	}
 
-	// Bob's health as the server has it.
-	static int Hp(HostMatch m)
+	// A player's health (Bob's unless named) as the server has it.
+	internal static int Hp(HostMatch m, string player = "Bob")
 	{
-		return int.Parse(System.Text.RegularExpressions.Regex.Match(m.Effects(false)[0], "Bob (\\d+)/").Groups[1].Value);
+		return int.Parse(System.Text.RegularExpressions.Regex.Match(m.Effects(false)[0], player + " (\\d+)/").Groups[1].Value);
 	}
 
 	// The seconds the player's slot takes from the start of its cooldown (its HUD bar leaves full) till it is ready again.

@@ -102,11 +102,10 @@ public class StringsItemsTests
 			m.SetUp();
 			m.Type(m.blue, "press BtnStore");
 			Buy(m, 13);
-			System.Func<int> hp = () => int.Parse(System.Text.RegularExpressions.Regex.Match(m.Effects(false)[0], "Alice (\\d+)/").Groups[1].Value);
-			int before = hp();
+			int before = SkillTests.Hp(m, "Alice");
 			m.Type(m.blue, "press Item01Slot");
 			m.Run(() => false, 700);
-			Assert.Equal(before + 80, hp());
+			Assert.Equal(before + 80, SkillTests.Hp(m, "Alice"));
 		}
 	}
 
