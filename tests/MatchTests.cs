@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public class MatchTests : IDisposable
@@ -344,7 +345,7 @@ public class MatchTests : IDisposable
 
 	// Return opens the chat line, which shows what is typed, and closes it.
 	[Fact]
-	public void ReturnOpensTheChatLineWhichShowsWhatIsTyped()
+	public void ReturnOpensTheChatLineWhichShowsWhatIsTypedAndSendsItToEveryone()
 	{
 		using (var game = new Game())
 		{
@@ -352,6 +353,9 @@ public class MatchTests : IDisposable
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: > hello"), 10), Game.Show(game.alice));
 			game.Type(game.alice, "key Return");
 			Assert.True(game.Run(() => !Game.Show(game.alice).Contains("guitext Chat: >"), 10));
+			Assert.True(game.Run(() => Regex.IsMatch(Game.Show(game.bob), "guitext Chat/ChatList: .*hello"), 10), Game.Show(game.bob));
+			game.Type(game.alice, "key Return");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: >") && !Game.Show(game.alice).Contains("Chat: > hello"), 10)); // the line sent is cleared
 		}
 	}
 

@@ -36,6 +36,11 @@ public class ChatClient : uLink.MonoBehaviour
 			}
 			else if ((c == '\n') || (c == '\r')) // Return/Enter
 			{
+				if (isEnabled == true && input.Length != 0)
+				{
+					networkView.RPC("Chat", uLink.RPCMode.Server, input);
+					input = string.Empty;
+				}
 				isEnabled = !isEnabled;
 			}
 			else if (isEnabled == true)
