@@ -56,7 +56,9 @@ public class InterfaceTutorial : MonoBehaviour {
 
 	
 	void OnDestroy() {
-		instance = null;
+		if(instance == this) {
+			instance = null;
+		}
 	}
 	
 	// Use this for initialization
