@@ -491,6 +491,8 @@ public class LobbyClient : MonoBehaviour
 	private void ConnectToGameServer(string hostName, int port, string matchPassword) // only here match will really start
 	{
 		state = LobbyClient.LobbyClientState.ConnectingToGameServer;
+		gameServerHostName = hostName;
+		gameServerPort = port;
 		displayHudMessage = "Match starting";
 		errorFromServer = string.Empty;
 		playerName = accountID; // playerName represents this client
