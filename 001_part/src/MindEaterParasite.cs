@@ -199,9 +199,8 @@ public class MindEaterParasite : MonoBehaviour {
 			}
 			
 			if (applyDamage) {
-				// Adds fixedDeltaTime once per frame instead of real frame time, so how long this
-				// lasts depends on frame rate. The limit is effectDuration + 1.
-				timerDuration += Time.fixedDeltaTime;
+				// Adds real frame time each frame. The limit is effectDuration + 1.
+				timerDuration += Time.deltaTime;
 				if (timerDuration >= effectDuration + 1) {
 					timerDuration = 0;
 					applyDamage = false;
