@@ -222,6 +222,11 @@ public class MatchTests : IDisposable
 			Assert.Equal(520 - 38, alice.hpCurrent); // the tower's 40 less her armor
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("shot at"), 100, 1));
 			Assert.True(game.Run(() => Game.Show(game.alice).Contains("HeroHUDHP: 406/520"), 100));
+			NetAttributesController tower = Unit("RedTower1");
+			float orbs = alice.currOrbs;
+			tower.SetCurrentHealth(-tower.hpCurrent, -1, true, true); // it falls by her: its reward is hers
+			Assert.True(game.Run(() => alice.currOrbs == orbs + 2, 10));
+			Assert.Equal(70, alice.xpCurrent); // 10 a level, 7 times her level 1
 		}
 	}
 

@@ -380,7 +380,7 @@ public class NetAIStats : MonoBehaviour
 
 			// A dead red-side unit rewards the blue slots 0-2, and a dead blue-side unit rewards
 			// the red slots 3-5.
-			if (go.layer == redSideLayer) 
+			if (go.layer == redSideLayer || go.layer == redStructuresLayer) 
 			{
 				float xp;
 				float diference;
@@ -444,7 +444,7 @@ public class NetAIStats : MonoBehaviour
 						matchPlayers[i].gameObject.uLinkNetworkView().RPC("SetNewXpOrb",uLink.RPCMode.All,matchPlayers[i].xpCurrent,matchPlayers[i].xpNextLevel,matchPlayers[i].currOrbs);
 					}
 				}
-			} else if (go.layer == blueSideLayer) {
+			} else if (go.layer == blueSideLayer || go.layer == blueStructuresLayer) {
 				float xp;
 				float diference;	
 				int close = 0;
