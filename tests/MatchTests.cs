@@ -354,13 +354,14 @@ public class MatchTests : IDisposable
 	{
 		using (var game = new Game())
 		{
-			game.Type(game.alice, "key Return", "type hello");
-			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: > hello"), 10), Game.Show(game.alice));
+			game.Type(game.alice, "key Return", "type hello", "key M");
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: > hellom"), 10), Game.Show(game.alice));
 			game.Type(game.alice, "key Return");
 			Assert.True(game.Run(() => !Game.Show(game.alice).Contains("guitext Chat: >"), 10));
-			Assert.True(game.Run(() => Regex.IsMatch(Game.Show(game.bob), "guitext Chat/ChatList: .*hello"), 10), Game.Show(game.bob));
+			Assert.True(game.Run(() => Regex.IsMatch(Game.Show(game.bob), "guitext Chat/ChatList: .*hellom"), 10), Game.Show(game.bob));
+			Assert.Equal("Idle", Unit("RavagerCreator").behavior.ActiveStateName); // the M typed stuns no one
 			game.Type(game.alice, "key Return");
-			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: >") && !Game.Show(game.alice).Contains("Chat: > hello"), 10)); // the line sent is cleared
+			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: >") && !Game.Show(game.alice).Contains("Chat: > hellom"), 10)); // the line sent is cleared
 		}
 	}
 

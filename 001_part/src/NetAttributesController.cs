@@ -533,7 +533,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 	
 	void Update(){
 		
-		if (Input.GetKeyUp(KeyCode.M))
+		if (Input.GetKeyUp(KeyCode.M) && Debug.isDebugBuild && this.isPlayer)
 		{
 			if (base.networkView != null)
 				base.networkView.RPC("StunEffect", uLink.RPCMode.Server);			
@@ -2228,6 +2228,11 @@ public class NetAttributesController : uLink.MonoBehaviour {
 		refreshBuffs = false;
 		refreshBuffList = false;
 		for (int i = 0; i < listBuffAttributes.Count; i++) {
+			if (listBuffAttributes[i].expired) {
+				refreshBuffs = true;
+				refreshBuffList = true;
+				continue;
+			}
 			switch (listBuffAttributes[i].buffManagement) {
 			case EffectManagement.Aura:
 				if (listBuffAttributes[i].outrangedAura) {

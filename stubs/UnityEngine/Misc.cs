@@ -122,6 +122,8 @@ namespace UnityEngine
 		public static void LogError(object message) => Console.Out.WriteLine("Error: " + Text(message));
 		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception) => LogError(exception);
+		// The host plays as a release build, not a development one.
+		public static bool isDebugBuild => false;
 		static string Text(object m) => m == null ? "Null" : m.ToString();
 	}
 
