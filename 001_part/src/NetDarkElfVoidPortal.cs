@@ -324,8 +324,8 @@ public class NetDarkElfVoidPortal : MonoBehaviour
         //change for a launch from the client 
         if (isUsed == true)
         {
-            // Assumes a target was set; reset before SkillPass1 would find target null here.
-            NetAttributesController tryPlayer = (NetAttributesController) target.GetComponent(typeof(NetAttributesController));  
+            // The target may be unset or already destroyed here, so the stun is only finished when it still exists.
+            NetAttributesController tryPlayer = target != null ? (NetAttributesController) target.GetComponent(typeof(NetAttributesController)) : null;  
 			if(tryPlayer != null && tryPlayer.isPlayer && uLink.Network.isClient )
 			{
 				tryPlayer.behavior.Fsm.Event("FinishStun");
@@ -346,7 +346,8 @@ public class NetDarkElfVoidPortal : MonoBehaviour
             {
                 foreach (SkinnedMeshRenderer meshRenderer in targetRenderer)
                 {
-                    meshRenderer.enabled = true;
+                    if (meshRenderer != null)
+                        meshRenderer.enabled = true;
                 }
                 targetRenderer.Clear();
             }
