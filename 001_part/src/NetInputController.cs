@@ -404,8 +404,10 @@ public class NetInputController : uLink.MonoBehaviour
         if (!EnableInputs)
             return;
 
-        if (heroStarted)
+        if (heroStarted) {
+            heroStarted = false;
             StartHero();
+        }
 
         timer += Time.deltaTime;
 
