@@ -112,15 +112,19 @@ public class NetItemAreaBuff : MonoBehaviour {
 		
 		skill.exitSkillState = true;
 		
-		FX1.parent = skill.hero.transform;
-		FX1.localPosition = Vector3.zero;
+		if (FX1 != null) {
+			FX1.parent = skill.hero.transform;
+			FX1.localPosition = Vector3.zero;
+		}
 		
 		if (skill.heroAttributes.isPlayer) {
 			skill.heroAttributes.skillController.ConfirmItemActivation(skill.indexSkill);
 			skill.heroAttributes.SetCooldownItem(skill.indexSkill, timeToFinish + 0.35f);	
 		}
 		
-		FX1.BroadcastMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		if (FX1 != null) {
+			FX1.BroadcastMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		}
 		
 		if (areaFX != null) {
 			// Scales areaFX from zero to skillArea; iTween calls UpdateValue on this object each
@@ -199,11 +203,16 @@ public class NetItemAreaBuff : MonoBehaviour {
 		// This overwrites the position set just above, leaving the item at disposePosition.
 		myTransform.position = disposePosition;
 		
-		FX1.SendMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
-		
-		FX1.parent = myTransform;
-		// areaFX is used without a null check here, unlike in ActivateSkill.
-		areaFX.localScale = Vector3.zero;
+		if (FX1 != null) {
+			FX1.SendMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
+			
+			FX1.parent = myTransform;
+		}
+		// areaFX is optional, as in ActivateSkill.
+		if (areaFX != null) {
+			areaFX.localScale = Vector3.zero;
+		}
+		lstTargets.Clear();
 
 		foreach (Transform FX in FXTargets) {
 			FX.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
