@@ -206,8 +206,8 @@ public class NetItemEarthquake : MonoBehaviour {
 		effectedTimes++;
 		
 		if (effectedTimes <= effectTimes) {
-			// Repeats use a fixed 1.0s delay, not effectInterval.
-			Invoke(SKILL_PASS_2, 1.0f);
+			// Repeats use effectInterval as the delay.
+			Invoke(SKILL_PASS_2, effectInterval);
 		} else {
 			SkillPass3();
 		}
