@@ -258,6 +258,7 @@ public class NetPaladinEagleFlight : MonoBehaviour
 		// running twice.
 		if(!heroAttributes.isPlayer)
 		{
+			targetPosition = proxyTargetPosition;
 			iTween.MoveBy(animator.gameObject, iTween.Hash(TIME, lobTime/2, "y", -lobHeight ,EASE_TYPE, iTween.EaseType.easeInCubic));
 			iTween.MoveBy(blindingBall, iTween.Hash(TIME, lobTime/2, "y", lobHeight ,EASE_TYPE, iTween.EaseType.easeInCubic));
 			iTween.ValueTo(gameObject, iTween.Hash(FROM, hero.transform.position, TO, proxyTargetPosition, TIME, flightTime, ON_UPDATE, UPDATE_POSITION, EASE_TYPE, iTween.EaseType.linear));
