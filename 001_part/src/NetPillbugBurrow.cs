@@ -32,6 +32,7 @@ public class NetPillbugBurrow : MonoBehaviour
 	private Renderer holeRenderer;
 	private Transform holeParent;
 	private Transform enemyFeedback;
+	private Vector3 enemyFeedbackLocalPosition;
 	private NetInteraction_Chase heroChase;
 	private bool isUnder = false;
 	private bool bStarted;
@@ -137,9 +138,9 @@ public class NetPillbugBurrow : MonoBehaviour
 				if(enemyFeedback != null){
 					// The selection marker is unparented and moved off-map so it stops following
 					// the hidden hero.
+					enemyFeedbackLocalPosition = enemyFeedback.localPosition;
 					enemyFeedback.parent = null;
 					enemyFeedback.position = new Vector3(0f, -2000f, 0f);
-					enemyFeedback = null;
 				}
 			}
 		}
@@ -363,6 +364,11 @@ public class NetPillbugBurrow : MonoBehaviour
 				}else{
 					shadow.enabled = true;
 					healthBar.hidden = false;
+					if(enemyFeedback != null){
+						enemyFeedback.parent = heroTransform;
+						enemyFeedback.localPosition = enemyFeedbackLocalPosition;
+						enemyFeedback = null;
+					}
 				}
 			}
 			
