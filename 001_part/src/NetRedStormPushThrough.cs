@@ -148,7 +148,7 @@ public class NetRedStormPushThrough : MonoBehaviour {
 			return;
 		
 		if (skill.sounds[1]!=null){
-			AudioManager.instance.FadeOutSource(skillPosition.audio);
+			AudioManager.instance.FadeOutSource(skillTargets.audio);
 		}
 		// The tween runs on effects[0]'s object but calls UpdateAlpha and ResetScript on this
 		// script: fade 0.5 to 0, then reset.
@@ -163,7 +163,7 @@ public class NetRedStormPushThrough : MonoBehaviour {
 			didPass2 = false;
 			//audio
 			if (skill.sounds[1]!=null){
-				AudioManager.instance.Stop(skillPosition.audio, true);
+				AudioManager.instance.Stop(skillTargets.audio, true);
 			}
 			sparkle.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
 			heroAttributesController.isInvincible = false;
