@@ -231,6 +231,7 @@ public class NetRedStormShatterBlow : MonoBehaviour {
 			didSound = false;
 			
 			glowWeapon.enabled = false;
+			crack.enabled = false;
 			
 			explosion.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
 			dust.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
