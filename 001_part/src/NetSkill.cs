@@ -39,7 +39,7 @@ public class NetSkill : MonoBehaviour
 	}
 
 	public bool GetDidFinishAnticipation(){
-		return didStartAnticipation;
+		return didFinishAnticipation;
 	}
 
 	/* ------- */
