@@ -386,7 +386,7 @@ public class NetSkillController : uLink.MonoBehaviour
                     }
                     else
                     {
-                        skill.indexLevel++;
+                        skill.indexLevel = level_quantity;
                         itemLevels[index] = skill.indexLevel + 1;
                     }
                     if (uLink.Network.isServer)
