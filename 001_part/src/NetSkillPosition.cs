@@ -290,6 +290,7 @@ public class NetSkillPosition : uLink.MonoBehaviour
 			skill.heroAttributes.behavior.Fsm.GetFsmGameObject(CURRENT_SKILL).Value = transform.parent.gameObject;
 			skill.heroAttributes.behavior.Fsm.GetFsmInt("indexSkill").Value = skill.indexSkill;
 			target = skill.heroAttributes.behavior.FsmVariables.GetFsmGameObject("target").Value;
+			target.transform.position = hitPos;
 			isOutOfRange = true;
 			skill.heroAttributes.behavior.Fsm.Event("OutOfSkillRange");
             // Clients get the position of the server's target object, and SetTarget builds a local
@@ -623,9 +624,9 @@ public class NetSkillPosition : uLink.MonoBehaviour
 	{
 		if(positionType == NetSkill.typePosition.Rotation || positionType == NetSkill.typePosition.WaveRotation)
 		{
-			if(hero.GetComponent<NetAttributesController>().isPlayer)
+			if(hero.uLinkNetworkView().isMine)
 			{
-				if(hero.uLinkNetworkView().isMine)
+				if(hero.GetComponent<NetAttributesController>().isPlayer)
 				{
 					if(NetInputController.instance.TouchEnd())
 					{
@@ -703,9 +704,9 @@ public class NetSkillPosition : uLink.MonoBehaviour
 				skill.heroAttributes.behavior.Fsm.GetFsmGameObject(CURRENT_SKILL).Value = transform.parent.gameObject;
 				skill.heroAttributes.behavior.Fsm.GetFsmInt("indexSkill").Value = skill.indexSkill;
 				target = skill.heroAttributes.behavior.FsmVariables.GetFsmGameObject("target").Value;
-				// The FSM target is moved to tmpLocation, not to the new hit point, so the walk-to
-				// spot is whatever tmpLocation last held.
-				target.transform.position = tmpLocation;
+				// The FSM target is moved to the new hit point, so the hero walks toward the aimed
+				// spot.
+				target.transform.position = hit;
 				isOutOfRange = true;
 				skill.heroAttributes.behavior.Fsm.Event("OutOfSkillRange");
                 skill.heroAttributes.GetComponent<NetFSMWrapper>().NetEvent("OutOfSkillRange");
