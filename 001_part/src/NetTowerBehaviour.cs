@@ -184,10 +184,10 @@ public class NetTowerBehaviour : uLink.MonoBehaviour {
 				
 				lstAmmunition[shootIndex].gameObject.SetActiveRecursively(true);
 				if(Shooter != null) {
-					networkView.RPC("TowerShoot", uLink.RPCMode.Others, Shooter.position, mainTarget.uLinkNetworkView().viewID, damage);
+					networkView.RPC("TowerShoot", uLink.RPCMode.Others, Shooter.position, heroAttackerTarget.uLinkNetworkView().viewID, damage);
 					hasShot = lstAmmunition[shootIndex].Shoot(Shooter.position, heroAttackerTarget, damage, matchIndex);
 				} else {
-					networkView.RPC("TowerShoot", uLink.RPCMode.Others, transform.position, mainTarget.uLinkNetworkView().viewID, damage);
+					networkView.RPC("TowerShoot", uLink.RPCMode.Others, transform.position, heroAttackerTarget.uLinkNetworkView().viewID, damage);
 					hasShot = lstAmmunition[shootIndex].Shoot(transform.position, heroAttackerTarget, damage, matchIndex);
 				}
 				
