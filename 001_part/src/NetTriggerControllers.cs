@@ -37,6 +37,8 @@ public class NetTriggerControllers : MonoBehaviour {
 				behavior.Fsm.Event("OutOfChaseRange");
 				tmpTimeToQuitChase = 0;
 			}
+		} else {
+			tmpTimeToQuitChase = 0;
 		}
 	}
 	
@@ -105,6 +107,10 @@ public class NetTriggerControllers : MonoBehaviour {
 			otherLayer = otherGameObject.layer;
 			
 			opponent = behavior.FsmVariables.GetFsmGameObject("Opponent");
+			
+			if (other.GetComponent<NetAttributesController>().behavior == null) {
+				return;
+			}
 			
 			isValid = other.GetComponent<NetAttributesController>().behavior.FsmVariables.GetFsmBool("isValid");
 			
