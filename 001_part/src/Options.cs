@@ -860,9 +860,9 @@ public class Options : MonoBehaviour {
 	/// active. Pause itself returns early on a non-pause instance.
 	/// </summary>
 	public void OnApplicationPause(bool applicationPaused) {
-		// GameObject.Find returns null when "PauseButton" is missing or inactive, so this scene
-		// must keep that object active whenever the app can be paused.
-		if(applicationPaused && GameObject.Find("PauseButton").active) {
+		// GameObject.Find returns null when "PauseButton" is missing or inactive, in which case
+		// the pause menu is not opened.
+		if(applicationPaused && GameObject.Find("PauseButton") != null && GameObject.Find("PauseButton").active) {
 			Pause();
 		}
 	}
