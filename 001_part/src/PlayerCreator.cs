@@ -108,6 +108,7 @@ public class PlayerCreator : uLink.MonoBehaviour
 		if (value == null)
 		{
 			value = new GameObject();
+			this.Fsm.Fsm.GetFsmGameObject("target").Value = value;
 		}
 		value.transform.position = new Vector3(posX, 0f, PosZ);
 		this.interaction_Chase.SetChaseTarget(value);

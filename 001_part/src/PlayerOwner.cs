@@ -45,6 +45,7 @@ public class PlayerOwner : uLink.MonoBehaviour
 		if (gameObject == null)
 		{
 			gameObject = new GameObject();
+			this.Fsm.Fsm.GetFsmGameObject(targetName).Value = gameObject;
 		}
 		gameObject.transform.position = targetPos;
 	}
