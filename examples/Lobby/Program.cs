@@ -1,4 +1,4 @@
-// Example of the uLobby modules (003_uLobby) used as a caller would, against a running lobby: connects as a game
+// Example of the uLobby modules (uLobby/) used as a caller would, against a running lobby: connects as a game
 // server, registers an account, logs in with a wrong and then the right password, registers its server and lists the
 // servers, adds a friend and prints the friend list with presence, reads a shared resource, stays a while (printing
 // the friends that come and go), logs out. Each line printed is the library's answer or the error it gives.
