@@ -11,9 +11,7 @@ public class MinionProxy  : MonoBehaviour
 		// the prefab
 
 
-        int minType = info.networkView.initialData.Read<int>();
-		 
-        minionSide = minType;
+        minionSide = info.networkView.initialData.Read<int>();
 		
 		
 		if(minionSide == 1)

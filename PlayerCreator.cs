@@ -46,41 +46,40 @@ public class PlayerCreator : uLink.MonoBehaviour
 
 	private void uLink_OnNetworkInstantiate(uLink.NetworkMessageInfo info)
 	{
-		GameObject gameObject = null;
-		GameServer component = GameObject.Find("server").GetComponent<GameServer>();
+		GameObject spawn = null;
+		GameServer server = GameObject.Find("server").GetComponent<GameServer>();
 		this.netAIStats = GameObject.Find("AIStats").GetComponent<NetAIStats>();
-		Color color = (Color)info.networkView.initialData.Read<Color>(new object[0]);
-		string playerName = (string)info.networkView.initialData.Read<string>(new object[0]);
-		string text = (string)info.networkView.initialData.Read<string>(new object[0]);
-		int indexSkin = (int)info.networkView.initialData.Read<int>(new object[0]);
+		Color color = info.networkView.initialData.Read<Color>(new object[0]);
+		string playerName = info.networkView.initialData.Read<string>(new object[0]);
+		string team = info.networkView.initialData.Read<string>(new object[0]);
+		int indexSkin = info.networkView.initialData.Read<int>(new object[0]);
 		int quantidadeBlue = 0;
 		int quantidadeRed = 0;
-		if (text == "BlueSide")
+		if (team == "BlueSide")
 		{
-			gameObject = GameObject.Find("BlueSpawn" + component.connectedBluePlayers);
+			spawn = GameObject.Find("BlueSpawn" + server.connectedBluePlayers);
 			quantidadeBlue = 1;
 		}
 		else
 		{
-			gameObject = GameObject.Find("RedSpawn" + component.connectedRedPlayers);
+			spawn = GameObject.Find("RedSpawn" + server.connectedRedPlayers);
 			quantidadeRed = 1;
 		}
 		this._attributes = base.GetComponent<NetAttributesController>();
-		this._attributes.spawnPoint = gameObject.transform;
+		this._attributes.spawnPoint = spawn.transform;
 		base.GetComponent<PathAgentComponent>().FindPathManager();
 		this._attributes.skinIndex = indexSkin;
 		base.BroadcastMessage("AwakeCharacter", SendMessageOptions.DontRequireReceiver);
-		this._attributes.SetLayers(text);
+		this._attributes.SetLayers(team);
 		this._attributes.BroadcastMessage("StartLayer", SendMessageOptions.DontRequireReceiver);
 		this.netAIStats.SetHero(this._attributes);
 		NetHealthManager[] componentsInChildren = GameObject.Find("NexusETorres").GetComponentsInChildren<NetHealthManager>();
-		NetHealthManager[] array = componentsInChildren;
-		foreach (NetHealthManager netHealthManager in array)
+		foreach (NetHealthManager netHealthManager in componentsInChildren)
 		{
 			netHealthManager.tmpBarValue = -1f;
 		}
 		this.timeOut = 0f;
-		component.CheckTotalPlayers(quantidadeBlue, quantidadeRed);
+		server.CheckTotalPlayers(quantidadeBlue, quantidadeRed);
 	}
 
 	[RPC]
@@ -96,22 +95,21 @@ public class PlayerCreator : uLink.MonoBehaviour
 	private void SetChaseOpponent(uLink.NetworkViewID id)
 	{
 		uLink.NetworkView view = uLink.NetworkView.Find(id);
-		Transform transform = view.transform;
-		this._attributes.target.transform.position = transform.position;
+		this._attributes.target.transform.position = view.transform.position;
 		this.Fsm.Fsm.Event("SetChase");
 	}
 
 	[RPC]
 	private void SetChase(float posX, float PosZ)
 	{
-		GameObject value = this.Fsm.Fsm.GetFsmGameObject("target").Value;
-		if (value == null)
+		GameObject target = this.Fsm.Fsm.GetFsmGameObject("target").Value;
+		if (target == null)
 		{
-			value = new GameObject();
-			this.Fsm.Fsm.GetFsmGameObject("target").Value = value;
+			target = new GameObject();
+			this.Fsm.Fsm.GetFsmGameObject("target").Value = target;
 		}
-		value.transform.position = new Vector3(posX, 0f, PosZ);
-		this.interaction_Chase.SetChaseTarget(value);
+		target.transform.position = new Vector3(posX, 0f, PosZ);
+		this.interaction_Chase.SetChaseTarget(target);
 		if (this.Fsm.ActiveStateName != "Move To Target" && this.Fsm.Fsm.ActiveState.Name != "Skill")
 		{
 			this.Fsm.Fsm.Event("Target Set");
@@ -129,16 +127,14 @@ public class PlayerCreator : uLink.MonoBehaviour
 	private void SetTarget(uLink.NetworkViewID id)
 	{
 		uLink.NetworkView view = uLink.NetworkView.Find(id);
-		Transform tgTransform = view.transform;
-		this.Fsm.Fsm.GetFsmGameObject("target").Value = tgTransform.gameObject;
+		this.Fsm.Fsm.GetFsmGameObject("target").Value = view.gameObject;
 	}
 
 	[RPC]
 	private void SetOpponent(uLink.NetworkViewID nvView)
 	{
 		uLink.NetworkView view = uLink.NetworkView.Find(nvView);
-		GameObject gameObject = view.gameObject;
-		this.Fsm.Fsm.GetFsmGameObject("Opponent").Value = gameObject;
+		this.Fsm.Fsm.GetFsmGameObject("Opponent").Value = view.gameObject;
 		base.GetComponent<uLink.NetworkView>().RPC("SetOpponentFeedback", uLink.RPCMode.Owner);
 		this.Fsm.Fsm.Event("SetChase");
 	}

@@ -14,16 +14,16 @@ public class PlayerOwner : uLink.MonoBehaviour
 
 	private void uLink_OnNetworkInstantiate(uLink.NetworkMessageInfo info)
 	{
-		Color color = (Color)info.networkView.initialData.Read<Color>(new object[0]);
-		string text = (string)info.networkView.initialData.Read<string>(new object[0]);
-		string layer = (string)info.networkView.initialData.Read<string>(new object[0]);
-		int indexSkin = (int)info.networkView.initialData.Read<int>(new object[0]);
-		GameObject gameObject = GameObject.Find("InputManager");
+		Color color = info.networkView.initialData.Read<Color>(new object[0]);
+		string playerName = info.networkView.initialData.Read<string>(new object[0]);
+		string layer = info.networkView.initialData.Read<string>(new object[0]);
+		int indexSkin = info.networkView.initialData.Read<int>(new object[0]);
+		GameObject inputManager = GameObject.Find("InputManager");
 		this._attributes = base.GetComponent<NetAttributesController>();
 		this._attributes.skinIndex = indexSkin;
 		this._attributes.SetSkin();
 		this._attributes.SetLayers(layer);
-		gameObject.GetComponent<NetInputController>().SetObject(base.gameObject, base.GetComponent<NetFSMWrapper>());
+		inputManager.GetComponent<NetInputController>().SetObject(base.gameObject, base.GetComponent<NetFSMWrapper>());
 		Camera.main.transform.position = base.transform.position;
 		MultiPlayerStoreManager.instance.StartStore();
 		if (KeepOnSceneMultiplayer.instance != null)
@@ -41,13 +41,13 @@ public class PlayerOwner : uLink.MonoBehaviour
 	[RPC]
 	private void SetTarget(string targetName, Vector3 targetPos)
 	{
-		GameObject gameObject = this.Fsm.Fsm.GetFsmGameObject(targetName).Value;
-		if (gameObject == null)
+		GameObject target = this.Fsm.Fsm.GetFsmGameObject(targetName).Value;
+		if (target == null)
 		{
-			gameObject = new GameObject();
-			this.Fsm.Fsm.GetFsmGameObject(targetName).Value = gameObject;
+			target = new GameObject();
+			this.Fsm.Fsm.GetFsmGameObject(targetName).Value = target;
 		}
-		gameObject.transform.position = targetPos;
+		target.transform.position = targetPos;
 	}
 
 	[RPC]

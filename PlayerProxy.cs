@@ -13,10 +13,10 @@ public class PlayerProxy : MonoBehaviour
 
 	private void uLink_OnNetworkInstantiate(uLink.NetworkMessageInfo info)
 	{
-		Color color = (Color)info.networkView.initialData.Read<Color>(new object[0]);
-		string text = (string)info.networkView.initialData.Read<string>(new object[0]);
-		string layerStr = (string)info.networkView.initialData.Read<string>(new object[0]);
-		int indexSkin = (int)info.networkView.initialData.Read<int>(new object[0]);
+		Color color = info.networkView.initialData.Read<Color>(new object[0]);
+		string playerName = info.networkView.initialData.Read<string>(new object[0]);
+		string layerStr = info.networkView.initialData.Read<string>(new object[0]);
+		int indexSkin = info.networkView.initialData.Read<int>(new object[0]);
 		this._attributes = base.GetComponent<NetAttributesController>();
 		this._attributes.skinIndex = indexSkin;
 		this._attributes.SetSkin();
