@@ -361,7 +361,7 @@ public class GameServer : uLink.MonoBehaviour
 		
 		h /= 60;
 		int hi = Convert.ToInt32(Mathf.Floor(h));
-		float f = h - (int)hi;
+		float f = h - hi;
 		float p = v * (1 - s);
 		float q = v * (1 - s * f);
 		float t = v * (1 - s * (1 - f));

@@ -252,7 +252,7 @@ public class NetAIStats : MonoBehaviour
 					matchPlayers[i].xpCurrent += xpPerSecond;
 					// At most one level is gained per tick, and the threshold is passed to
 					// SetCurrentXP as a negative value.
-					if(matchPlayers[i].xpCurrent >= (float)matchPlayers[i].xpNextLevel)
+					if(matchPlayers[i].xpCurrent >= matchPlayers[i].xpNextLevel)
 					{
 						matchPlayers[i].SetCurrentXP(-matchPlayers[i].xpNextLevel);
 						matchPlayers[i].IncreaseLevel();

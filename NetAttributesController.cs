@@ -1140,24 +1140,22 @@ public class NetAttributesController : uLink.MonoBehaviour {
 	[RPC]
 	private void StunEffect()
 	{
-		NetAttributesController controller = this;
-		
-		if (uLink.Network.isServer && controller.gameObject.layer != LayerMask.NameToLayer("Morto") && !controller.isInvincible)
+		if (uLink.Network.isServer && gameObject.layer != LayerMask.NameToLayer("Morto") && !isInvincible)
 		{
-			if (controller.behavior.ActiveStateName == "Waiting Respawn" || controller.behavior.ActiveStateName == "Dead" || controller.behavior.ActiveStateName == "Zero HP" || controller.behavior.ActiveStateName == "Spawn" || controller.behavior.ActiveStateName == "Check Idle" || controller.behavior.ActiveStateName == "start")
+			if (behavior.ActiveStateName == "Waiting Respawn" || behavior.ActiveStateName == "Dead" || behavior.ActiveStateName == "Zero HP" || behavior.ActiveStateName == "Spawn" || behavior.ActiveStateName == "Check Idle" || behavior.ActiveStateName == "start")
 			{
 				return;
 			}
-			if (controller.isInvisible)
+			if (isInvisible)
 			{
 				return;
 			}
-			if (controller.behavior.ActiveStateName == "Skill")
+			if (behavior.ActiveStateName == "Skill")
 			{
-				controller.GetComponent<NetSkillController>().skill[controller.behavior.Fsm.GetFsmInt("indexSkill").Value].SendMessage("ResetScript");
+				GetComponent<NetSkillController>().skill[behavior.Fsm.GetFsmInt("indexSkill").Value].SendMessage("ResetScript");
 			}
-			controller.behavior.Fsm.GetFsmFloat("stunTime").Value = 2f;
-			controller.behavior.Fsm.Event("ToStun");
+			behavior.Fsm.GetFsmFloat("stunTime").Value = 2f;
+			behavior.Fsm.Event("ToStun");
 		}
 	}
 	
@@ -1245,7 +1243,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 	[RPC]
 	public void LevelUpUpdate(byte levelCurr)
 	{
-		((Transform)base.transform.FindChild("Graphics/levelup")).BroadcastMessage("Activate",SendMessageOptions.DontRequireReceiver);
+		base.transform.FindChild("Graphics/levelup").BroadcastMessage("Activate",SendMessageOptions.DontRequireReceiver);
 		if (isPlayer) {
 			this.levelCurrent = levelCurr;
 			
@@ -1280,7 +1278,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 			this.IncreaseStats();
 			
 			if (base.gameObject.tag == TAG_HERO) {
-				((Transform)base.transform.FindChild("Graphics/levelup")).BroadcastMessage("Activate",SendMessageOptions.DontRequireReceiver);
+				base.transform.FindChild("Graphics/levelup").BroadcastMessage("Activate",SendMessageOptions.DontRequireReceiver);
 				uLinkExtensions.uLinkNetworkView(base.gameObject).RPC<byte>("LevelUpUpdate", uLink.RPCMode.Others, (byte)levelCurrent);
 				
 				this.RefreshLevelLabel();
@@ -1338,11 +1336,11 @@ public class NetAttributesController : uLink.MonoBehaviour {
 			return;
 		}
 		this.hpMax += this.hpMaxIncreasePerLevel;
-		this.abilityRegeneration += (float)this.abilityRegenerationIncreasePerLevel;
-		this.damage += (float)this.damageIncreasePerLevel;
-		this.movement += (float)this.movementIncreasePerLevel;
-		this.armor += (float)this.armorIncreasePerLevel;
-		this.attackRange += (float)this.attackIncreasePerLevel;
+		this.abilityRegeneration += this.abilityRegenerationIncreasePerLevel;
+		this.damage += this.damageIncreasePerLevel;
+		this.movement += this.movementIncreasePerLevel;
+		this.armor += this.armorIncreasePerLevel;
+		this.attackRange += this.attackIncreasePerLevel;
 		
 		float testeXP = (Mathf.Pow(this.levelCurrent, this.xpPowerPerLevel) * 100) / 10;
 		this.xpNextLevel = (float)(Convert.ToInt32(testeXP)) * 10;
@@ -1649,7 +1647,7 @@ public class NetAttributesController : uLink.MonoBehaviour {
 					if (skillController.skillState[i] == NetSkillController.state.Ready) {
 						cooldownBar[i].Value = 1;
 					} else {
-						cooldownBar[i].Value = (float)cooldownSkills[i] / (float)cooldownToCast[i];
+						cooldownBar[i].Value = cooldownSkills[i] / cooldownToCast[i];
 					}
 				}
 			}
