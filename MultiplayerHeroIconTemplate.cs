@@ -59,14 +59,12 @@ public class MultiplayerHeroIconTemplate : MonoBehaviour
 		// by depth only.
 		if (heroStats.playable || Profile.instance.RestoreInt(heroStats.sName + SaveKey.HERO_UNLOCKED) == 1)
 		{
-			Transform transform = this.locked[index];
-			Vector3 vector = transform.localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -2000f);
+			this.locked[index].localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -2000f);
 			this.boughtHero[index] = true;
 		}
 		// The black screen is always hidden here, so a slot starts available even though the
 		// unavailable flag is not reset.
-		Transform transform2 = this.blackScreen[index];
-		Vector3 vector2 = transform2.localPosition = new Vector3(this.blackScreen[index].localPosition.x, this.blackScreen[index].localPosition.y, -2000f);
+		this.blackScreen[index].localPosition = new Vector3(this.blackScreen[index].localPosition.x, this.blackScreen[index].localPosition.y, -2000f);
 	}
 
 	/// <summary>
@@ -79,9 +77,9 @@ public class MultiplayerHeroIconTemplate : MonoBehaviour
 		{
 			if (this.icon[i] != null)
 			{
-				((SpriteRoot)this.icon[i]).SetMaterial(this.myHeroStats[i].heroIconsMaterial);
-				this.icon[i].SetPixelDimensions(new Vector2((float)Constants.UV_HERO_ICON.width, (float)Constants.UV_HERO_ICON.height));
-				this.icon[i].SetLowerLeftPixel(new Vector2((float)Constants.UV_HERO_ICON.x, (float)Constants.UV_HERO_ICON.y));
+				this.icon[i].SetMaterial(this.myHeroStats[i].heroIconsMaterial);
+				this.icon[i].SetPixelDimensions(new Vector2(Constants.UV_HERO_ICON.width, Constants.UV_HERO_ICON.height));
+				this.icon[i].SetLowerLeftPixel(new Vector2(Constants.UV_HERO_ICON.x, Constants.UV_HERO_ICON.y));
 			}
 		}
 	}
@@ -180,16 +178,14 @@ public class MultiplayerHeroIconTemplate : MonoBehaviour
 			return;
 		}
 		this.unavailable[index] = false;
-		Transform transform = this.blackScreen[index];
-		Vector3 vector = transform.localPosition = new Vector3(this.blackScreen[index].localPosition.x, this.blackScreen[index].localPosition.y, -2000f);
+		this.blackScreen[index].localPosition = new Vector3(this.blackScreen[index].localPosition.x, this.blackScreen[index].localPosition.y, -2000f);
 	}
 
 	public void SetHeroUnavailable(int index)
 	{
 		this.unavailable[index] = true;
-		Transform transform = this.blackScreen[index];
 		// z of 1 brings the black screen in front of the icon to grey it out.
-		Vector3 vector = transform.localPosition = new Vector3(this.blackScreen[index].localPosition.x, this.blackScreen[index].localPosition.y, 1f);
+		this.blackScreen[index].localPosition = new Vector3(this.blackScreen[index].localPosition.x, this.blackScreen[index].localPosition.y, 1f);
 	}
 
 	public void SetAllHeroAvailable()
@@ -215,18 +211,15 @@ public class MultiplayerHeroIconTemplate : MonoBehaviour
 
 	public void BoughtHero(int index)
 	{
-		Transform transform = this.locked[index];
-		Vector3 vector = transform.localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -2000f);
+		this.locked[index].localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -2000f);
 		this.boughtHero[index] = true;
 	}
 
 	public void SetFreeHero(int index)
 	{
-		Transform transform = this.locked[index];
-		Vector3 vector = transform.localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -2000f);
-		Transform transform2 = this.explanationMark[index];
+		this.locked[index].localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -2000f);
 		// The mark takes its x and y from the lock overlay, so it appears where the lock was.
-		Vector3 vector2 = transform2.localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -1f);
+		this.explanationMark[index].localPosition = new Vector3(this.locked[index].localPosition.x, this.locked[index].localPosition.y, -1f);
 		this.freeHero[index] = true;
 	}
 }

@@ -18,7 +18,7 @@ public class MultiplayerItemStoreButton : MonoBehaviour
 
 	public void UpdateButton()
 	{
-		bool flag = false;
+		bool itemHeld = false;
 		// Null entries are skipped because item slots may be empty.
 		foreach (GameObject item in NetInputController.instance.heroInfo.skillController.items)
 		{
@@ -28,19 +28,16 @@ public class MultiplayerItemStoreButton : MonoBehaviour
 				// as held.
 				if (item.GetComponent<NetSkill>().sName == this.template.sName)
 				{
-					flag = true;
-					Transform transform = this.buttonOrange;
+					itemHeld = true;
 					Vector3 position = this.buttonOrange.transform.position;
 					// The chosen button is placed at this object's depth and the others are pushed
 					// to z 5000, out of view. The label sits 0.5 in front of the visible button so
 					// it draws on top.
-					transform.position = new Vector3(position.x, position.y, base.transform.position.z);
-					Transform transform2 = this.buttonBlue;
+					this.buttonOrange.position = new Vector3(position.x, position.y, base.transform.position.z);
 					Vector3 position2 = this.buttonBlue.transform.position;
-					transform2.position = new Vector3(position2.x, position2.y, 5000f);
-					Transform transform3 = this.buttonGreen;
+					this.buttonBlue.position = new Vector3(position2.x, position2.y, 5000f);
 					Vector3 position3 = this.buttonGreen.transform.position;
-					transform3.position = new Vector3(position3.x, position3.y, 5000f);
+					this.buttonGreen.position = new Vector3(position3.x, position3.y, 5000f);
 					// Items that can level past 1 offer an upgrade; single-level items show Buy
 					// again.
 					if (item.GetComponent<NetSkill>().itemMaxLevel > 1)
@@ -56,33 +53,27 @@ public class MultiplayerItemStoreButton : MonoBehaviour
 				}
 			}
 		}
-		if (!flag)
+		if (!itemHeld)
 		{
 			if (this.template.GetQuantity() > 0)
 			{
-				Transform transform4 = this.buttonBlue;
 				Vector3 position4 = this.buttonBlue.transform.position;
-				transform4.position = new Vector3(position4.x, position4.y, base.transform.position.z);
-				Transform transform5 = this.buttonOrange;
+				this.buttonBlue.position = new Vector3(position4.x, position4.y, base.transform.position.z);
 				Vector3 position5 = this.buttonOrange.transform.position;
-				transform5.position = new Vector3(position5.x, position5.y, 5000f);
-				Transform transform6 = this.buttonGreen;
+				this.buttonOrange.position = new Vector3(position5.x, position5.y, 5000f);
 				Vector3 position6 = this.buttonGreen.transform.position;
-				transform6.position = new Vector3(position6.x, position6.y, 5000f);
+				this.buttonGreen.position = new Vector3(position6.x, position6.y, 5000f);
 				this.buttonText.Text = Strings.MENU_SELECT_ITEM_SHORT;
 				this.buttonText.transform.position = this.buttonBlue.transform.position + new Vector3(0f, 0f, -0.5f);
 			}
 			else
 			{
-				Transform transform7 = this.buttonGreen;
 				Vector3 position7 = this.buttonGreen.transform.position;
-				transform7.position = new Vector3(position7.x, position7.y, base.transform.position.z);
-				Transform transform8 = this.buttonBlue;
+				this.buttonGreen.position = new Vector3(position7.x, position7.y, base.transform.position.z);
 				Vector3 position8 = this.buttonBlue.transform.position;
-				transform8.position = new Vector3(position8.x, position8.y, 5000f);
-				Transform transform9 = this.buttonOrange;
+				this.buttonBlue.position = new Vector3(position8.x, position8.y, 5000f);
 				Vector3 position9 = this.buttonOrange.transform.position;
-				transform9.position = new Vector3(position9.x, position9.y, 5000f);
+				this.buttonOrange.position = new Vector3(position9.x, position9.y, 5000f);
 				this.buttonText.Text = Strings.MENU_BUY;
 				this.buttonText.transform.position = this.buttonGreen.transform.position + new Vector3(0f, 0f, -0.5f);
 			}

@@ -142,9 +142,8 @@ public class MultiplayerLobbyState : MonoBehaviour
 
 	public void BringBackInvite()
 	{
-		Transform transform = this.inviteBtn;
 		Vector3 localPosition = this.inviteBtn.localPosition;
-		transform.localPosition = new Vector3(localPosition.x, localPosition.y, 0f);
+		this.inviteBtn.localPosition = new Vector3(localPosition.x, localPosition.y, 0f);
 	}
 
 	public void RemovePillBugCard()

@@ -153,9 +153,9 @@ public class MultiplayerPurchaseTemplate : MonoBehaviour
 
 	private void SetIcons()
 	{
-		((SpriteRoot)this.heroIcon).SetMaterial(this.myHeroStats.heroIconsMaterial);
-		this.heroIcon.SetPixelDimensions(new Vector2((float)Constants.UV_HERO_ICON.width, (float)Constants.UV_HERO_ICON.height));
-		this.heroIcon.SetLowerLeftPixel(new Vector2((float)Constants.UV_HERO_ICON.x, (float)Constants.UV_HERO_ICON.y));
+		this.heroIcon.SetMaterial(this.myHeroStats.heroIconsMaterial);
+		this.heroIcon.SetPixelDimensions(new Vector2(Constants.UV_HERO_ICON.width, Constants.UV_HERO_ICON.height));
+		this.heroIcon.SetLowerLeftPixel(new Vector2(Constants.UV_HERO_ICON.x, Constants.UV_HERO_ICON.y));
 	}
 
 	private void BuyTime()
