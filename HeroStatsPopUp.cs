@@ -124,10 +124,10 @@ public class HeroStatsPopUp : MonoBehaviour {
 		// Each bar maps a stat onto 0..1 from a fixed base and span. For example, damage 7 gives 0
 		// and 14 gives 1, hp 70 to 120 and movement 75 to 130 fill the same way, and range 2.5 to
 		// 10 does too after scaling by three. Values outside these spans fall outside 0..1.
-		armorBar.Value = ((float) myHeroStats.armor) / 4;
-		damageBar.Value = ((float) myHeroStats.damage -7 ) / 7;
+		armorBar.Value = myHeroStats.armor / 4;
+		damageBar.Value = (myHeroStats.damage -7 ) / 7;
 		healthBar.Value = ((float) myHeroStats.hpMax -70 ) / 50;
-		speedBar.Value = ((float) myHeroStats.movement -75 ) / 55;
+		speedBar.Value = (myHeroStats.movement -75 ) / 55;
 		rangeBar.Value = ((int) (myHeroStats.attackRange*3) - 2.5f ) / 7.5f;
 
 		// Heroes that are playable or already unlocked get no buy button. Otherwise a crystal

@@ -236,15 +236,15 @@ public class NetPillbugFlashBomb : MonoBehaviour
         if (this.isUsed)
         {
             this.timeToSkill += Time.deltaTime;
-            if ((double)this.timeToSkill > (double)this.timeToPass1 && !this.didPass1)
+            if (this.timeToSkill > this.timeToPass1 && !this.didPass1)
             {
                 this.SkillPass1();
             }
-            if ((double)this.timeToSkill > (double)this.timeToPass2 && !this.didPass2)
+            if (this.timeToSkill > this.timeToPass2 && !this.didPass2)
             {
                 this.SkillPass2();
             }
-            if ((double)this.timeToSkill > (double)this.timeToFinish && !this.didFinish)
+            if (this.timeToSkill > this.timeToFinish && !this.didFinish)
             {
                 this.Finished();
             }

@@ -477,7 +477,7 @@ public class NetSceneInitializer : MonoBehaviour
 		// Wave size and path lookup are server-only; every peer still wakes its own units below.
 		if(uLink.Network.isServer)
 		{
-			NetSpawnMinion spawnMinionController = (NetSpawnMinion)GameObject.Find("SpawnController").GetComponent<NetSpawnMinion>();
+			NetSpawnMinion spawnMinionController = GameObject.Find("SpawnController").GetComponent<NetSpawnMinion>();
 			
 			// Integer division happens before FloorToInt, so 12 gives 6 and 8 gives 4; an odd
 			// total drops its remainder.

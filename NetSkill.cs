@@ -167,7 +167,7 @@ public class NetSkill : MonoBehaviour
 		// iterate it.
 		Transform skillEffect = transform.Find(EFFECTS);
 		if(skillEffect != null)
-			effects = (NetSkillEffect[]) skillEffect.GetComponentsInChildren<NetSkillEffect>();
+			effects = skillEffect.GetComponentsInChildren<NetSkillEffect>();
 		
 		if(!customRange)
 		{

@@ -225,7 +225,7 @@ public class SetUpMatch : MonoBehaviour {
 		
 		// mapListIndex is truncated to an int, so 2.7 selects item 2. This map is the one
 		// auto-selected when none is chosen.
-		firstMap = ((MapSelectionTemplate)(mapScroller.GetItem((int)mapListIndex)).gameObject.GetComponent<MapSelectionTemplate>()).GetAttributes();
+		firstMap = mapScroller.GetItem((int)mapListIndex).gameObject.GetComponent<MapSelectionTemplate>().GetAttributes();
 		// Indexes 0 and 1 stay at the start position set above.
 		if(mapListIndex > 1) {
 			mapScroller.ScrollToItem(mapScroller.GetItem((int)mapListIndex), 0.1f);
@@ -270,8 +270,8 @@ public class SetUpMatch : MonoBehaviour {
 		//----> PROGRESS BAR
 		skillsBars = new UIProgressBar[4];
 		for(int i = 0; i < skillSlots.Length; ++i) {
-			skillIcons[i] = ((SimpleSprite)skillSlots[i].transform.FindChild("Icon").GetComponent<SimpleSprite>());
-			skillsBars[i] = ((UIProgressBar)skillSlots[i].transform.FindChild("SkillLevelBar").GetComponent<UIProgressBar>());
+			skillIcons[i] = skillSlots[i].transform.FindChild("Icon").GetComponent<SimpleSprite>();
+			skillsBars[i] = skillSlots[i].transform.FindChild("SkillLevelBar").GetComponent<UIProgressBar>();
 		}
 		
 		itemSlot = new GameObject[] { GameObject.Find("Item01Slot"), GameObject.Find("Item02Slot"), GameObject.Find("Item03Slot"), GameObject.Find("Item04Slot"), GameObject.Find("Item05Slot") };
@@ -367,9 +367,9 @@ public class SetUpMatch : MonoBehaviour {
 			for(int write = allItems.Count - 1; write > 0; write--) {
 				for (int sort = 0; sort < write; sort++) {
 					if (allItems[write].itemQuantity > allItems[sort].itemQuantity) {
-						NetSkill tempInt = allItems[write];
+						NetSkill temp = allItems[write];
 						 allItems[write] =  allItems[sort];
-						 allItems[sort] = tempInt;
+						 allItems[sort] = temp;
 					}
 				}
 			}
@@ -769,12 +769,12 @@ public class SetUpMatch : MonoBehaviour {
 						
 						itemBackLevel = itemSlot[i].transform.Find("BackgroundLevel");
 						itemBackLevel.localPosition = new Vector3(itemBackLevel.localPosition.x, itemBackLevel.localPosition.y, 5);
-						((SpriteText)itemBackLevel.Find("ItemLevel").GetComponent<SpriteText>()).Text = Strings.HUD_LV + alreadyBought[selectedItems[i].sName].ToString();
+						itemBackLevel.Find("ItemLevel").GetComponent<SpriteText>().Text = Strings.HUD_LV + alreadyBought[selectedItems[i].sName].ToString();
 					} else {
 						itemBackLevel = itemSlot[i].transform.Find("Quantity");
 						itemBackLevel.localPosition = new Vector3(itemBackLevel.localPosition.x, itemBackLevel.localPosition.y, 5);
 						
-						((SpriteText)itemBackLevel.Find("QuantityText").GetComponent<SpriteText>()).Text = alreadyBought[selectedItems[i].sName].ToString();
+						itemBackLevel.Find("QuantityText").GetComponent<SpriteText>().Text = alreadyBought[selectedItems[i].sName].ToString();
 						itemBackLevel = itemSlot[i].transform.Find("BackgroundLevel");
 						
 						itemBackLevel.localPosition = new Vector3(itemBackLevel.localPosition.x, itemBackLevel.localPosition.y, -2000);
@@ -1146,11 +1146,11 @@ public class SetUpMatch : MonoBehaviour {
 				foreach(SkinTemplate attributes in selectedHeroes[indexHero].skinAttList) {
 					IUIListObject item = skinScrollList.CreateItem(attributes.gameObject);
 					dictSkinList[selectedHeroes[indexHero].sName].Add(item);
-					((UnityEngine.GameObject)item.gameObject).GetComponent<SkinTemplate>().SetSkin();
+					item.gameObject.GetComponent<SkinTemplate>().SetSkin();
 				}
 			} else {
 				foreach(IUIListObject item in dictSkinList[selectedHeroes[indexHero].sName]) {
-					((UnityEngine.GameObject)item.gameObject).GetComponent<SkinTemplate>().SetSkin();
+					item.gameObject.GetComponent<SkinTemplate>().SetSkin();
 					skinScrollList.AddItem(item);
 				}
 			}
