@@ -35,13 +35,13 @@ public class GhostCameraController : MonoBehaviour
 		{
 			if (Input.GetAxis("Vertical") != 0f)
 			{
-				float axis = Input.GetAxis("Vertical");
-				base.transform.localPosition += base.camera.transform.localRotation * new Vector3(0f, 0f, axis);
+				float vertical = Input.GetAxis("Vertical");
+				base.transform.localPosition += base.camera.transform.localRotation * new Vector3(0f, 0f, vertical);
 			}
 			if (Input.GetAxis("Horizontal") != 0f)
 			{
-				float axis2 = Input.GetAxis("Horizontal");
-				base.transform.localPosition += base.camera.transform.localRotation * new Vector3(axis2, 0f, 0f);
+				float horizontal = Input.GetAxis("Horizontal");
+				base.transform.localPosition += base.camera.transform.localRotation * new Vector3(horizontal, 0f, 0f);
 			}
 		}
 		if (this.axis == GhostCameraController.Axes.MouseXandY)

@@ -29,9 +29,9 @@ public class HealthManager:MonoBehaviour
 				MaxHealth = hpMax;
 				CurrentHealth = hpMax;
 				if (healthBar == null && healthBarPrefab != null) {
-						ConstantRotation kR = GetComponentInChildren<ConstantRotation> ();
-						if (kR != null) {
-								mapX = kR.transform;
+						ConstantRotation rotator = GetComponentInChildren<ConstantRotation> ();
+						if (rotator != null) {
+								mapX = rotator.transform;
 								if (this.gameObject.tag == "Hero")
 										mapX.localScale = new Vector3 (15, 15, 15);
 						}

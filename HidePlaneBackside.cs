@@ -13,7 +13,7 @@ public class HidePlaneBackside : MonoBehaviour
 		}
 		Vector3 direction = base.transform.position - main.transform.position;
 		Vector3 planeNormal = base.transform.rotation * this.planeNormal;
-		float num = Vector3.Dot(planeNormal, direction);
-		base.renderer.enabled = num < 0f;
+		float facing = Vector3.Dot(planeNormal, direction);
+		base.renderer.enabled = facing < 0f;
 	}
 }

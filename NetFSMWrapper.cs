@@ -13,26 +13,26 @@ public class NetFSMWrapper : uLink.MonoBehaviour
 
 	public void NetEvent(string eventName)
 	{
-		byte b = 0;
-		for (byte b2 = 0; b2 < this.behavior.Fsm.Events.Length; b2 += 1)
+		byte eventIdx = 0;
+		for (byte i = 0; i < this.behavior.Fsm.Events.Length; i += 1)
 		{
-			if (this.behavior.Fsm.Events[(int)b2].Name == eventName)
+			if (this.behavior.Fsm.Events[(int)i].Name == eventName)
 			{
-				b = b2;
+				eventIdx = i;
 			}
 		}
 		if (base.networkView.role == uLink.NetworkRole.Server)
 		{
 			base.networkView.RPC("FSMEvent", uLink.RPCMode.All, new object[]
 			{
-				b
+				eventIdx
 			});
 		}
 		else if (base.networkView.role == uLink.NetworkRole.Proxy)
 		{
 			base.networkView.RPC("Eventz", uLink.RPCMode.Server, new object[]
 			{
-				b
+				eventIdx
 			});
 		}
 	}
@@ -58,19 +58,19 @@ public class NetFSMWrapper : uLink.MonoBehaviour
 
 	public void SetNetBool(string boolName, bool boolean)
 	{
-		byte b = 0;
-		for (byte b2 = 0; b2 < this.behavior.Fsm.Variables.BoolVariables.Length; b2 += 1)
+		byte boolIdx = 0;
+		for (byte i = 0; i < this.behavior.Fsm.Variables.BoolVariables.Length; i += 1)
 		{
-			if (this.behavior.Fsm.Variables.BoolVariables[(int)b2].Name == boolName)
+			if (this.behavior.Fsm.Variables.BoolVariables[(int)i].Name == boolName)
 			{
-				b = b2;
+				boolIdx = i;
 			}
 		}
 		if (base.networkView.role == uLink.NetworkRole.Server && base.networkView.owner.isConnected)
 		{
 			base.networkView.RPC("SetNetBoolRPC", uLink.RPCMode.Owner, new object[]
 			{
-				b,
+				boolIdx,
 				boolean
 			});
 		}
@@ -84,19 +84,19 @@ public class NetFSMWrapper : uLink.MonoBehaviour
 
 	public void SetNetInt(string intName, int intValue)
 	{
-		byte b = 0;
-		for (byte b2 = 0; b2 < this.behavior.Fsm.Variables.IntVariables.Length; b2 += 1)
+		byte intIdx = 0;
+		for (byte i = 0; i < this.behavior.Fsm.Variables.IntVariables.Length; i += 1)
 		{
-			if (this.behavior.Fsm.Variables.IntVariables[(int)b2].Name == intName)
+			if (this.behavior.Fsm.Variables.IntVariables[(int)i].Name == intName)
 			{
-				b = b2;
+				intIdx = i;
 			}
 		}
 		if (uLink.Network.isServer)
 		{
 			base.networkView.RPC("SetNetIntRPC", uLink.RPCMode.Others, new object[]
 			{
-				b,
+				intIdx,
 				intValue
 			});
 		}

@@ -281,8 +281,8 @@ public class NetPillbugDFirebomb : MonoBehaviour
                     // Hides every renderer under the burrow pile pivot for the return trip.
                     Renderer[] componentsInChildren = this.meshToDisable.GetComponentsInChildren<Renderer>();
                     int i = 0;
-                    int num = componentsInChildren.Length;
-                    while (i < num)
+                    int count = componentsInChildren.Length;
+                    while (i < count)
                     {
                         componentsInChildren[i].enabled = false;
                         i++;

@@ -21,19 +21,19 @@ public class NetSkillWrapper :  MonoBehaviour {
 
         if (this.uLinkNetworkView().isMine || this.uLinkNetworkView().isCreator)
         {
-            NetSkillController netPlayerHealth = uLink.NetworkView.Find(viewID).GetComponent<NetSkillController>();
+            NetSkillController skillController = uLink.NetworkView.Find(viewID).GetComponent<NetSkillController>();
             if (skill.isItem)
-                netPlayerHealth.SetItemSlot(index, gameObject);
+                skillController.SetItemSlot(index, gameObject);
             else
-                netPlayerHealth.SetSkillSlot(index, gameObject);
+                skillController.SetSkillSlot(index, gameObject);
         }
         else
         {
-            PlayerProxy netPlayerHealth = uLink.NetworkView.Find(viewID).GetComponent<PlayerProxy>();
+            PlayerProxy playerProxy = uLink.NetworkView.Find(viewID).GetComponent<PlayerProxy>();
             if (skill.isItem)
-                netPlayerHealth.SetItemSlot(index, gameObject);
+                playerProxy.SetItemSlot(index, gameObject);
             else
-                netPlayerHealth.SetSkillSlot(index, gameObject);
+                playerProxy.SetSkillSlot(index, gameObject);
         }
 
     }
