@@ -50,7 +50,6 @@ public class ItemInformationPopUp : MonoBehaviour {
 	public void UpdatePopUp(NetSkill item, int indexStore)
 	{
 		currentItemIndex = indexStore;
-		int itemTemp = indexStore;
 		int heroItemLevelMax = item.itemMaxLevel;
 		int itemNextLevel = item.indexLevel + 1;
 		bool found = false;
@@ -120,26 +119,26 @@ public class ItemInformationPopUp : MonoBehaviour {
 		}
 		
 		// Names and stats are looked up by the store index, not by anything on the item.
-		ItemName.Text = Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentName;
-		ItemDescription.Text = Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentDescription; 
+		ItemName.Text = Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentName;
+		ItemDescription.Text = Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentDescription; 
 		
 		ItemPicture.SetPixelDimensions(new Vector2(item.picture.width,item.picture.height));
 		ItemPicture.SetLowerLeftPixel(new Vector2(item.picture.x, item.picture.y));
 		
 		for(int i=0; i<AttributeNames.Length; i++)
 		{
-			if(i < Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats.Length)
-				AttributeNames[i].Text = Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats[i].SkillStatName;
+			if(i < Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats.Length)
+				AttributeNames[i].Text = Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats[i].SkillStatName;
 			else
 				AttributeNames[i].Text = String.Empty;
 		}
 		
 		for(int i=0; i<AttributeLevelCurrent.Length; i++)
 		{
-			if(i < Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats.Length)
+			if(i < Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats.Length)
 			{
 				if(found)
-					AttributeLevelCurrent[i].Text = Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats[i].SkillStatValues[item.indexLevel];
+					AttributeLevelCurrent[i].Text = Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats[i].SkillStatValues[item.indexLevel];
 				else
 					AttributeLevelCurrent[i].Text = "0";
 			}
@@ -224,12 +223,12 @@ public class ItemInformationPopUp : MonoBehaviour {
 				
 				for(int i=0; i<AttributeLevelNext.Length; i++)
 				{
-					if(i < Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats.Length)
+					if(i < Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats.Length)
 					{
 						if(found)
-							AttributeLevelNext[i].Text = Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats[i].SkillStatValues[item.indexLevel + 1];
+							AttributeLevelNext[i].Text = Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats[i].SkillStatValues[item.indexLevel + 1];
 						else
-							AttributeLevelNext[i].Text = Strings.EQUIPMENT_DESCRIPTION[itemTemp].EquipmentStats[i].SkillStatValues[0];
+							AttributeLevelNext[i].Text = Strings.EQUIPMENT_DESCRIPTION[indexStore].EquipmentStats[i].SkillStatValues[0];
 					}
 					else
 					{

@@ -592,7 +592,7 @@ public class LobbyClient : MonoBehaviour
 		else
 		{
 			uLobby.Lobby.Disconnect();
-			multiplayerSetupMatch.AsfkForUpdateGame();
+			multiplayerSetupMatch.AskForUpdateGame();
 		}
 
 		// Status counts are refreshed in both branches.

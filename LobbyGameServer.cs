@@ -61,7 +61,7 @@ public class LobbyGameServer : MonoBehaviour
 		string[] args = System.Environment.GetCommandLineArgs ();
 		// The prefixes are distinct, so the order of the checks below does not change which branch
 		// an argument takes.
-		string match_id = "-port=";
+		string server_port = "-port=";
 		string server_ip = "-ip=";
         string lagbacktime = "-interPolationBackTimeMs=";
         string lobbyPort = "-lobbyPort=";
@@ -72,8 +72,8 @@ public class LobbyGameServer : MonoBehaviour
 		//Settings that are not given keep their default values.
 		foreach (string arg in args) {
             Debug.Log("**** arg = " + arg);
-			if(arg.StartsWith(match_id)){
-				serverPort = int.Parse(arg.Substring(match_id.Length));
+			if(arg.StartsWith(server_port)){
+				serverPort = int.Parse(arg.Substring(server_port.Length));
 			}
 			else if(arg.StartsWith(server_ip)){
 				serverIp = arg.Substring(server_ip.Length);

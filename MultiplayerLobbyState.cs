@@ -64,9 +64,9 @@ public class MultiplayerLobbyState : MonoBehaviour
 		this.oneMonth = this.promotionList.CreateItem(this.oneMonth, 0).gameObject;
 	}
 
-	public void AddHeroCard(HeroStats heroSats, HeroStats singlePlayer)
+	public void AddHeroCard(HeroStats heroStats, HeroStats singlePlayer)
 	{
-		this.promotionList.CreateItem(this.heroCardTemplate).gameObject.GetComponent<MultiplayerPurchaseTemplate>().SetHeroStats(heroSats, singlePlayer);
+		this.promotionList.CreateItem(this.heroCardTemplate).gameObject.GetComponent<MultiplayerPurchaseTemplate>().SetHeroStats(heroStats, singlePlayer);
 	}
 
 	public void UpdateLobby()

@@ -741,8 +741,8 @@ public class MultiplayerSetupMatch : MonoBehaviour
 		
 			UpdateSnappedSkinCard (skinScrollList.SnappedItem);
 			
-			UIScrollList.ItemSnappedDelegate clipChange = new UIScrollList.ItemSnappedDelegate (UpdateSnappedSkinCard);
-			skinScrollList.AddItemSnappedDelegate(clipChange);
+			UIScrollList.ItemSnappedDelegate snapDelegate = new UIScrollList.ItemSnappedDelegate (UpdateSnappedSkinCard);
+			skinScrollList.AddItemSnappedDelegate(snapDelegate);
 		
 			autoReady = false;
 			
@@ -759,9 +759,9 @@ public class MultiplayerSetupMatch : MonoBehaviour
 	
 			searchingTime ++;
 			
-			System.TimeSpan timeSpam = System.TimeSpan.FromSeconds (searchingTime);
+			System.TimeSpan timeSpan = System.TimeSpan.FromSeconds (searchingTime);
 			// Only minutes and seconds are shown, as in 05:07. Hours wrap away after 59:59.
-			string time = string.Format("{1:D2}:{2:D2}", timeSpam.Hours, timeSpam.Minutes, timeSpam.Seconds, timeSpam.Milliseconds);
+			string time = string.Format("{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds, timeSpan.Milliseconds);
 			
 			searchingMatchText.Text = Strings.MULTIPLAYER_SEARCH_MATCH + time;
 		}
@@ -1040,7 +1040,7 @@ public class MultiplayerSetupMatch : MonoBehaviour
 		heroStatList[index].myIconTemplate.SetFreeHero(heroStatList[index].myIconTemplateIndex);
 	}
 	
-	public void AsfkForUpdateGame()
+	public void AskForUpdateGame()
 	{
 		ResetLobbyConnectionTimer();
 		PopUpManager.instance.ShowConfirmation(new ConfirmationAction(gameObject,"OpenLinkUpdateGame","","Update the game"));

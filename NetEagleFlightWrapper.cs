@@ -23,7 +23,7 @@ public class NetEagleFlightWrapper : MonoBehaviour
 	/// <summary>
 	/// Sends to Others only, so the caller handles its own copy.
 	/// </summary>
-	public void SetProxyTargetPRC(Vector3 target)
+	public void SetProxyTargetRPC(Vector3 target)
 	{
         nv.RPC("SetProxyTarget", uLink.RPCMode.Others, target);
 	}

@@ -240,7 +240,7 @@ public class NetPaladinEagleFlight : MonoBehaviour
 			if(uLink.Network.isServer)
 			{
 				// Sends the landing point to the proxies so they run the same fall and flight.
-				transform.parent.GetComponent<NetEagleFlightWrapper>().SetProxyTargetPRC(targetPosition);
+				transform.parent.GetComponent<NetEagleFlightWrapper>().SetProxyTargetRPC(targetPosition);
 			}
 			
 			

@@ -184,7 +184,7 @@ public class NetSQSummoning : MonoBehaviour
 		{
 			// The server sends both end points to proxies, so clients tween the same pull through
 			// SetTargetOnProxy.
-			transform.parent.GetComponent<NetSummoningWrapper>().SetProxyTargetPRC(myOpponent.transform.position, skillTarget.position);
+			transform.parent.GetComponent<NetSummoningWrapper>().SetProxyTargetRPC(myOpponent.transform.position, skillTarget.position);
 			
 			iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 0.5f, "time", 0.5f, "onupdate", "UpdateAlpha", "easetype", iTween.EaseType.linear));
 			// The opponent is pulled over 1 s, but UpdatePosition skips moving them while they are

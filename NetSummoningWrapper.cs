@@ -20,7 +20,7 @@ public class NetSummoningWrapper : MonoBehaviour {
     /// Runs on the sender; RPCMode.Others leaves out the local copy, so the caller has to apply the
     /// target itself.
     /// </summary>
-    public void SetProxyTargetPRC(Vector3 proxyOpponentPosition, Vector3 targetPosition) {
+    public void SetProxyTargetRPC(Vector3 proxyOpponentPosition, Vector3 targetPosition) {
         nv.RPC("SetProxyTarget", uLink.RPCMode.Others, proxyOpponentPosition, targetPosition);
     }
 }

@@ -764,7 +764,7 @@ public class Options : MonoBehaviour {
 		
 		string new_partial_account_ID = string.Empty;
 		
-		current_full_account_ID = Profile.instance.RestoString(SaveKey.MULTIPLAYER_CURRENT_ACCOUNT_ID);
+		current_full_account_ID = Profile.instance.RestoreString(SaveKey.MULTIPLAYER_CURRENT_ACCOUNT_ID);
 		
 		if(current_full_account_ID.Contains("_|#|#|#|#|_")) {
 			current_full_account_ID = current_full_account_ID.Split(new string[] {"_||||||_"}, StringSplitOptions.None)[0] + "_||||||_" + inputName;
@@ -786,7 +786,7 @@ public class Options : MonoBehaviour {
 			Application.OpenURL("http://game.10086.cn/a");
 		} else {
 			
-			current_full_account_ID = Profile.instance.RestoString(SaveKey.MULTIPLAYER_CURRENT_ACCOUNT_ID);
+			current_full_account_ID = Profile.instance.RestoreString(SaveKey.MULTIPLAYER_CURRENT_ACCOUNT_ID);
 			if(current_full_account_ID.Contains("_||||||_")) {
 				// Index 1 is the text after the first separator, which is the nickname part of a
 				// stored ID; without a separator the previous inputName is kept.

@@ -214,10 +214,10 @@ public class PauseCharacterStats : MonoBehaviour {
 
 	public void RefreshSkillPanel(){
 		var tempHero = NetInputController.instance.myHeroes[selectedHero];
-		var heroIdList = tempHero.heroStats.AutoID;
+		var heroId = tempHero.heroStats.AutoID;
 		
-		skillName.Text = Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillName;
-		skillDescription.Text = Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillDescription;
+		skillName.Text = Strings.HERO_STRINGS[heroId].SkillsDescriptions[selectedSkill].SkillName;
+		skillDescription.Text = Strings.HERO_STRINGS[heroId].SkillsDescriptions[selectedSkill].SkillDescription;
 		
 		
 		// Clears every row first because a skill may list fewer stats than there are rows;
@@ -231,12 +231,12 @@ public class PauseCharacterStats : MonoBehaviour {
 		
 		// SkillStats must not have more entries than skillAttributesNames, or indexing the rows
 		// fails.
-		for(int i = 0; i < Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillStats.Length; i++){
-			skillAttributesNames[i].Text = Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillStats[i].SkillStatName;
+		for(int i = 0; i < Strings.HERO_STRINGS[heroId].SkillsDescriptions[selectedSkill].SkillStats.Length; i++){
+			skillAttributesNames[i].Text = Strings.HERO_STRINGS[heroId].SkillsDescriptions[selectedSkill].SkillStats[i].SkillStatName;
 			
 			// SkillStatValues is indexed by level-1, so level 0 has no current value to show.
 			if(tempHero.skillController.skillLevels[selectedSkill] > 0){
-				skillLevelCurrentAttributes[i].Text = Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillStats[i].SkillStatValues[tempHero.skillController.skillLevels[selectedSkill]-1];
+				skillLevelCurrentAttributes[i].Text = Strings.HERO_STRINGS[heroId].SkillsDescriptions[selectedSkill].SkillStats[i].SkillStatValues[tempHero.skillController.skillLevels[selectedSkill]-1];
 			}else{
 				skillLevelCurrentAttributes[i].Text = string.Empty;
 			}
@@ -244,7 +244,7 @@ public class PauseCharacterStats : MonoBehaviour {
 			// The next value is shown only while the level is below max-1, so the last step up
 			// shows no preview.
 			if(tempHero.skillController.skillLevels[selectedSkill] < tempHero.skillController.maxSkillLevels[selectedSkill]-1){
-				skillLevelNextAttributes[i].Text = Strings.HERO_STRINGS[heroIdList].SkillsDescriptions[selectedSkill].SkillStats[i].SkillStatValues[tempHero.skillController.skillLevels[selectedSkill]];
+				skillLevelNextAttributes[i].Text = Strings.HERO_STRINGS[heroId].SkillsDescriptions[selectedSkill].SkillStats[i].SkillStatValues[tempHero.skillController.skillLevels[selectedSkill]];
 				skillNextLevelArrows[i].enabled = true;
 			}
 			

@@ -55,7 +55,7 @@ public class Profile : MonoBehaviour
 		return PlayerPrefs.GetFloat(key, 0f);
 	}
 
-	public string RestoString(string key)
+	public string RestoreString(string key)
 	{
 		return PlayerPrefs.GetString(key, string.Empty);
 	}
