@@ -59,7 +59,7 @@ public class NetPaladinLayOnHands : MonoBehaviour
 		FX2 = hero.transform.FindChild("Graphics/root/spine/chest/r_cravicle/r_forarm/r_arm/r_hand/sword/sword0/heal_sword").GetComponent<Renderer>();
 		heroAnimator = hero.transform.FindChild("Graphics").GetComponent<Animation>();
 		
-		for(int i = 0; i < 8; i++)
+		for(int i = 0; i < healingFX.Length; i++)
 		{
 			healingFX[i] = (Transform)Instantiate(healingFXPrefab);
 		}

@@ -564,47 +564,47 @@ public class Options : MonoBehaviour {
 		Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_GERMAN, 0, true);
 		
 		switch(LanguageOption.indexOfActiveLanguage) {
-			case 0:
+			case (int)Constants.LANGUAGES.ENGLISH:
 				StringsEN.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.ENGLISH;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_ENGLISH, 1, true);
 			break;
-			case 1:
+			case (int)Constants.LANGUAGES.PORTUGUESE:
 				StringsPT.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.PORTUGUESE;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_PORTUGUESE, 1, true);
 			break;
-			case 2:
+			case (int)Constants.LANGUAGES.RUSSIAN:
 				StringsRU.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.RUSSIAN;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_RUSSIAN, 1, true);
 			break;
-			case 3:
+			case (int)Constants.LANGUAGES.CHINESE:
 				StringsCN.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.CHINESE;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_CHINESE, 1, true);
 			break;
-			case 4:
+			case (int)Constants.LANGUAGES.SPANISH:
 				StringsES.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.SPANISH;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_SPANISH, 1, true);
 			break;
-			case 5:
+			case (int)Constants.LANGUAGES.FRENCH:
 				StringsFRold.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.FRENCH;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_FRENCH, 1, true);
 			break;
-			case 6:
+			case (int)Constants.LANGUAGES.JAPANESE:
 				StringsJP.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.JAPANESE;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_JAPANESE, 1, true);
 			break;
-			case 7:
+			case (int)Constants.LANGUAGES.KOREAN:
 				StringsKR.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.KOREAN;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_KOREAN, 1, true);
 			break;
-			case 8:
+			case (int)Constants.LANGUAGES.GERMAN:
 				StringsDE.LoadLanguage();
 				Constants.LANGUAGE = Constants.LANGUAGES.GERMAN;
 				Profile.instance.Save(SaveKey.CONFIG_LANGUAGE_GERMAN, 1, true);
