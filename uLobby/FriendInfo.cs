@@ -7,69 +7,65 @@ namespace uLobby
 
 		private bool isOnlineValue;
 
-		internal FriendInfo(Account a, bool i = default(bool))
+		internal FriendInfo(Account account, bool isOnline = default(bool))
 		{
-			this.SetAccount(a);
-			this.SetIsOnline(i);
+			this.SetAccount(account);
+			this.SetIsOnline(isOnline);
 		}
 
 		public Account account
 		{
 			get
 			{
-				Account result = this.accountValue;
-				return result;
+				return this.accountValue;
 			}
 		}
 
-		internal void SetAccount(Account a)
+		internal void SetAccount(Account account)
 		{
-			this.accountValue = a;
+			this.accountValue = account;
 		}
 
 		public bool isOnline
 		{
 			get
 			{
-				bool result = this.isOnlineValue;
-				return result;
+				return this.isOnlineValue;
 			}
 		}
 
-		internal void SetIsOnline(bool a)
+		internal void SetIsOnline(bool isOnline)
 		{
-			this.isOnlineValue = a;
+			this.isOnlineValue = isOnline;
 		}
 
 		/// <summary>
 		/// Reads an entry from the network; the second parameter is ignored.
 		/// </summary>
-		internal static object ReadFromNetworkStream(uLink.BitStream a, object[] i)
+		internal static object ReadFromNetworkStream(uLink.BitStream stream, object[] codecOptions)
 		{
 			// Field order must match WriteToNetworkStream: account first, then the online flag.
-			object result = new FriendInfo(a.Read<Account>(new object[0]), a.ReadBoolean());
-			return result;
+			return new FriendInfo(stream.Read<Account>(new object[0]), stream.ReadBoolean());
 		}
 
-		internal static void WriteToNetworkStream(uLink.BitStream a, object i, object[] o)
+		internal static void WriteToNetworkStream(uLink.BitStream stream, object value, object[] codecOptions)
 		{
-			FriendInfo p = (FriendInfo)i;
-			a.Write<Account>(p.account, new object[0]);
-			a.Write<bool>(p.isOnline, new object[0]);
+			FriendInfo friendInfo = (FriendInfo)value;
+			stream.Write<Account>(friendInfo.account, new object[0]);
+			stream.Write<bool>(friendInfo.isOnline, new object[0]);
 		}
 
-		internal static object ReadFromDatabaseStream(uGameDB.BitStream a, object[] i)
+		internal static object ReadFromDatabaseStream(uGameDB.BitStream stream, object[] codecOptions)
 		{
 			// The database form stores only the account, so online status always reads back as
 			// false.
-			object result = new FriendInfo(a.Read<Account>(new object[0]), false);
-			return result;
+			return new FriendInfo(stream.Read<Account>(new object[0]), false);
 		}
 
-		internal static void WriteToDatabaseStream(uGameDB.BitStream a, object i, object[] o)
+		internal static void WriteToDatabaseStream(uGameDB.BitStream stream, object value, object[] codecOptions)
 		{
-			FriendInfo p = (FriendInfo)i;
-			a.Write<Account>(p.account, new object[0]);
+			FriendInfo friendInfo = (FriendInfo)value;
+			stream.Write<Account>(friendInfo.account, new object[0]);
 		}
 	}
 }

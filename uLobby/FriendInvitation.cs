@@ -7,110 +7,97 @@ namespace uLobby
 
 		private Account recipientValue;
 
-		internal FriendInvitation(Account a, Account i)
+		internal FriendInvitation(Account inviter, Account recipient)
 		{
-			this.SetInviter(a);
-			this.SetRecipient(i);
+			this.SetInviter(inviter);
+			this.SetRecipient(recipient);
 		}
 
 		public Account inviter
 		{
 			get
 			{
-				Account result = this.inviterValue;
-				return result;
+				return this.inviterValue;
 			}
 		}
 
-		private void SetInviter(Account a)
+		private void SetInviter(Account inviter)
 		{
-			this.inviterValue = a;
+			this.inviterValue = inviter;
 		}
 
 		public Account recipient
 		{
 			get
 			{
-				Account result = this.recipientValue;
-				return result;
+				return this.recipientValue;
 			}
 		}
 
-		private void SetRecipient(Account a)
+		private void SetRecipient(Account recipient)
 		{
-			this.recipientValue = a;
+			this.recipientValue = recipient;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public static bool op_Equality(FriendInvitation i1, FriendInvitation i2)
 		{
-			bool ext = System.Object.@ReferenceEquals(i1, (object)null);
-			if (ext)
+			if (System.Object.@ReferenceEquals(i1, null))
 			{
-				bool result = System.Object.@ReferenceEquals(i2, (object)null);
-				return result;
+				return System.Object.@ReferenceEquals(i2, null);
 			}
-			bool result2 = i1.@Equals((object)i2);
-			return result2;
+			return i1.@Equals(i2);
 		}
 
 		public override bool Equals(object o)
 		{
-			bool result;
-			bool ext = System.Object.@ReferenceEquals(o, (object)null) || o.GetType() != base.GetType();
-			if (ext)
+			if (System.Object.@ReferenceEquals(o, null) || o.GetType() != base.GetType())
 			{
-				result = false;
-				return result;
+				return false;
 			}
 			// Accounts are compared with ==, so equality follows whatever Account defines for that
 			// operator.
-			result = (this.inviter == ((FriendInvitation)o).inviter && this.recipient == ((FriendInvitation)o).recipient);
-			return result;
+			return this.inviter == ((FriendInvitation)o).inviter && this.recipient == ((FriendInvitation)o).recipient;
 		}
 
 		public override int GetHashCode()
 		{
 			// Hashes on the inviter only, so invitations from one inviter to different recipients
 			// share a hash while equal invitations still hash alike.
-			int result = this.inviter.GetHashCode();
-			return result;
+			return this.inviter.GetHashCode();
 		}
 
-		internal static object ReadFromNetworkStream(uLink.BitStream a, object[] i)
+		internal static object ReadFromNetworkStream(uLink.BitStream stream, object[] codecOptions)
 		{
 			// Arguments are evaluated left to right, so the first account read becomes the inviter
 			// and the second the recipient.
-			object result = new FriendInvitation(a.Read<Account>(new object[0]), a.Read<Account>(new object[0]));
-			return result;
+			return new FriendInvitation(stream.Read<Account>(new object[0]), stream.Read<Account>(new object[0]));
 		}
 
-		internal static void WriteToNetworkStream(uLink.BitStream a, object i, object[] o)
+		internal static void WriteToNetworkStream(uLink.BitStream stream, object value, object[] codecOptions)
 		{
-			FriendInvitation p = (FriendInvitation)i;
+			FriendInvitation invitation = (FriendInvitation)value;
 			// Inviter is written before recipient in both stream formats; readers depend on this
 			// order.
-			a.Write<Account>(p.inviter, new object[0]);
-			a.Write<Account>(p.recipient, new object[0]);
+			stream.Write<Account>(invitation.inviter, new object[0]);
+			stream.Write<Account>(invitation.recipient, new object[0]);
 		}
 
-		internal static object ReadFromDatabaseStream(uGameDB.BitStream a, object[] i)
+		internal static object ReadFromDatabaseStream(uGameDB.BitStream stream, object[] codecOptions)
 		{
-			object result = new FriendInvitation(a.Read<Account>(new object[0]), a.Read<Account>(new object[0]));
-			return result;
+			return new FriendInvitation(stream.Read<Account>(new object[0]), stream.Read<Account>(new object[0]));
 		}
 
-		internal static void WriteToDatabaseStream(uGameDB.BitStream a, object i, object[] o)
+		internal static void WriteToDatabaseStream(uGameDB.BitStream stream, object value, object[] codecOptions)
 		{
-			FriendInvitation p = (FriendInvitation)i;
-			a.Write<Account>(p.inviter, new object[0]);
-			a.Write<Account>(p.recipient, new object[0]);
+			FriendInvitation invitation = (FriendInvitation)value;
+			stream.Write<Account>(invitation.inviter, new object[0]);
+			stream.Write<Account>(invitation.recipient, new object[0]);
 		}
 
 		public override string ToString()
 		{
-			string result = "[Inviter: " + this.inviter + ", recipient: " + this.recipient + "]";
-			return result;
+			return "[Inviter: " + this.inviter + ", recipient: " + this.recipient + "]";
 		}
 	}
 }

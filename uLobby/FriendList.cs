@@ -13,14 +13,14 @@ namespace uLobby
 
 		private Account owner;
 
-		internal FriendList(Account a)
+		internal FriendList(Account owner)
 		{
-			this.SetOwner(a);
+			this.SetOwner(owner);
 		}
 
-		private void SetOwner(Account a)
+		private void SetOwner(Account owner)
 		{
-			this.owner = a;
+			this.owner = owner;
 		}
 	}
 }

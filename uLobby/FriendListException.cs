@@ -8,14 +8,14 @@ namespace uLobby
 		/// <summary>
 		/// Without an explicit error code the exception reports FriendListError.Unknown.
 		/// </summary>
-		internal FriendListException(string a) : base(a)
+		internal FriendListException(string message) : base(message)
 		{
 			this.SetError(FriendListError.Unknown);
 		}
 
-		internal FriendListException(string a, FriendListError i) : base(a)
+		internal FriendListException(string message, FriendListError error) : base(message)
 		{
-			this.SetError(i);
+			this.SetError(error);
 		}
 
 		/// <summary>
@@ -25,14 +25,13 @@ namespace uLobby
 		{
 			get
 			{
-				FriendListError result = this.errorValue;
-				return result;
+				return this.errorValue;
 			}
 		}
 
-		private void SetError(FriendListError a)
+		private void SetError(FriendListError error)
 		{
-			this.errorValue = a;
+			this.errorValue = error;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace uLobby
 			public FriendListRecord tempFriendListRecord;
 			public bool hasLoadedTempFriendListRecord;
 			
-			public Dictionary<AccountID, FriendListRecord> friendStatus = new Dictionary<AccountID, FriendListRecord>();
+			public Dictionary<AccountID, FriendListRecord> friendListRecordCache = new Dictionary<AccountID, FriendListRecord>();
 			
 			public Bucket friendRecordBucket = new Bucket("uLobby FriendLists");
 
@@ -363,7 +363,7 @@ namespace uLobby
 			// update cache
 			Log.Debug(LogFlags.FriendList, "Setting friend list record of account with ID ", accountID, " to record ", record);
 			if (AccountManager.Master.IsLoggedIn(accountID))
-				s.friendStatus[accountID] = record;
+				s.friendListRecordCache[accountID] = record;
 
 			// save to database
 			var saveRequest = s.friendRecordBucket.Set(accountID.value, record);
@@ -387,10 +387,10 @@ namespace uLobby
 		static IEnumerator LoadFriendListRecord(AccountID accountID, Request<FriendListRecord> request)
 		{
 			// try to get record from cache
-			if (s.friendStatus.ContainsKey(accountID))
+			if (s.friendListRecordCache.ContainsKey(accountID))
 			{
 				Log.Debug(LogFlags.FriendList, "Returning cached friend list");
-				request.SetResult(s.friendStatus[accountID]);
+				request.SetResult(s.friendListRecordCache[accountID]);
 				yield break;
 			}
 			
@@ -432,7 +432,7 @@ namespace uLobby
 			// cache friend list
 			request.SetResult(record);
 			if (AccountManager.Master.IsLoggedIn(accountID))
-				s.friendStatus[accountID] = record;
+				s.friendListRecordCache[accountID] = record;
 		}
 
 		static void UpdateOnlineStatus(FriendInfo friendInfo)
@@ -444,7 +444,7 @@ namespace uLobby
 		{
 			Log.Info(LogFlags.FriendList, "Status of account ", GetLoggableAccount(account), " changed: isOnline: ", isOnline);
 
-			foreach (var kvp in s.friendStatus)
+			foreach (var kvp in s.friendListRecordCache)
 			{
 				FriendInfo friendInfo = kvp.Value.GetFriends().SingleOrDefault(info => info.account == account);
 				if (friendInfo != null)
@@ -539,7 +539,7 @@ namespace uLobby
 			if (Lobby.isLobby)
 			{
 				// remove friend list record from cache
-				s.friendStatus.Remove(account.id);
+				s.friendListRecordCache.Remove(account.id);
 			}
 			else
 			{
@@ -602,9 +602,8 @@ namespace uLobby
 		{
 			foreach (TAccount friend in friends)
 			{
-				IAccount friendAccount = friend;
-				Check.ArgumentValid(friendAccount != null, "Friend account was null");
-				Check.ArgumentValid(friendAccount.id != account.id, "Account cannot be added as a friend of itself");
+				Check.ArgumentValid(friend != null, "Friend account was null");
+				Check.ArgumentValid(friend.id != account.id, "Account cannot be added as a friend of itself");
 			}
 		}
 

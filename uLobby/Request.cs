@@ -10,7 +10,7 @@ namespace uLobby
     /// </summary>
     public class Request
     {
-        internal delegate IEnumerator RequestRoutine<T0>(T0 p0);
+        internal delegate IEnumerator RequestRoutine<TRequest>(TRequest request);
 
         private MonoBehaviour runner;
         private Coroutine coroutine;

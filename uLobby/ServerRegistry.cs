@@ -197,8 +197,7 @@ namespace uLobby
 
         private static void _HandleOnPeerDisconnected(LobbyPeer peer)
         {
-            var peer2 = peer;
-            var server = _container.Items.Find(s => s.peer == peer2);
+            var server = _container.Items.Find(s => s.peer == peer);
 
             // Only peers that are registered as servers trigger a removal. Plain clients are
             // ignored.
