@@ -1,4 +1,4 @@
-/// <summary>The loader for this language: the first commit has no text for it, so it loads what Strings holds (no text).</summary>
+/// <summary>The loader for this language: the game has no text for it, so it loads what Strings holds (no text).</summary>
 public class StringsCN : Strings
 {
 }

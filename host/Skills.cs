@@ -155,7 +155,7 @@ static partial class Match
 		{ "MindEaterDevourMind", typeof(NetDevourMindWrapper) },
 	};
 
-	// The first commit's stat tables, Strings' fields as a language's loader fills them (the three languages with text hold
+	// The game's stat tables, Strings' fields as a language's loader fills them (the three languages with text hold
 	// the same numbers), read without switching the language loaded: Strings' fields are put back as they were.
 	static Dictionary<string, object> tables;
 	static void ReadTables()

@@ -284,6 +284,6 @@ public static partial class Menu
 	}
 
 	// The single-player match scene: its own classes (the scene initializer that loads the chosen map) are not in the
-	// first commit, so it holds nothing; the loading screen, kept across the load, shows the mission.
+	// game's sources, so it holds nothing; the loading screen, kept across the load, shows the mission.
 	public static void InitialScene() { }
 }

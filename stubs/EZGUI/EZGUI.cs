@@ -1,6 +1,6 @@
 // Stand-in for EZ GUI (sprite-based UI kit): widgets hold their text, values and state and draw nothing; a button
 // calls its method when the host presses it (UIButton.Press), scroll lists hold their items, panel managers bring
-// panels in and out (a panel shown = its GameObject active; a dismissed one inactive, or only out of view).
+// panels in and out (a panel shown = its GameObject active; a dismissed one inactive, unless it stays active on dismissal).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -230,7 +230,7 @@ public class UIScrollList : UnityEngine.MonoBehaviour
 }
 
 // A panel comes in at the place it had in the scene. Dismissed, it is deactivated with its children, unless
-// deactivateAllOnDismiss is false: then it only goes out of view and its scripts keep running.
+// deactivateAllOnDismiss is false: then it stays active where it is and its scripts keep running.
 public class UIPanelBase : UnityEngine.MonoBehaviour
 {
 	public bool deactivateAllOnDismiss = true;
