@@ -80,12 +80,15 @@ public class NetItemHealthAndBuff : MonoBehaviour {
 
 		skill.exitSkillState = true;
 
-		// FX1 and FX2 are used here without the null checks StartMe has, so both must be assigned.
-		FX1.enabled = true;
-		FX1.SendMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
-		
-		FX2.enabled = true;
-		FX2.SendMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		// FX1 and FX2 are optional, as in StartMe.
+		if (FX1 != null) {
+			FX1.enabled = true;
+			FX1.SendMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		}
+		if (FX2 != null) {
+			FX2.enabled = true;
+			FX2.SendMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		}
 
 		if (skill.heroAttributes.isPlayer) {
 			
@@ -105,8 +108,10 @@ public class NetItemHealthAndBuff : MonoBehaviour {
 		// isUsed guard skips effects if a reset ran before this delayed call.
 		if (isUsed) {
 			skillPosition.SetPositions();
-			FX2.enabled = true;
-			FX2.SendMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+			if (FX2 != null) {
+				FX2.enabled = true;
+				FX2.SendMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+			}
 			skill.ApplyEffectCurrent();
 			skill.ApplyEffectBuff();
 		}
@@ -127,8 +132,12 @@ public class NetItemHealthAndBuff : MonoBehaviour {
 		
 		skillPosition.updatePosition = false;
 		transform.position = new Vector3(5000, 0, 0);
-		FX1.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
-		FX2.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
+		if (FX1 != null) {
+			FX1.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
+		}
+		if (FX2 != null) {
+			FX2.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
+		}
 		
 		CancelInvoke();
 		isUsed = false;

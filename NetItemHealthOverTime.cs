@@ -86,13 +86,15 @@ public class NetItemHealthOverTime : MonoBehaviour {
 		
 
 		skill.exitSkillState = true;
-		// FX1 and FX2 are dereferenced without the null checks Start uses, so both must be
-		// assigned.
-		FX1.enabled = true;
-		FX1.SendMessage(ACTIVATE,SendMessageOptions.DontRequireReceiver);
-	
-		FX2.enabled = true;
-		FX2.SendMessage(ACTIVATE,SendMessageOptions.DontRequireReceiver);
+		// FX1 and FX2 are optional, as in Start.
+		if(FX1 != null) {
+			FX1.enabled = true;
+			FX1.SendMessage(ACTIVATE,SendMessageOptions.DontRequireReceiver);
+		}
+		if(FX2 != null) {
+			FX2.enabled = true;
+			FX2.SendMessage(ACTIVATE,SendMessageOptions.DontRequireReceiver);
+		}
 
 		if(skill.heroAttributes.isPlayer) {
 			skill.heroAttributes.skillController.ConfirmItemActivation(skill.indexSkill);
@@ -120,8 +122,10 @@ public class NetItemHealthOverTime : MonoBehaviour {
 			skillPosition.SetPositions();
 			
 			
-			FX2.enabled = true;
-			FX2.SendMessage("Activate",SendMessageOptions.DontRequireReceiver);
+			if(FX2 != null) {
+				FX2.enabled = true;
+				FX2.SendMessage("Activate",SendMessageOptions.DontRequireReceiver);
+			}
 			
 			if(uLink.Network.isServer) {
 				skill.ApplyEffectCurrent();
@@ -146,8 +150,12 @@ public class NetItemHealthOverTime : MonoBehaviour {
 		skillPosition.updatePosition = false;	
 		transform.position = new Vector3(5000, 0,0);
 
-		FX1.enabled = false;
-		FX2.enabled = false;
+		if(FX1 != null) {
+			FX1.enabled = false;
+		}
+		if(FX2 != null) {
+			FX2.enabled = false;
+		}
 		
 		
 		// Cancels the repeating SkillPass1 loop. isUsed is cleared after it, so the item can be

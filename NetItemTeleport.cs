@@ -143,7 +143,9 @@ public class NetItemTeleport : MonoBehaviour {
 		alreadyInvi = false;
 		
 		
-		FX2.BroadcastMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		if(FX2 != null) {
+			FX2.BroadcastMessage(ACTIVATE, SendMessageOptions.DontRequireReceiver);
+		}
 		
 		
 		if(!isTowngate) {
@@ -198,9 +200,11 @@ public class NetItemTeleport : MonoBehaviour {
 	}
 	
 	public void SkillPass1() {
-		FX1.parent 		= null;
-		FX1.position	= skill.heroAttributes.PivotRip.position;
-		FX1.BroadcastMessage(ACTIVATE,SendMessageOptions.DontRequireReceiver);
+		if(FX1 != null) {
+			FX1.parent 		= null;
+			FX1.position	= skill.heroAttributes.PivotRip.position;
+			FX1.BroadcastMessage(ACTIVATE,SendMessageOptions.DontRequireReceiver);
+		}
 		
 		if(skill.hero.layer != LayerMask.NameToLayer("Morto")) {
 			if(uLink.Network.isServer) {
@@ -221,7 +225,9 @@ public class NetItemTeleport : MonoBehaviour {
 		
 		
 		// The effect sits at y 0.5 but the hero lands at y 0.
-		FX2.position	= teleportTarget;
+		if(FX2 != null) {
+			FX2.position	= teleportTarget;
+		}
 		teleportTarget.y = 0;
 		
 		if(skill.heroAttributes.isPlayer) {
@@ -273,13 +279,17 @@ public class NetItemTeleport : MonoBehaviour {
 				skill.exitSkillState = true;
 			}
 			
-			FX1.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
-			FX1.parent				= myTransform;
-			FX1.localPosition		= disposePosition;
+			if(FX1 != null) {
+				FX1.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
+				FX1.parent				= myTransform;
+				FX1.localPosition		= disposePosition;
+			}
 			
-			FX2.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
-			FX2.parent			= myTransform;
-			FX2.localPosition	= disposePosition;
+			if(FX2 != null) {
+				FX2.BroadcastMessage(DEACTIVATE, SendMessageOptions.DontRequireReceiver);
+				FX2.parent			= myTransform;
+				FX2.localPosition	= disposePosition;
+			}
 			
 			outOfSKill = false;			
 			
