@@ -65,8 +65,8 @@ static partial class Match
 		{
 			NetSkillController c = f.GetComponent<NetSkillController>();
 			if (c == null) return;
-			for (int i = 0; i < 4; i++) if (c.skillState[i] == NetSkillController.state.Anticipation) c.skill[i].GetComponent<NetSkill>().FailSKill();
-			for (int i = 0; i < 5; i++) if (c.itemState[i] == NetSkillController.state.Anticipation) c.items[i].GetComponent<NetSkill>().FailSKill();
+			for (int i = 0; i < c.skillState.Length; i++) if (c.skillState[i] == NetSkillController.state.Anticipation) c.skill[i].GetComponent<NetSkill>().FailSKill();
+			for (int i = 0; i < c.itemState.Length; i++) if (c.itemState[i] == NetSkillController.state.Anticipation) c.items[i].GetComponent<NetSkill>().FailSKill();
 		});
 		foreach (string e in new[] { "InvalidOpponent", "ZeroHP", "ToStun", "ToDisconnected" })
 			fsm.OnEvent(e, f =>
