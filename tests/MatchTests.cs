@@ -361,7 +361,7 @@ public class MatchTests : IDisposable
 			Assert.True(game.Run(() => Regex.IsMatch(Game.Show(game.bob), "guitext Chat/ChatList: .*hellom"), 10), Game.Show(game.bob));
 			Assert.Equal("Idle", Unit("RavagerCreator").behavior.ActiveStateName); // the M typed stuns no one
 			game.Type(game.alice, "key Return");
-			Assert.True(game.Run(() => Game.Show(game.alice).Contains("guitext Chat: >") && !Game.Show(game.alice).Contains("Chat: > hellom"), 10)); // the line sent is cleared
+			Assert.True(game.Run(() => { string shown = Game.Show(game.alice); return shown.Contains("guitext Chat: >") && !shown.Contains("Chat: > hellom"); }, 10)); // the line sent is cleared
 		}
 	}
 
