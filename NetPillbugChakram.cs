@@ -231,7 +231,7 @@ public class NetPillbugChakram : MonoBehaviour
 			hero.rigidbody.isKinematic = false;
 		}
 		skill.exitSkillState = true;
-		ResetScript();
+		if(!chakramMoving) ResetScript();
 	}
 
 	public void Update () {
@@ -250,8 +250,8 @@ public class NetPillbugChakram : MonoBehaviour
 				SkillPass2();
 			}
 			
-			// Finished runs after 1.5 s whatever the blade is doing; the flight continues
-			// separately after that.
+			// Finished runs after 1.5 s whatever the blade is doing; a blade still in flight goes
+			// on, and the script resets when it lands.
 			if(timeToSkill > timeToFinish && !didFinish){
 				Finished();
 			}
@@ -323,6 +323,7 @@ public class NetPillbugChakram : MonoBehaviour
 			AudioManager.instance.FadeOutSource(skillPosition.audio);
 		}
 		if(!didFinish) Finished();
+		else ResetScript();
 	}
 
 	void ResetScript(){

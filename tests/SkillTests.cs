@@ -109,17 +109,24 @@ public class SkillTests
 		return frames * 0.02;
 	}
 
-	// The server hands the clients the chakram's targets: the owner's copy throws at them too, and a throw that hit them
-	// all is not reported to the hero as failed afterwards (FailSKill logs it: FALHOU).
-	[Fact]
-	public void AChakramFliesToTheServersTargetOnTheClientAndEndsWithoutAFail()
+	// The server hands the clients the chakram's targets: the owner's copy throws at them too, the blade hits an enemy
+	// near or at its range's end (12, a flight past the hero's 1.5 s in the skill) for its table's 28 at level 2, and a
+	// throw that hit them all is not reported to the hero as failed afterwards (FailSKill logs it: FALHOU).
+	[Theory]
+	[InlineData(null)]
+	[InlineData("tap 8 8")]
+	public void AChakramFliesToTheServersTargetOnTheClientAndEndsWithoutAFail(string bobWalks)
 	{
 		using (var m = new HostMatch(HeroType.PillBug, HeroType.Ravager))
 		{
 			m.SetUp();
+			if (bobWalks != null) m.Type(m.red, bobWalks);
+			m.Run(() => false, 150);
+			int hp = Hp(m);
 			m.Type(m.blue, "press Skill01Slot/LevelUp", "press Skill01Slot", "tap " + m.HeroAt("Bob"));
 			Assert.True(m.Run(() => (bool)m.blue.Call("PeerShown", "pill_Rang"), 100));
 			m.Run(() => false, 150);
+			Assert.Equal(28, hp - Hp(m));
 			Assert.False(m.Logged("FALHOU"));
 		}
 	}
