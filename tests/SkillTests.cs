@@ -120,8 +120,11 @@ public class SkillTests
 		using (var m = new HostMatch(HeroType.PillBug, HeroType.Ravager))
 		{
 			m.SetUp();
-			if (bobWalks != null) m.Type(m.red, bobWalks);
-			m.Run(() => false, 150);
+			if (bobWalks != null)
+			{
+				m.Type(m.red, bobWalks);
+				m.Run(() => false, 150);
+			}
 			int hp = Hp(m);
 			m.Type(m.blue, "press Skill01Slot/LevelUp", "press Skill01Slot", "tap " + m.HeroAt("Bob"));
 			Assert.True(m.Run(() => (bool)m.blue.Call("PeerShown", "pill_Rang"), 100));
